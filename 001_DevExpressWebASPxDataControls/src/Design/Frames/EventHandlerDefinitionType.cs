@@ -1,0 +1,6 @@
+namespace DevExpress.Web.ASPxDataControls.Design.Frames {
+	enum EventHandlerDefinitionType {
+		FunctionDefenition,
+		ExternalFunctionName
+	}
+}

@@ -1,0 +1,7 @@
+namespace DevExpress.Web.ASPxDataControls.Design.Helpers {
+	using System.Web.UI;
+
+	public interface IAutoPreviewSupport {
+		AutoPreviewControlSet[] GetControlSets();
+	}
+}

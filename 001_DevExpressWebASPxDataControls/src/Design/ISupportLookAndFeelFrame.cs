@@ -1,0 +1,9 @@
+using DevExpress.Web.ASPxDataControls.Design.WinControls.LookAndFeel;
+
+namespace DevExpress.Web.ASPxDataControls.Design
+{
+	public interface ISupportLookAndFeelFrame
+	{
+		LookAndFeel GetLookAndFeel();
+	}
+}

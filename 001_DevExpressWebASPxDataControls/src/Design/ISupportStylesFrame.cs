@@ -1,0 +1,8 @@
+namespace DevExpress.Web.ASPxDataControls.Design 
+{
+	public interface ISupportStylesFrame 
+	{
+		string[] GetStyles();
+		object GetStyleOwnerObject();
+	}
+}

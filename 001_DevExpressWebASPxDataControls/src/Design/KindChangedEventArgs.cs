@@ -1,0 +1,4 @@
+namespace DevExpress.Web.ASPxDataControls.Design
+{
+	public delegate void KindChangedHandler(object sender, KindChangedEventArgs e);
+}

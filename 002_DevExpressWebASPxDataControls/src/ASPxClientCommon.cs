@@ -1,0 +1,107 @@
+using System;
+
+namespace DevExpress.Web.ASPxDataControls {
+    using System.Collections;
+
+    public class HashAttributeCollection : IEnumerable, IEnumerator {
+        ArrayList keys = new ArrayList();
+        Hashtable values = new Hashtable();
+        int enumeratorIndex = (-1);
+
+        public string this[string key] { get { return (string)values[key]; } }
+        public string this[int index] { get { return (string)keys[index]; } }
+        public int Count { get { return keys.Count; } }
+
+        public void Add(string key, string value) {
+            keys.Add(key);
+            values.Add(key, value);
+        }
+
+        public int IndexOf(string key) {
+            return keys.IndexOf(key);
+        }
+        public void Remove(string key) {
+            keys.Remove(key);
+            values.Remove(key);
+        }
+
+        System.Collections.IEnumerator IEnumerable.GetEnumerator() {
+            return this;
+        }
+
+        object IEnumerator.Current {
+            get {
+                if(enumeratorIndex < 0)
+                    throw new InvalidOperationException("Enumeration has not started. Call MoveNext.");
+                if(enumeratorIndex >= Count)
+                    throw new InvalidOperationException("Enumeration already finished.");
+
+                return this[enumeratorIndex];
+            }
+        }
+
+        bool IEnumerator.MoveNext() {
+            if(enumeratorIndex < Count)
+                enumeratorIndex++;
+            return (enumeratorIndex < Count);
+        }
+
+        void IEnumerator.Reset() {
+            enumeratorIndex = (-1);
+        }
+    }
+}
+
+namespace DevExpress.Web.ASPxDataControls.Internal {
+    using System;
+    using System.ComponentModel;
+    using System.ComponentModel.Design.Serialization;
+    using System.Globalization;
+    using System.Web.UI;
+
+    public class ObjectConverter : TypeConverter {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, System.Type sourceType) {
+            if(sourceType == typeof(string)) return true;
+            return base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value) {
+            if(value == null) return null;
+            if(value is string) {
+                string n = ((string)value).Trim();
+                char[] delim = {':'};
+                string[] name = n.Split(delim, 2);
+
+                if(name.Length == 2) {
+                    Type t = Type.GetType(name[0]);
+                    return TypeDescriptor.GetConverter(t).ConvertFrom(context, culture, name[1]);
+                }
+                else
+                    return null;
+            }
+            return base.ConvertFrom(context, culture, value);
+        }
+
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType) {
+            if (destinationType == typeof(string))
+            {
+                if (value != null)
+                    return value.GetType().FullName + ":" + value.ToString();
+                else
+                    return "";
+            }
+            return base.ConvertTo(context, culture, value, destinationType);
+        }
+    }
+
+    public class HtmlTextWriterEx : HtmlTextWriter {
+        public HtmlTextWriterEx(System.IO.TextWriter writer) : base(writer) { }
+        public HtmlTextWriterEx(System.IO.TextWriter writer, string tabString) : base(writer, tabString) { }
+        private string newLine = "";
+        public override string NewLine {
+            get { return newLine; }
+            set { newLine = value; }
+        }
+        protected override void OutputTabs() { }
+    }
+}

@@ -1,0 +1,11 @@
+namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils {
+    public delegate void CheckIsNeedSerializeStyleEventHandler(object sender, CheckIsNeedSerializeStyleEventArgs e);
+
+    public delegate void CreateViewStyleEventHandler(object sender, CreateViewStyleEventArgs e);
+
+    public enum DefaultBoolean : int {
+        True = 0,
+        False = 1,
+        Default = 2,
+    }
+}

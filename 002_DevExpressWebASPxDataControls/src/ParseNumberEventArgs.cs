@@ -1,0 +1,31 @@
+using DevExpress.Web.ASPxClasses;
+
+namespace DevExpress.Web.ASPxDataControls {
+	public class ParseNumberEventArgs : ExtendedEventArgs {
+		private double number = 0.0;
+		private string numberString = "";
+		private bool handled = false;
+
+		#region Properties
+		public double Number {
+			get { return number; }
+			set { number = value; }
+		}
+		public string NumberString {
+			get { return numberString; }
+			set { numberString = value; }
+		}
+		public bool Handled {
+			get { return handled; }
+			set { handled = value; }
+		}
+		#endregion
+
+		public ParseNumberEventArgs(string eventName, string numberString)
+			: base(eventName)
+		{
+			this.numberString = numberString;
+		}
+	}
+
+}

@@ -1,0 +1,20 @@
+using DevExpress.Web.ASPxClasses;
+
+namespace DevExpress.Web.ASPxDataControls {
+	public class SpinEditButtonClickEventArgs : ExtendedEventArgs {
+		private decimal offset = 0;
+
+		#region Properties
+		public decimal Offset {
+			get { return offset; }
+			set { offset = value; }
+		}
+		#endregion
+
+		public SpinEditButtonClickEventArgs(string eventName, decimal offset)
+			: base(eventName)
+		{
+			this.offset = offset;
+		}
+	}
+}

@@ -1,0 +1,29 @@
+namespace DevExpress.Web.ASPxGrid {
+    public delegate void ColumnEventHandler(object source, ColumnEventArgs e);
+    public delegate void InitializeNewDataSourceItemEventHandler(object source, InitializeNewDataSourceItemEventArgs e);
+    public delegate void GetCellValueEventHandler(object source, GetCellValueEventArgs e);
+    public delegate void CustomSummaryEventHandler(object source, CustomSummaryEventArgs e);
+    public delegate void ItemEventHandler(object sender, ItemEventArgs e);
+    public delegate void ValidateColumnValueEventHandler(object source, ValidateColumnValueEventArgs e);
+    public delegate void GetNewKeyValueEventHandler(object source, GetNewKeyValueEventArgs e);
+    public delegate void PageSizeEventHandler(object source, PageSizeEventArgs e);
+    public delegate void SearchButtonClickEventHandler(object source, SearchButtonClickEventArgs e);
+    public delegate void GroupingButtonClickEventHandler(object source, GroupingButtonClickEventArgs e);
+    public delegate void ColumnMovingEventHandler(object source, ColumnMovingEventArgs e);
+    public delegate void ColumnSortingEventHandler(object source, ColumnSortingEventArgs e);
+    public delegate void ColumnWidthChangingEventHandler(object source, ColumnWidthChangingEventArgs e);
+    public delegate void ColumnCancelEventHandler(object source, ColumnCancelEventArgs e);
+    public delegate void CompleteSummaryEventHandler(object source, CompleteSummaryEventArgs e);
+    public delegate void HeaderClickEventHandler(object source, HeaderClickEventArgs e);
+    public delegate void HeaderDragEndEventHandler(object source, HeaderDragEndEventArgs e);
+    public delegate void RowButtonClickEventHandler(object source, RowButtonClickEventArgs e);
+    public delegate void RowCommandEventHandler(object source, RowCommandEventArgs e);
+    public delegate void RowClickEventHandler(object source, RowClickEventArgs e);
+    public delegate void CellClickEventHandler(object source, CellClickEventArgs e);
+    public delegate void ItemCommandEventHandler(object source, ItemCommandEventArgs e);
+    public delegate void RowEventHandler(object source, RowEventArgs e);
+    public delegate void GroupIndexEventHandler(object source, GroupIndexEventArgs e);
+    public delegate void CustomActionEventHandler(object source, CustomActionEventArgs e);
+    public delegate void GetGroupingTextEventHandler(object source, GetGroupingTextEventArgs e);
+    public delegate void EmbeddedControlEventHandler(object source, EmbeddedControlEventArgs e);
+} 

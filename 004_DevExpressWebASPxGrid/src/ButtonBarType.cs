@@ -1,0 +1,7 @@
+namespace DevExpress.Web.ASPxGrid {
+	public enum ButtonBarType {
+		Navigator,
+		Pager,
+		Custom
+	}
+}

@@ -1,0 +1,3 @@
+namespace DevExpress.Web.ASPxGrid {
+	public delegate void CompleteSummaryEventHandler(object source, CompleteSummaryEventArgs e);
+}

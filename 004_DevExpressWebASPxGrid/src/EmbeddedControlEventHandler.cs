@@ -1,0 +1,3 @@
+namespace DevExpress.Web.ASPxGrid {
+	public delegate void EmbeddedControlEventHandler(object source, EmbeddedControlEventArgs e);
+}

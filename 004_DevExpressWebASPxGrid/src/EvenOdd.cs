@@ -1,0 +1,7 @@
+namespace DevExpress.Web.ASPxGrid {
+	public enum EvenOdd {
+		Undefined,
+		Even,
+		Odd
+	}
+}

@@ -1,0 +1,6 @@
+namespace DevExpress.Web.ASPxGrid {
+	public enum FooterMode {
+		Auto,
+		All
+	}
+}

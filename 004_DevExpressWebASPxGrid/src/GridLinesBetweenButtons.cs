@@ -1,0 +1,3 @@
+namespace DevExpress.Web.ASPxGrid {
+	public enum GridLinesBetweenButtons { Default, Visible, Hidden }
+}

@@ -1,0 +1,3 @@
+namespace DevExpress.Web.ASPxGrid {
+	public delegate void HeaderDragEndEventHandler(object source, HeaderDragEndEventArgs e);
+}

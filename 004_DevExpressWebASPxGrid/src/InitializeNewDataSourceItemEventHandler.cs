@@ -1,0 +1,3 @@
+namespace DevExpress.Web.ASPxGrid {
+	public delegate void InitializeNewDataSourceItemEventHandler(object source, InitializeNewDataSourceItemEventArgs e);
+}

@@ -1,0 +1,3 @@
+namespace DevExpress.Web.ASPxGrid {
+	public enum ItemType { GroupPanel, Header, Item, AlternatingItem, GroupItem, EditItem, Space, Footer, Status, ButtonBar, Scroller, Search, Preview, VertScroller, SynchSpace, Title}
+}

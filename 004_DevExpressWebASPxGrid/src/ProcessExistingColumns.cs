@@ -1,0 +1,7 @@
+namespace DevExpress.Web.ASPxGrid {
+	public enum ProcessExistingColumns {
+		Remove,
+		Skip,
+		Cancel
+	}
+}

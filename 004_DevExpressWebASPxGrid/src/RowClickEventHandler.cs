@@ -1,0 +1,3 @@
+namespace DevExpress.Web.ASPxGrid {
+	public delegate void RowClickEventHandler(object source, RowClickEventArgs e);
+}

@@ -1,0 +1,3 @@
+namespace DevExpress.Web.ASPxGrid {
+	public enum ScrollBars { None, Horizontal, Vertical, Both, Auto }
+}

@@ -1,0 +1,3 @@
+namespace DevExpress.Web.ASPxGrid {
+	public delegate void SearchButtonClickEventHandler(object source, SearchButtonClickEventArgs e);
+}

@@ -1,0 +1,3 @@
+namespace DevExpress.Web.ASPxGrid {
+	public enum SummaryItemType { None, Sum, Count, Min, Max, Average, Custom }
+}
