@@ -55,7 +55,7 @@ namespace EmailEnhancementPack
                 //Get the IIS virtual folder root
                 string strCMS = this.Context.Parameters["IISROOTFOLDER"];
                 string strTemplatePath = strCMS + @"Custom\fenmetec\Config\";
-                string strApplicationPath = this.Context.Parameters["INSTALLDIR"];
+                string strApplicationPath = this.Context.Parameters["INSTALDIR"];
                 string fenmetec_emailpack_file_path = strApplicationPath + "fenmetec.EmailEnhancementPack.config";
                 updateCMconfig(fenmetec_emailpack_file_path, strTemplatePath);
 			}
