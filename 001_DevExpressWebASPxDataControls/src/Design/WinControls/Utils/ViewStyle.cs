@@ -9,7 +9,6 @@ using DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.Design;
 using DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.Drawing;
 using DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.Serializing;
 using DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.Editors;
-using DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.Win32;
 
 namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils {
 	[TypeConverter("DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.Design.UniversalTypeConverter, DevExpress.Web.ASPxDataControls.Design.WinControls.Utils3")]

@@ -3,7 +3,6 @@
  * themed-part painter needs; every value can be changed after construction.
  */
 using System;
-using DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.Native;
 using DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.Win;
 using System.Drawing;
 
