@@ -6,7 +6,6 @@ using System.Drawing.Design;
 using System.Web;
 using System.Web.UI.WebControls;
 using DevExpress.Web.ASPxDataControls.Internal;
-using DevExpress.Web.ASPxDataControls.Rendering;
 
 namespace DevExpress.Web.ASPxDataControls {
 	[ToolboxData("<{0}:ASPxCheckBox runat=server Checked=false></{0}:ASPxCheckBox>")]

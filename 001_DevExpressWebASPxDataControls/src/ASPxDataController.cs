@@ -91,6 +91,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		private ArrayList navigators;
 		private DataControllerClientSideEvents clientSideEvents;
 		private bool cantFindFocusedRow;
+		private bool posting = false;
 		private bool changesPosted;
 		private ClientSideModeOptions clientSideModeOptions;
 		private SearchOptions searchOptions;
@@ -129,6 +130,10 @@ namespace DevExpress.Web.ASPxDataControls {
 			}
 		}
 
+		public DataControllerColumn ColumnByFieldName(string fieldName)
+		{
+			return Columns[fieldName];
+		}
 		public virtual bool GetIsNull() {
 			return false;
 		}
@@ -1570,6 +1575,8 @@ namespace DevExpress.Web.ASPxDataControls {
 		public void PostChanges() {
 			CheckDataBound();
 			if(Utils.IsEditMode(DataMode)) {
+				posting = true;
+				try {
 				if(cantFindFocusedRow || ListenersValidateEditValues()) {
 					if(!cantFindFocusedRow)
 						StoreEditValues();
@@ -1582,6 +1589,8 @@ namespace DevExpress.Web.ASPxDataControls {
 					if(cantFindFocusedRow)
 						SetDataMode(DataMode.Browse);
 				}
+				}
+				finally{posting = false;}
 			}
 		}
 		private bool BeforeStartEdit(DataControllerRow row) {
@@ -1847,7 +1856,7 @@ namespace DevExpress.Web.ASPxDataControls {
 			if(foundRow != null)
 				FocusedRow = foundRow;
 		}
-		bool INavigatable.IsIncrementalSerach() {
+		bool INavigatable.CanIncrementalSearch() {
 			return SearchOptions.IncrementalSearch;
 		}
 		int[] INavigatable.GetSearchColumnIndexes() {

@@ -76,6 +76,42 @@ namespace DevExpress.Web.ASPxDataControls {
 				ClientSideModeChanged();
 			}
 		}
+		[Category("Behavior")]
+		[Description("Gets or sets a value that specifies whether callback or postback technology is used to manage round trips to the server.")]
+		[DefaultValue(false)]
+		[ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)]
+		public bool EnableCallBacks
+		{
+			get { return GetBooleanProperty("EnableCallBacks", false); }
+			set { SetBooleanProperty("EnableCallBacks", false, value); }
+		}
+		[Bindable(true), Category("Behavior"),
+		DefaultValue(ProcessingMode.Client),
+		Description("Gets or sets a value that specifies the processing mode (client, server or intermediate) of the data controller."),
+		ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)]
+		public ProcessingMode ProcessingMode
+		{
+			get { ProcessingMode mode = (ProcessingMode)GetEnumProperty("ProcessingMode", ProcessingMode.Client); return ClientSideMode || mode != ProcessingMode.Client ? mode : ProcessingMode.Server; }
+			set { SetEnumProperty("ProcessingMode", ProcessingMode.Client, value);
+				PropertyChanged("ClientSideMode");
+				ClientSideMode = value == ProcessingMode.Client;
+			}
+		}
+		[Category("Behavior"),
+		DefaultValue(true),
+		Description("Gets or sets a value indicating whether the sorting feature is case sensitive."),
+		ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)]
+		public bool CaseSensitiveSorting
+		{
+			get { return GetBooleanProperty("CaseSensitiveSorting", true); }
+			set { SetBooleanProperty("CaseSensitiveSorting", true, value); }
+		}
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public bool Posting
+		{
+			get { return posting; }
+			set { posting = value; }
+		}
 		[DefaultValue(false)]
 		[ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)]
 		[Bindable(true)]

@@ -705,7 +705,7 @@ namespace DevExpress.Web.ASPxDataControls {
 				result += localVarName + ".confirmDelete = false;\n";
 			else if(ConfirmDeleteMessage!=DefaultConfirmDeleteMessage)
 				result += localVarName + ".confirmDeleteMessage=\"" + EscapeScriptString(ConfirmDeleteMessage) + "\";\n";
-			if(IsClientSideMode() && Navigatable.IsIncrementalSerach())
+			if(IsClientSideMode() && Navigatable.CanIncrementalSearch())
 				result += localVarName + ".incrementalSearch = true;\n";
 			for(int i = 0; i < BarItems.Count; i++)
 				if(BarItems[i].GetVisible()) 

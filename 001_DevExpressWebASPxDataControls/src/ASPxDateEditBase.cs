@@ -200,7 +200,7 @@ namespace DevExpress.Web.ASPxDataControls {
 					} else {
 						day = new DateTime(VisibleDate.Year, VisibleDate.Month, dayCounter);
 					}
-					CalendarDay calendarDay = new CalendarDay(this, day, days.Count);
+					Internal.CalendarDay calendarDay = new Internal.CalendarDay(this, day, days.Count);
 					days.Add(calendarDay);
 					week.Controls.Add(calendarDay);
 					calendarDay.CreateCalendarHierarchy();
@@ -387,7 +387,7 @@ namespace DevExpress.Web.ASPxDataControls {
 							weekNames.PrepareControlHierarchy();
 						}
 						for (int i = 0; i < days.Count; i++) {
-							CalendarDay day = days[i] as CalendarDay;
+							Internal.CalendarDay day = days[i] as Internal.CalendarDay;
 							day.ElementStyle.Assign(GetDayStyle(day.IsOtherMonthDay, day.Selected));
 							day.PrepareControlHierarchy();
 						}

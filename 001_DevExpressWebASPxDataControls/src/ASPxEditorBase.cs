@@ -517,6 +517,9 @@ namespace DevExpress.Web.ASPxDataControls {
 			return Utils.FormatDataValue(value, EditorProperties.DataFormatString, false, GetCurrentCulture());
 		}
 
+		protected internal virtual object GetCompareValue(object value) {
+			return value;
+		}
 		protected virtual string GetDisplayText() {
 			return GetDisplayTextByValue(Value);
 		}

@@ -5,7 +5,7 @@ using System.Web.UI.WebControls;
 namespace DevExpress.Web.ASPxDataControls {
 	[ToolboxItem(false)]
 	public class ASPxNullDataController : ASPxDataController {
-		public ASPxNullDataController(IDataControllerOwner owner) : base(owner) { }
+		public ASPxNullDataController(Internal.IDataControllerOwner owner) : base(owner) { }
 		public override bool GetIsNull() { return true; }
 		public override void DataBind(bool rebind) {
 			if(DesignTime) base.DataBind(rebind);

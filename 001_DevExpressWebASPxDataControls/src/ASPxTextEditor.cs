@@ -7,7 +7,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using DevExpress.Web.ASPxDataControls.Internal;
-using DevExpress.Web.ASPxDataControls.Rendering;
 
 namespace DevExpress.Web.ASPxDataControls {
 	public class ExtendedEventArgs: EventArgs {

@@ -1,6 +1,8 @@
 using System;
 
+using System.Collections;
 using System.ComponentModel;
+using System.Reflection;
 using System.Drawing;
 using System.Web;
 using System.Web.UI;
@@ -9,7 +11,7 @@ using System.Web.UI.WebControls;
 using DevExpress.Web.ASPxDataControls.Internal;
 
 namespace DevExpress.Web.ASPxDataControls {
-	public abstract class ASPxWebControlBase : WebControl {
+	public abstract class ASPxWebControlBase : WebControl, ICallBackListener {
 
 		protected ASPxWebControlBase() {}
 
@@ -24,6 +26,10 @@ namespace DevExpress.Web.ASPxDataControls {
 
 		protected bool fLayoutLoading = false;
 		protected bool fLayoutSaving = false;
+		string callBackId = "";
+		string callBackParam = "";
+		protected bool fVerifyRenderingInServerForm = true;
+		protected bool fAutoFormatLoading = false;
 
 		private string localImageFilesPath = "";
 		private string localScriptFilesPath = "";
@@ -103,6 +109,19 @@ namespace DevExpress.Web.ASPxDataControls {
 
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		protected bool IsIEUpLevel { get { return this.Browser.BrowserType == BrowserType.IE6; } }
+#if !SL
+	[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+#endif
+		protected bool IsSafari {
+			get { return Browser.BrowserType == BrowserType.Safari; }
+		}
+#if !SL
+	[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+#endif
+		protected internal bool EnableCallBacksInternal {
+			get { return GetBooleanProperty("EnableCallBacksInternal", false); }
+			set { SetBooleanProperty("EnableCallBacksInternal", false, value); }
+		}
 		
 		// layouts
 		public void LoadLayout(System.IO.Stream stream) {
@@ -206,6 +225,9 @@ namespace DevExpress.Web.ASPxDataControls {
 			return GetImageFullName(path, defaultPath, false) == "/dxWebControls/Images/" + defaultPath;
 		}
 
+		protected internal string GetImageFullName(string name, string defaultName) {
+			return GetImageFullName(name, defaultName, false);
+		}
 		protected internal string GetImageFullName(string name, string defaultName, bool forScript) {
 			if (name == defaultName && name != null && name != "") {
 				name = GetImageFilesPath() + name;
@@ -246,10 +268,44 @@ namespace DevExpress.Web.ASPxDataControls {
 		protected override void OnInit(EventArgs e) {
 			initialized = true;
 			base.OnInit(e);
-			AssignPropertyValues(typeof(ASPxWebControlBase), new string[] {"UseClientLocale"});
+			InitInternal();
+			callBackId = GetRequestParam("__ASPxCallBackID");
+			callBackParam = GetRequestParam("__ASPxCallBackAction");
+			if (IsCallBack())
+				CheckCallBackDataBind();
 		}
 
+		protected virtual void CheckCallBackDataBind() {}
+
+		#region Initialize
+		
+		protected virtual void InitInternal() {
+			if (DesignTime)
+				AssignPropertyValues(typeof(ASPxWebControlBase), new string[] {"UseClientLocale"});
+		}
+
+		protected override void OnLoad(EventArgs e) {
+			base.OnLoad(e);
+			LoadInternal();
+		}
+
+		protected virtual void LoadInternal() {
+			if (!DesignTime)
+				AssignPropertyValues(typeof(ASPxWebControlBase), new string[] {"UseClientLocale"});
+		}
+
+		#endregion
+
 		protected override void OnPreRender(EventArgs e) {
+			if (IsCallBack() && !IsCallBackProcessing()) {
+				ASPxWebControlBase sender = GetCallBackSender();
+				if (sender != null) {
+					SetCallBackProcessing(true);
+					GetPage().Response.Write("$!$" + sender.GetCallBackContext(callBackParam));
+					SetCallBackProcessing(false);
+					GetPage().Response.End();
+				}
+			} 
 			base.OnPreRender(e);
 			if (Visible) OnPreRenderInternal(e);
 		}
@@ -260,7 +316,7 @@ namespace DevExpress.Web.ASPxDataControls {
 
 		// render
 		protected override void Render(HtmlTextWriter writer) {
-			if (IsServerFormRequired() && Page != null)
+			if (IsServerFormRequired() && NeedVerifyRenderingInServerForm() && Page != null)
 				Page.VerifyRenderingInServerForm(this);
 			if (IsBrowserSupported()) {
 				HtmlTextWriterEx htmlTextWriter = new HtmlTextWriterEx(writer.InnerWriter);
@@ -273,11 +329,20 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 
 		protected virtual void Render(HtmlTextWriterEx writer) { }
+		protected internal virtual bool NeedVerifyRenderingInServerForm() {
+			return fVerifyRenderingInServerForm && !IsCallBack();
+		}
+
+		public void RenderControl(HtmlTextWriter writer, bool verifyRenderingInServerForm) {
+			fVerifyRenderingInServerForm = verifyRenderingInServerForm;
+			base.RenderControl(writer);
+			fVerifyRenderingInServerForm = true;
+		}
 
 		protected virtual bool IsServerFormRequired() { return true; }
 
 		protected virtual bool IsBrowserSupported() { 
-			return IsIEUpLevel || IsNetscapeUpLevel;
+			return IsIE || IsNetscape || IsOpera || IsSafari;
 		}
 
 		protected ISite GetSite() {
@@ -462,6 +527,13 @@ namespace DevExpress.Web.ASPxDataControls {
 			return false;
 		}
 
+		protected virtual void BeforeLoadAutoFormat() {
+			fAutoFormatLoading = true;
+		}
+		
+		protected virtual void AfterLoadAutoFormat() {
+			fAutoFormatLoading = false;
+		}
 		// for layouts
 		protected virtual void AfterLoadLayout() {
 			fLayoutLoading = false;
@@ -547,6 +619,139 @@ namespace DevExpress.Web.ASPxDataControls {
 
 		protected void SetColorProperty(string key, Color defaultValue, Color value) {
 			Internal.Utils.SetColorProperty(ViewState, key, defaultValue, value);
+		}
+		protected bool IsCallBack() {
+			return callBackId != null && callBackId != "";
+		}
+		
+		protected bool IsCallBackProcessing() {
+			return !DesignTime && HttpContext.Current.Items["__ASPxCallBackProcessing"] != null;
+		}
+
+		protected void SetCallBackProcessing(bool value) {
+			if (!DesignTime) {
+				if (value) Context.Items.Add("__ASPxCallBackProcessing", "true");
+				else Context.Items.Remove("__ASPxCallBackProcessing");
+			}
+		}
+
+		protected ASPxWebControlBase GetCallBackSender() {
+			if (callBackId != null && callBackId != "") 
+				return GetPage().FindControl(callBackId) as ASPxWebControlBase;
+			return null;
+		}
+
+		protected ArrayList GetCallBackListeners() {
+			ArrayList listeners = new ArrayList();
+			AddCallBackListeners(listeners);
+			if (listeners.IndexOf(this) > -1) listeners.Remove(this);
+			return listeners;
+		}
+
+		protected void CallBackPreRender() {
+			((ICallBackListener)this).PreRender();
+			ArrayList controls = GetCallBackListeners();
+			for (int i = 0; i < controls.Count; i++) {
+				ICallBackListener listener = controls[i] as ICallBackListener;
+				if (listener != null) listener.PreRender();
+			}
+		}
+
+		protected string GetCallBackCreateCallBackScript(ICallBackListener listener) {
+			string script = "";
+			HashAttributeCollection hashScripts = new HashAttributeCollection();
+			listener.AddCreateClientScript(hashScripts);
+			for (int i = 0; i < hashScripts.Count; i++) {
+				string key = hashScripts[i];
+				script += hashScripts[key];
+			}
+			return script;
+		}
+
+		protected string GetCallBackResult(ICallBackListener listener) {
+			System.IO.StringWriter swriter = new System.IO.StringWriter();
+			HtmlTextWriter writer = new HtmlTextWriter(swriter);
+			listener.Render(writer);
+			return listener.CallBackID + "$Lb$" + swriter.ToString() + "$Lb$" + GetCallBackCreateCallBackScript(listener);
+		}
+
+		protected string GetCallBackResult() {
+			string result = GetCallBackResult(this);
+			ArrayList controls = GetCallBackListeners();
+			for (int i = 0; i < controls.Count; i++) {
+				ICallBackListener listener = controls[i] as ICallBackListener;
+				if (listener != null) result += "$Ls$" + GetCallBackResult(listener);
+			}
+			return result;
+		}
+
+		protected internal string GetCallBackContext(string args) {
+			ProcessPostBack(args);
+			CallBackPreRender();
+			return GetCallBackResult();
+		}
+
+		protected virtual bool IsCallBacksEnabled() {
+			return false;
+		}
+
+		protected void AddCallBackListener(ArrayList listeners, ICallBackListener listener) {
+			if (listener != null && listeners.IndexOf(listener) < 0) {
+				listeners.Add(listener);
+				listener.AddCallBackListeners(listeners);
+			}
+		}
+
+		protected virtual void AddCallBackListeners(ArrayList listeners) {}
+
+		protected virtual void ProcessPostBack(string args) {}
+
+		protected void AddCreateClientScript(HashAttributeCollection scripts, Control control) {
+			for (int i = 0; i < control.Controls.Count; i++) {
+				if (control.Controls[i] is ICallBackListener) (control.Controls[i] as ICallBackListener).AddCreateClientScript(scripts);
+				else AddCreateClientScript(scripts, control.Controls[i]);
+			}
+		}
+
+		protected virtual void AddCreateClientScript(HashAttributeCollection scripts) {
+			AddCreateClientScript(scripts, this);
+		}
+
+		string ICallBackListener.CallBackID {
+			get { return RenderID; }
+		}
+
+		bool ICallBackListener.CallBacksEnabled {
+			get { return IsCallBacksEnabled(); }
+		}
+
+		void ICallBackListener.AddCallBackListeners(ArrayList listeners) {
+			AddCallBackListeners(listeners);
+		}
+
+		void ICallBackListener.AddCreateClientScript(HashAttributeCollection scripts) {
+			AddCreateClientScript(scripts);
+		}
+
+		void ICallBackListener.ProcessPostBack(string args) {
+			ProcessPostBack(args);
+		}
+
+		void ICallBackListener.PreRender() {
+			MethodInfo method = typeof(Control).GetMethod("PreRenderRecursiveInternal", BindingFlags.Instance | BindingFlags.NonPublic);
+			if (method != null) {
+				object[] paramValues = new object[0];
+				method.Invoke(this, paramValues);
+			}
+		}
+
+		void ICallBackListener.Render(HtmlTextWriter writer) {
+			RenderControl(writer, false);
+		}
+
+		protected override object SaveViewState() {
+			EnableCallBacksInternal = IsCallBacksEnabled();
+			return base.SaveViewState();
 		}
 	}	
 }

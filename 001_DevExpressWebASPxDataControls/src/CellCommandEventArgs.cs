@@ -1,6 +1,5 @@
 namespace DevExpress.Web.ASPxDataControls {
 	using System.Web.UI.WebControls;
-	using DevExpress.Utils.Web;
 	using System;
 
 	public class CellCommandEventArgs : EventArgs {

@@ -124,6 +124,14 @@ namespace DevExpress.Web.ASPxDataControls {
 			get { return propDesc != null ? propDesc.Name : name; }
 		}
 
+		public string DataField {
+			get { return Name; }
+		}
+
+		public ASPxDataController DataController {
+			get { return owner; }
+		}
+
 		[DescriptionAttribute("Gets the caption of the corresponding data source field. ")]
 		public string Caption {
 			get { return caption; }

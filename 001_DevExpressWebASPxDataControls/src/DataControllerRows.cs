@@ -3,14 +3,6 @@ namespace DevExpress.Web.ASPxDataControls {
 	using System.Collections;
 	using System.ComponentModel;
 
-	internal class DataControllerRowArray : ArrayList {
-		public new DataControllerRow this[int index] {
-			get { return (DataControllerRow)base[index]; }
-			set { base[index] = value; }
-		}
-
-	}
-
 	public class DataControllerRow {
 		private object[] values = null;
 		private bool[] valuesChanged = null;

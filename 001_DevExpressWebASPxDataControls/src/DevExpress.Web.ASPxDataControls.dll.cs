@@ -1,8 +1,17 @@
+using System.ComponentModel;
 namespace DevExpress.Web.ASPxDataControls {
+	[System.ComponentModel.LicenseProvider(typeof(DevExpress.Web.ASPxDataControls.Design.ASPxControlLicenseProvider))]
 	public abstract class ASPxWebControl : ASPxWebControlBase, ILookAndFeelOwner, ILookAndFeelStyleOwner, IPathsOwner {
 		private bool focused = false;
 
-		protected ASPxWebControl() { }
+		protected ASPxWebControl() : this(false) { }
+		protected internal ASPxWebControl(bool skipCheckLicense) : base() {
+			if(!skipCheckLicense) Design.LicenseHelper.CheckLicense();
+		}
+		protected override void OnPreRenderInternal(System.EventArgs e) {
+			if(!Design.LicenseHelper.CheckLicense())
+				Internal.ScriptsRegistrator.RegisterTrialScripts(GetPage(), GetScriptFilesPath());
+		}
 
 		[System.ComponentModel.DescriptionAttribute("This member overrides the WebControl.AccessKey property.")]
 		[System.ComponentModel.ASPxSerializationVisiblityAttribute(System.ComponentModel.ASPxSerializationVisiblity.LayoutVisible)]
@@ -62,6 +71,7 @@ namespace DevExpress.Web.ASPxDataControls {
 			}
 		}
 		public void LoadAutoFormat(string autoFormatName) {
+			BeforeLoadAutoFormat();
 			BeginPropertyChanged();
 			try {
 				object lookAndFeelOwner = GetLookAndFeel().Owner;
@@ -75,17 +85,21 @@ namespace DevExpress.Web.ASPxDataControls {
 			} finally {
 				EndPropertyChanged();
 				PropertyChanged("ID");
+				AfterLoadAutoFormat();
 			}
 		}
 		public virtual void LoadAutoFormatDifferences(AutoFormatManager manager, string autoFormatName, bool isNeedRestoreDefault) {
+			BeforeLoadAutoFormat();
 			BeginPropertyChanged();
 			try {
 				manager.ApplyAutoFormat(autoFormatName, this, isNeedRestoreDefault);
 			} finally {
 				EndPropertyChanged();
+				AfterLoadAutoFormat();
 			}
 		}
 		public void LoadAutoFormat(System.IO.Stream stream) {
+			BeforeLoadAutoFormat();
 			DevExpress.Web.ASPxDataControls.Internal.LayoutSerializer serializer = new DevExpress.Web.ASPxDataControls.Internal.LayoutSerializer(DevExpress.Web.ASPxDataControls.Internal.SerializerType.Themes);
 			BeginPropertyChanged();
 			try {
@@ -93,6 +107,7 @@ namespace DevExpress.Web.ASPxDataControls {
 			} finally {
 				EndPropertyChanged();
 				PropertyChanged("ID");
+				AfterLoadAutoFormat();
 			}
 		}
 		public void ResetAutoFormat() {
@@ -122,6 +137,31 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 		protected internal virtual string GetClientScriptObjectClass() { return ""; }
 		protected internal virtual string GetClientScriptObjectCoreClass() { return ""; }
+		[DefaultValue(true), Category("Behavior"), ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible),
+		Description("Gets or sets a value that specifies whether the control enables key presses to be processed.")]
+		public bool EnableKeyboardProcessing {
+			get { return GetBooleanProperty("EnableKeyboardProcessing", true); }
+			set { SetBooleanProperty("EnableKeyboardProcessing", true, value); }
+		}
+		protected internal virtual string GetClientObjectClass() { return ""; }
+		protected internal virtual string GetClientObjectCoreClass() { return ""; }
+		#region Request Params
+		protected bool ShiftPressed() {
+			return GetRequestParam("__shiftPressed") == "true";
+		}
+		protected bool CtrlPressed() {
+			return GetRequestParam("__ctrlPressed") == "true";
+		}
+		protected bool AltPressed() {
+			return GetRequestParam("__altPressed") == "true";
+		}
+		protected bool OmitEvent() {
+			return GetRequestParam("__omitEvent") == "true";
+		}
+		protected bool GetIsFocused() {
+			return GetRequestParam("__focusedControl") == RenderID;
+		}
+		#endregion
 		private void OnFocusedChanged() {
 			if (Focused)
 				UpdateControlsProperty(typeof(ASPxWebControlBase), "Focused", false);
@@ -143,6 +183,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		void ILookAndFeelOwner.OnLookAndFeelControllerChanged() { LookAndFeelControllerChanged(); }
 		protected virtual ASPxLookAndFeelController GetLookAndFeelController() { return LookAndFeelControllerInternal; }
 		protected virtual LookAndFeel GetLookAndFeel() { return null; }
+		protected virtual LookAndFeel GetParentLookAndFeel() { return null; }
 		protected virtual bool GetDefaultUsePressedStyle() { return false; }
 		protected virtual bool GetDefaultUseHotTrackStyle() { return false; }
 		protected virtual bool GetDefaultNative() { return false; }
@@ -274,7 +315,10 @@ namespace DevExpress.Web.ASPxDataControls {
 			if (dataControllerProvider != null)
 				SetDesignerDataSource(dataControllerProvider.GetDataControllerName());
 		}
-		protected virtual void DataCtrlr_ClientSideModeChanged() { }
+		protected virtual void DataCtrlr_ClientSideModeChanged() { DataCtrlr_ProcessingModeChanged(); }
+		protected virtual int[] DataCtrlr_GetVisibleRows() { return new int[0]; }
+		protected virtual void DataCtrlr_ProcessingModeChanged() {
+		}
 		protected virtual void DataCtrlr_ReadOnlyChanged() { }
 		protected virtual void DataCtrlr_FocusedChanged() { }
 		protected virtual void DataCtrlr_DataModeChanged() { }

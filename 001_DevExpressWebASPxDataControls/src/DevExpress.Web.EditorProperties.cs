@@ -195,6 +195,7 @@ namespace DevExpress.Web.ASPxDataControls {
             return true; 
         }
 
+		protected internal virtual void NeedRebinding() { }
         protected bool GetDesignTime() {
             if(container != null) 
                 return container.IsDesignTime();
@@ -384,7 +385,7 @@ namespace DevExpress.Web.ASPxDataControls {
         }
         
         [DefaultValue(null), NotifyParentProperty(true), Description("Gets or sets the value that represents the checked state of the check box editor."), 
-        Editor(typeof(UIObjectEditor), typeof(UITypeEditor)), TypeConverter(typeof(ObjectConverter)), ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)]
+        Editor(typeof(UIObjectEditor), typeof(UITypeEditor)), TypeConverter(typeof(Internal.ObjectConverter)), ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)]
         public object ValueChecked {
             get {
                 object val = ViewState["ValueChecked"];
@@ -409,13 +410,13 @@ namespace DevExpress.Web.ASPxDataControls {
         public string ValueCheckedString { 
             get { return string.Empty; }
             set {
-                ObjectConverter converter = new ObjectConverter();
+                Internal.ObjectConverter converter = new Internal.ObjectConverter();
                 ValueChecked = converter.ConvertFrom(value);
             }
         }
 
         [DefaultValue(null), NotifyParentProperty(true), Description("Gets or sets the value that represents the unchecked state of the check box editor."), 
-        Editor(typeof(UIObjectEditor), typeof(UITypeEditor)), TypeConverter(typeof(ObjectConverter)), ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)]
+        Editor(typeof(UIObjectEditor), typeof(UITypeEditor)), TypeConverter(typeof(Internal.ObjectConverter)), ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)]
         public object ValueUnchecked {
             get {
                 object val = ViewState["ValueUnchecked"];
@@ -440,7 +441,7 @@ namespace DevExpress.Web.ASPxDataControls {
         public string ValueUncheckedString {
             get { return string.Empty; }
             set {
-                ObjectConverter converter = new ObjectConverter();
+                Internal.ObjectConverter converter = new Internal.ObjectConverter();
                 ValueUnchecked = converter.ConvertFrom(value);
             }
         }

@@ -30,13 +30,21 @@ namespace DevExpress.Web.ASPxDataControls {
 		protected internal abstract bool IsViewerTooltipsEnabled();
 		protected internal abstract bool UseEditValue();
 		protected internal abstract bool IsDesignTime();
-		protected internal abstract Control GetContainerControl();
+		protected internal abstract ASPxWebControlBase GetContainerControl();
 		protected internal abstract IContainer GetComponentContainer();
 		protected internal abstract Control GetPersistedMethodTarget();
+		protected internal abstract LookAndFeel GetLookAndFeel();
+		protected internal abstract bool IsKeyboardProcessingEnabled();
+		protected internal abstract bool IsCallBacksEnabled();
+		protected internal abstract bool IsPosting();
+		protected internal abstract bool IsInitialized();
+		protected internal abstract bool IsVisible();
 		private EditorProperties editorProperties = null;
 		private ASPxEditorBase patternControl = null;
 		private ASPxEditorBase editorControl = null;
 		private bool editValueGotten = false;
+		private bool editValueSet = false;
+		private bool inDataBinding = false;
 
 		[
 		DefaultValue(EditorType.Default), Category("Editor"), ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible), ASPxPropertyRestoreOrder(0), Description(
@@ -206,9 +214,41 @@ namespace DevExpress.Web.ASPxDataControls {
 			}
 			return EditValueInternal;
 		}
-		protected internal void SetEditValue(object value) {
-			EditValueInternal = value;
-			editValueGotten = true;
+		protected internal void SetEditValue(object value){
+			if(!editValueGotten || !IsDataBinding()){
+				EditValueInternal = value;
+				editValueGotten = true;
+				if(!IsDataBinding())
+					editValueSet = true;
+			}
+		}
+		protected virtual object GetCompareValue(object value) {
+			ASPxEditorBase patternEditor = GetPatternControl();
+			return patternEditor.GetCompareValue(value);
+		}
+		protected void UpdateEditValue() {
+			bool raiseValueChangedEvent = true;
+			UpdateEditValue(null, ref raiseValueChangedEvent);
+		}
+		protected void UpdateEditValue(ASPxEditorBase editor, ref bool raiseValueChangedEvent){
+			if(!editValueSet){
+				if(editor == null){
+					editor = EditorPropertiesInternal.CreateEditor(true);
+				}
+				EditValueInternal = editor.GetEditValue(ref raiseValueChangedEvent, EditValueInternal);
+			}
+		}
+		protected void BeginDataBinding() {
+			inDataBinding = true;
+		}
+		protected void EndDataBinding() {
+			inDataBinding = false;
+		}
+		protected bool IsDataBinding() {
+			return inDataBinding;
+		}
+		protected void NeedRebinding() {
+			EditorPropertiesInternal.NeedRebinding();
 		}
 		protected override void LoadViewState(object stateArray) {
 			if(stateArray != null) {

@@ -59,7 +59,7 @@ NotifyParentProperty(true)
   Description("Gets or sets a value associated with the list item."),
   DefaultValue(null),
   NotifyParentProperty(true),
-  TypeConverter(typeof(ObjectConverter))
+  TypeConverter(typeof(Internal.ObjectConverter))
 ]
 #endif
 		public object Value {
@@ -78,7 +78,7 @@ Browsable(false)
 		public string ValueString {
 			get { return ""; }
 			set {
-				ObjectConverter converter = new ObjectConverter();
+				Internal.ObjectConverter converter = new Internal.ObjectConverter();
 				Value = converter.ConvertFrom(value);
 			}
 		}

@@ -198,7 +198,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 
 		#region protected
-		protected override bool IsEmpty { get { return Empty; } }
+		public override bool IsEmpty { get { return Empty; } }
 		internal void Changed() {
 			if ((owner != null) && (updateLock == 0))
 				owner.OnLookAndFeelStyleChanged();

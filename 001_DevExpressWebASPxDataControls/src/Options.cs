@@ -3,7 +3,6 @@ namespace DevExpress.Web.ASPxDataControls {
 	using System.Drawing.Design;
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
-	using DevExpress.Utils.Design;
 
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public abstract class Options : StateManager {

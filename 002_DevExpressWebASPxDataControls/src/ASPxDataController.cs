@@ -12,11 +12,7 @@ using System.Data;
 using System.Text;
 using System.Globalization;
 
-using DevExpress.Utils;
-using DevExpress.Web.Localization;
 using DevExpress.Web.ASPxDataControls;
-using DevExpress.Web.ASPxPager;
-using DevExpress.Web.ASPxPager.Internal;
 using DevExpress.Web.ASPxDataControls.Internal;
 using DevExpress.Web.ASPxDataControls.Design;
 
@@ -85,7 +81,6 @@ namespace DevExpress.Web.ASPxDataControls {
 		private string focusedKeyValue = null, prevFocusedKeyValue = null;
 		private DataMode dataMode = DataMode.Browse;
 		private bool bound = false;
-		private bool posting = false;
 		private bool cantFindFocusedRow = false;
 		private bool changesPosted = false;
 		private bool serverValidationPassed = true;
@@ -250,15 +245,6 @@ namespace DevExpress.Web.ASPxDataControls {
 			}
 		}
 		#region new scenario
-		[Category("Behavior")]
-		[Description("Gets or sets a value that specifies whether callback or postback technology is used to manage round trips to the server.")]
-		[DefaultValue(false)]
-		[ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)]
-		public bool EnableCallBacks
-		{
-			get { return GetBooleanProperty("EnableCallBacks", false); }
-			set { SetBooleanProperty("EnableCallBacks", false, value); }
-		}
 		[DefaultValue("Ok"),
 		Bindable(true),
 		Description("Gets or sets the text to be displayed within the BarStatusSectionType.Status status section of the data navigator control bound to the data controller."),
@@ -278,18 +264,6 @@ namespace DevExpress.Web.ASPxDataControls {
 		{
 			get { return true; } // don't use ClientSideMode in new scenario
 			set { ProcessingMode = (value ? ProcessingMode.Client : ProcessingMode.Server); }
-		}
-		[Bindable(true), Category("Behavior"),
-		DefaultValue(ProcessingMode.Client),
-		Description("Gets or sets a value that specifies the processing mode (client, server or intermediate) of the data controller."),
-		ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)]
-		public ProcessingMode ProcessingMode
-		{
-			get { return (ProcessingMode)GetEnumProperty("ProcessingMode", ProcessingMode.Client); }
-			set { SetEnumProperty("ProcessingMode", ProcessingMode.Client, value);
-				PropertyChanged("ClientSideMode");
-				ProcessingModeChanged();
-			}
 		}
 		[DefaultValue(false),
 		Bindable(true),
@@ -371,15 +345,6 @@ namespace DevExpress.Web.ASPxDataControls {
 		{
 			get { return GetBooleanProperty("AutoEdit", true); }
 			set { SetBooleanProperty("AutoEdit", true, value); }
-		}
-		[Category("Behavior"),
-		DefaultValue(true),
-		Description("Gets or sets a value indicating whether the sorting feature is case sensitive."),
-		ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)]
-		public bool CaseSensitiveSorting
-		{
-			get { return GetBooleanProperty("CaseSensitiveSorting", true); }
-			set { SetBooleanProperty("CaseSensitiveSorting", true, value); }
 		}
 		[Category("Behavior"),
 		DefaultValue(false),
@@ -468,12 +433,6 @@ namespace DevExpress.Web.ASPxDataControls {
 		{
 			get { return changesPosted; }
 			set { changesPosted = value; }
-		}
-		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public bool Posting
-		{
-			get { return posting; }
-			set { posting = value; }
 		}
 		private int SearchColumnIndex
 		{
@@ -736,10 +695,6 @@ namespace DevExpress.Web.ASPxDataControls {
 			dataStateSynchronized = lockStateSynchronization;
 		}
 		// Methods
-		public DataControllerColumn ColumnByFieldName(string fieldName)
-		{
-			return Columns.ColumnByFieldName(fieldName);
-		}
 		public virtual bool GetIsNull()
 		{
 			return false;

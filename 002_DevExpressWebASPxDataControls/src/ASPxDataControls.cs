@@ -5,16 +5,7 @@ using System.Drawing.Design;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.Design;
-using DevExpress.Web.ASPxClasses;
-using DevExpress.Data;
-using DevExpress.Data.Utils;
-using DevExpress.Data.Filtering;
-using DevExpress.Data.Filtering.Helpers;
-using DevExpress.Data.Helpers;
-using DevExpress.Data.Access;
-using DevExpress.Data.Async;
 
-using DataColumnInfo = DevExpress.Web.ASPxDataControls.Internal.DataColumnInfo;
 
 
 namespace DevExpress.Web.ASPxDataControls {
@@ -106,20 +97,6 @@ namespace DevExpress.Web.ASPxDataControls {
 		public ValidateDataControllerValueEventArgs(DataControllerRow row, DataControllerColumn column, object value) : base(value) {
 			this.row = row;
 			this.column = column;
-		}
-		#endregion
-	}
-	public class BeforeSearchEventArgs : System.EventArgs {
-		private DataControllerColumn searchColumn;
-		private string searchString;
-		private bool cancel = false;
-		public DataControllerColumn SearchColumn { get { return searchColumn; } }
-		public string SearchString { get { return searchString; } }
-		public bool Cancel { get { return cancel; } set { cancel = value; } }
-		#region Constructors
-		public BeforeSearchEventArgs(DataControllerColumn searchColumn, string searchString) {
-			this.searchColumn = searchColumn;
-			this.searchString = searchString;
 		}
 		#endregion
 	}
@@ -380,51 +357,4 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 	}
 	#endregion
-}
-namespace System.ComponentModel {
-	public class ASPxSerializationVisiblityAttribute : System.Attribute {
-		public static readonly ASPxSerializationVisiblityAttribute Default;
-		public static readonly ASPxSerializationVisiblityAttribute Visible = new ASPxSerializationVisiblityAttribute(ASPxSerializationVisiblity.Visible);
-		public static readonly ASPxSerializationVisiblityAttribute LayoutVisible = new ASPxSerializationVisiblityAttribute(ASPxSerializationVisiblity.LayoutVisible);
-		public static readonly ASPxSerializationVisiblityAttribute Hidden = new ASPxSerializationVisiblityAttribute(ASPxSerializationVisiblity.Hidden);
-		private ASPxSerializationVisiblity visibility;
-		public ASPxSerializationVisiblity Visibility { get { return visibility; } }
-		static ASPxSerializationVisiblityAttribute() {
-			Default = Visible;
-		}
-		public ASPxSerializationVisiblityAttribute(ASPxSerializationVisiblity visibility) {
-			this.visibility = visibility;
-		}
-		public override bool Equals(object obj) {
-			if(obj == this)
-				return true;
-			ASPxSerializationVisiblityAttribute attr = obj as ASPxSerializationVisiblityAttribute;
-			return (attr != null) && (attr.Visibility == Visibility);
-		}
-		public override int GetHashCode() {
-			return base.GetHashCode();
-		}
-		public override bool IsDefaultAttribute() {
-			return Equals(Default);
-		}
-	}
-}
-namespace DevExpress.Web.ASPxDataControls.Internal {
-	[AttributeUsage(AttributeTargets.Property)]
-	public class ASPxPropertyRestoreOrderAttribute : Attribute {
-		private int restoreIndex;
-		public ASPxPropertyRestoreOrderAttribute(int restoreIndex) {
-			this.restoreIndex = restoreIndex;
-		}
-		public int RestoreIndex { get { return restoreIndex; } }
-		public override bool Equals(object obj) {
-			if(obj == this)
-				return true;
-			ASPxPropertyRestoreOrderAttribute attr = obj as ASPxPropertyRestoreOrderAttribute;
-			return attr != null && attr.RestoreIndex == RestoreIndex;
-		}
-		public override int GetHashCode() {
-			return base.GetHashCode();
-		}
-	}
 }

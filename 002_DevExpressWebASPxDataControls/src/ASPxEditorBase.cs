@@ -572,9 +572,6 @@ namespace DevExpress.Web.ASPxDataControls {
 		public virtual string GetDisplayTextByValue(object value) {
 			return Utils.FormatDataValue(value, EditorProperties.DataFormatString, false, GetCurrentCulture());
 		}
-		protected internal virtual object GetCompareValue(object value) {
-			return value;
-		}
 		protected virtual string GetDisplayText() {
 			return GetDisplayTextByValue(Value);
 		}

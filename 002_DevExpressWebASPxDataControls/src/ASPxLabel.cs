@@ -12,7 +12,6 @@ namespace DevExpress.Web.ASPxDataControls {
 	using System.Web.UI.HtmlControls;
 	using System.Web.UI.WebControls;
 
-	using DevExpress.Web.Design;
 	using DevExpress.Web.ASPxDataControls;
 	using DevExpress.Web.ASPxDataControls.Design;
 	using DevExpress.Web.ASPxDataControls.Internal;

@@ -4,10 +4,7 @@ using System.Drawing.Design;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using DevExpress.Web.ASPxClasses;
-using DevExpress.Web.ASPxClasses.Internal;
 using DevExpress.Web.ASPxDataControls.Internal;
-using DevExpress.Web.Data;
 
 namespace DevExpress.Web.ASPxDataControls {
 	[

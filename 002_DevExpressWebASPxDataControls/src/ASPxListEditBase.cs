@@ -223,22 +223,6 @@ namespace DevExpress.Web.ASPxDataControls
 		}
 		#endregion
 	}
-	public class ProcessNewClientItemEventArgs: ExtendedEventArgs {
-		EditorListItem item = null;
-		bool handled = false;
-		public ProcessNewClientItemEventArgs(string eventName, EditorListItem item)
-			: base(eventName) {
-			this.item = item;
-		}
-		public EditorListItem Item {
-			get { return item; }
-			set { item = value; }
-		}
-		public bool Handled {
-			get { return handled; }
-			set { handled = value; }
-		}
-	}
 	public abstract class ASPxListBoxBase: ASPxListEditBase {
 		private static readonly object EventProcessNewClientItem = new object();
 		static internal readonly string ListBoxClientScriptObjectClass = "ASPxClientListBox";

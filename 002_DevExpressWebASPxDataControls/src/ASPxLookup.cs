@@ -2,10 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Web.UI;
-using DevExpress.Web.ASPxClasses;
-using DevExpress.Web.ASPxClasses.Internal;
 using DevExpress.Web.ASPxDataControls.Internal;
-using DevExpress.Web.Data;
 
 namespace DevExpress.Web.ASPxDataControls {
 	[ToolboxBitmap(typeof(ASPxLookup), "Bitmaps.ASPxLookup.bmp")]

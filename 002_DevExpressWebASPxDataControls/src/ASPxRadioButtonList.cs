@@ -7,10 +7,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using DevExpress.Web.ASPxClasses;
-using DevExpress.Web.ASPxClasses.Internal;
 using DevExpress.Web.ASPxDataControls.Internal;
-using DevExpress.Web.Data;
 
 namespace DevExpress.Web.ASPxDataControls {
 	[LicenseProvider(typeof(DevExpress.Web.ASPxDataControls.Design.ASPxControlLicenseProvider))]

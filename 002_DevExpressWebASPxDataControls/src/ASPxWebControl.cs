@@ -104,12 +104,6 @@ namespace DevExpress.Web.ASPxDataControls {
 				OnFocusedChanged();
 			}
 		}
-		[DefaultValue(true), Category("Behavior"), ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible),
-		Description("Gets or sets a value that specifies whether the control enables key presses to be processed.")]
-		public bool EnableKeyboardProcessing {
-			get { return GetBooleanProperty("EnableKeyboardProcessing", true); }
-			set { SetBooleanProperty("EnableKeyboardProcessing", true, value); }
-		}
 	#endregion
 
 		public void LoadAutoFormat(string autoFormatName) {
@@ -187,8 +181,6 @@ namespace DevExpress.Web.ASPxDataControls {
 			return LookAndFeelControllerInternal.GetVirtualScriptFilesPath();
 		}
 
-		protected internal virtual string GetClientObjectClass() { return ""; }
-		protected internal virtual string GetClientObjectCoreClass() { return ""; }
 
 		#region Focused Property
 
@@ -199,23 +191,6 @@ namespace DevExpress.Web.ASPxDataControls {
 		
 		#endregion
 
-		#region Request Params
-		protected bool ShiftPressed() {
-			return GetRequestParam("__shiftPressed") == "true";
-		}
-		protected bool CtrlPressed() {
-			return GetRequestParam("__ctrlPressed") == "true";
-		}
-		protected bool AltPressed() {
-			return GetRequestParam("__altPressed") == "true";
-		}
-		protected bool OmitEvent() {
-			return GetRequestParam("__omitEvent") == "true";
-		}
-		protected bool GetIsFocused() {
-			return GetRequestParam("__focusedControl") == RenderID;
-		}
-		#endregion
 
 		protected override void LoadViewState(object savedState) {
 			base.LoadViewState(savedState);
@@ -276,7 +251,6 @@ namespace DevExpress.Web.ASPxDataControls {
 			return LookAndFeelControllerInternal;
 		}
 		protected virtual LookAndFeel GetLookAndFeel() { return null; }
-		protected virtual LookAndFeel GetParentLookAndFeel() { return null; }
 		protected virtual bool GetDefaultUsePressedStyle() { return false; }
 		protected virtual bool GetDefaultUseHotTrackStyle() { return false; }
 		protected virtual bool GetDefaultNative() { return false; }
@@ -536,7 +510,6 @@ namespace DevExpress.Web.ASPxDataControls {
 
 		protected virtual int DataCtrlr_GetPageSize() { return 0; }
 
-		protected virtual int[] DataCtrlr_GetVisibleRows() { return new int[0]; }
 
 		protected virtual bool DataCtrlr_GetReadOnly() {
 			return true;
@@ -564,8 +537,6 @@ namespace DevExpress.Web.ASPxDataControls {
 				SetDesignerDataSource(objDS.GetDataControllerName());
 		}
 
-		protected virtual void DataCtrlr_ProcessingModeChanged() {
-		}
 
 		protected virtual void DataCtrlr_ReadOnlyChanged() {
 		}

@@ -4,7 +4,6 @@ namespace DevExpress.Web.ASPxDataControls {
     using System.Web.UI.WebControls;
     using DevExpress.Web.ASPxDataControls;
     using DevExpress.Web.ASPxDataControls.Internal;
-    using DevExpress.Web.ASPxDataControls.Resources;
 
     public class BarButton : BarButtonItem {
 

@@ -4,8 +4,6 @@ using System.Drawing.Design;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using DevExpress.Web.ASPxDataControls.Internal;
-using DevExpress.Web.ASPxDataControls.Localization;
-using DevExpress.Web.ASPxEditors.Internal;
 using DevExpress.Web.ASPxDataControls.Design;
 namespace DevExpress.Web.ASPxDataControls {
 	public class ButtonEditProperties : TextBoxPropertiesBase {

@@ -5,11 +5,7 @@ using System.Web.UI.WebControls;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
-using DevExpress.Utils;
-using DevExpress.Web.Internal;
 using DevExpress.Web.ASPxDataControls.Internal;
-using DevExpress.Web.ASPxEditors.Localization;
-using DevExpress.Web.ASPxDataControls.Localization;
 using DevExpress.Web.ASPxDataControls.Design;
 namespace DevExpress.Web.ASPxDataControls {
 	public class CheckBoxClientSideEvents : EditorClientSideEvents {

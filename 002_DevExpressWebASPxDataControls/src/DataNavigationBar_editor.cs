@@ -7,7 +7,6 @@ namespace DevExpress.Web.ASPxDataControls {
     using DevExpress.Web.ASPxDataControls;
     using DevExpress.Web.ASPxDataControls.Design;
     using DevExpress.Web.ASPxDataControls.Internal;
-    using DevExpress.Web.ASPxDataControls.Resources;
 
     public class BarEditorButton : BarButton {
         protected Table fItemsTable = null;

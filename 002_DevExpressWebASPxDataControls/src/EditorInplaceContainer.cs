@@ -13,8 +13,6 @@ namespace DevExpress.Web.ASPxDataControls {
 		private ASPxEditorBase patternControl = null;
 		private ASPxEditorBase editorControl = null;
 		private bool editValueGotten = false;
-		private bool editValueSet = false;
-		private bool inDataBinding = false;
  
 		#region Abstract members
  
@@ -24,13 +22,11 @@ namespace DevExpress.Web.ASPxDataControls {
 		protected internal abstract ASPxDataController GetDataController();
 		protected internal abstract Control GetFieldNameProvider();
 		protected internal abstract ASPxLookAndFeelController GetLookAndFeelController();
-		protected internal abstract LookAndFeel GetLookAndFeel();
 		protected internal abstract void LookAndFeelChanged();
 		protected internal abstract void LookAndFeelControllerChanged();
 
 		protected internal abstract int GetFieldIndex();
 		protected internal abstract Type GetFieldType();
-		protected internal abstract bool IsKeyboardProcessingEnabled();
 		protected internal abstract bool GetFocused();
 
 		protected internal abstract bool IsClientSideMode();
@@ -38,16 +34,11 @@ namespace DevExpress.Web.ASPxDataControls {
 		protected internal abstract bool IsPostBackOnPostingDataChanges();
 		protected internal abstract bool IsHtmlTagsInValuesEnabled();
 		protected internal abstract bool IsViewerTooltipsEnabled();
-		protected internal abstract bool IsCallBacksEnabled();
-		protected internal abstract bool IsPosting();
  
 		protected internal abstract bool UseEditValue();
 		protected internal abstract bool IsDesignTime();
-		protected internal abstract bool IsInitialized();
 		protected internal abstract bool IsReadOnly();
-		protected internal abstract bool IsVisible();
 		protected internal abstract Page GetPage();
-		protected internal abstract ASPxWebControlBase GetContainerControl();
 		protected internal abstract System.ComponentModel.IContainer GetComponentContainer();
 		protected internal abstract Control GetPersistedMethodTarget();
 
@@ -234,10 +225,6 @@ namespace DevExpress.Web.ASPxDataControls {
 		protected virtual void OnEditorTypeChanged() {
 			
 		}
-		protected virtual object GetCompareValue(object value) {
-			ASPxEditorBase patternEditor = GetPatternControl();
-			return patternEditor.GetCompareValue(value);
-		}
 		protected virtual object GetEditValue() {
 			return GetEditValue(null);
 		}
@@ -250,38 +237,6 @@ namespace DevExpress.Web.ASPxDataControls {
 					editor.RaiseEditValueChangedEvent();
 			}
 			return EditValueInternal;
-		}
-		protected internal void SetEditValue(object value){
-			if(!editValueGotten || !IsDataBinding()){
-				EditValueInternal = value;
-				editValueGotten = true;
-				if(!IsDataBinding())
-					editValueSet = true;
-			}
-		}
-		protected void UpdateEditValue() {
-			bool raiseValueChangedEvent = true;
-			UpdateEditValue(null, ref raiseValueChangedEvent);
-		}
-		protected void UpdateEditValue(ASPxEditorBase editor, ref bool raiseValueChangedEvent){
-			if(!editValueSet){
-				if(editor == null){
-					editor = EditorPropertiesInternal.CreateEditor(true);
-				}
-				EditValueInternal = editor.GetEditValue(ref raiseValueChangedEvent, EditValueInternal);
-			}
-		}
-		protected void BeginDataBinding() {
-			inDataBinding = true;
-		}
-		protected void EndDataBinding() {
-			inDataBinding = false;
-		}
-		protected bool IsDataBinding() {
-			return inDataBinding;
-		}
-		protected void NeedRebinding() {
-			EditorPropertiesInternal.NeedRebinding();
 		}
 		#region ViewState
 		protected override void LoadViewState(object stateArray) {

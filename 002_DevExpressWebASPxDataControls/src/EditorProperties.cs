@@ -5,12 +5,8 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.Security.Permissions;
-using DevExpress.Utils;
-using DevExpress.Web.Internal;
 using System.Web.UI.Design;
 using DevExpress.Web.ASPxDataControls.Internal;
-using DevExpress.Web.ASPxDataControls.Localization;
-using DevExpress.Web.ASPxEditors.Css;
 using DevExpress.Web.ASPxDataControls.Design;
 namespace DevExpress.Web.ASPxDataControls {
 	[
@@ -159,7 +155,6 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 		protected virtual internal bool EnableCustomViewValue() { return true; }
 		protected virtual internal bool EnableCustomEditValue() { return true; }
-		protected internal virtual void NeedRebinding() { }
 		protected bool GetDesignTime() {
 			if (container != null)
 				return container.IsDesignTime();

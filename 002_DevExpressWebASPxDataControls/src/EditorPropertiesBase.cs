@@ -2,7 +2,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.ComponentModel;
 using System.Security.Permissions;
-using DevExpress.Utils;
 using DevExpress.Web.ASPxDataControls.Internal;
 namespace DevExpress.Web.ASPxDataControls {
 	public abstract class TextEditPropertiesBase : EditorProperties {

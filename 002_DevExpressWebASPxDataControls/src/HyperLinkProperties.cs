@@ -4,7 +4,6 @@ namespace DevExpress.Web.ASPxDataControls {
 	using System.ComponentModel;
 	using System.Security.Permissions;
 	using DevExpress.Web.ASPxDataControls.Design;
-	using DevExpress.Web.ASPxDataControls.Serialization;
 	using DevExpress.Web.ASPxDataControls.Internal;
 	[
 	SecurityPermission(SecurityAction.Demand, Unrestricted = true),

@@ -1,4 +1,3 @@
-using DevExpress.Web.ASPxClasses;
 
 namespace DevExpress.Web.ASPxDataControls {
 	public class SpinEditButtonClickEventArgs : ExtendedEventArgs {

@@ -7,7 +7,6 @@ namespace DevExpress.Web.ASPxDataControls {
 	using System.ComponentModel.Design;
 	using System.Drawing.Design;
 	using DevExpress.Web.ASPxDataControls.Design;
-	using DevExpress.Web.ASPxDataControls.Serialization;
 	using DevExpress.Web.ASPxDataControls.Internal;
 	[
 	SecurityPermission(SecurityAction.Demand, Unrestricted = true),

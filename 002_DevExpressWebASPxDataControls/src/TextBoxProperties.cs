@@ -3,7 +3,6 @@ namespace DevExpress.Web.ASPxDataControls {
 	using System.Web.UI.WebControls;
 	using System.ComponentModel;
 	using System.Security.Permissions;
-	using DevExpress.Web.ASPxDataControls.Serialization;
 	[
 	SecurityPermission(SecurityAction.Demand, Unrestricted = true)
 	]

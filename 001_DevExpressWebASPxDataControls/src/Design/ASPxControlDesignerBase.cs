@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.Design;
-using DevExpress.Web.ASPxDataControls.Design.Forms;
 using DevExpress.Web.ASPxDataControls.Design.Helpers;
 using DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.About;
 
@@ -126,6 +125,9 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 		protected void OnComponentClientEventsSelect(object sender, EventArgs e) {
 			ShowDesignerForm(DesignerItemsManager.ClientSideEventsItemNavBarCaption);
 		}
+		protected void OnComponentColumnsSelect(object sender, EventArgs e) {
+			ShowDesignerForm(DesignerItemsManager.ColumnsItemNavBarCaption);
+		}
 		protected void ShowDesignerForm(string itemCaption) {
 			if (Component == null) return;
 			DesignerForm.InitEditingObject(Component, itemCaption);
@@ -141,11 +143,14 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 		protected virtual bool HasClientEvents() {
 			return true;
 		}
+		protected internal virtual bool HasColumns() { return false; }
 		void AddDesignerVerbs(DesignerVerbCollection verbs) {
 			verbs.Add(new DesignerVerb(string.Format("About...", baseControl.GetType().Name), new EventHandler(OnAboutSelect)));
 			verbs.Add(new DesignerVerb(string.Format("Designer...", baseControl.GetType().Name), new EventHandler(OnComponentDesignerSelect)));
 			if(HasAutoFormat())
 				verbs.Add(new DesignerVerb(string.Format("Auto Format...", baseControl.GetType().Name), new EventHandler(OnComponentAutoFormatSelect)));
+			if(HasColumns())
+				verbs.Add(new DesignerVerb("Customize &Columns...", new EventHandler(OnComponentColumnsSelect)));
 			if(HasClientEvents())
 				verbs.Add(new DesignerVerb(string.Format("Client-Side Events...", baseControl.GetType().Name), new EventHandler(OnComponentClientEventsSelect)));
 		}

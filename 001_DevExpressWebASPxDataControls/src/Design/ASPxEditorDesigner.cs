@@ -99,7 +99,7 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 	}
 	#endregion
 	#region ASPxLinkedDataControlDesigner
-	public class ASPxLinkedDataControlDesigner : ASPxDataControlDesigner, DevExpress.Web.ASPxDataControls.Design.Helpers.ISupportDataBindingsFrame {
+	public class ASPxLinkedDataControlDesigner : ASPxDataControlDesigner, DevExpress.Web.ASPxDataControls.Design.ISupportDataBindingsFrame {
 		#region Implementation of ISupportDataBindingsFrame
 		string ISupportDataBindingsFrame.DataSourcePropertyName {
 			get { return "DataSource";}
@@ -115,7 +115,7 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 	}
 	#endregion
 	#region ASPxEditorDesigner
-	public class ASPxEditorDesigner : ASPxLinkedDataControlDesigner, DevExpress.Web.ASPxDataControls.Design.Helpers.ISupportASPxEditorDataBindingsFrame {
+	public class ASPxEditorDesigner : ASPxLinkedDataControlDesigner, DevExpress.Web.ASPxDataControls.Design.ISupportASPxEditorDataBindingsFrame {
 		#region Fields
 		protected ASPxEditorBase editor = null;
 		#endregion
@@ -226,7 +226,7 @@ namespace DevExpress.Web.ASPxDataControls.Design {
     }
     #endregion
     #region ASpxEditorStyleOwnerDesigner
-    public class ASpxEditorStyleOwnerDesigner : ASPxEditorDesigner, DevExpress.Web.ASPxDataControls.Design.Helpers.ISupportStylesFrame
+    public class ASpxEditorStyleOwnerDesigner : ASPxEditorDesigner, DevExpress.Web.ASPxDataControls.Design.ISupportStylesFrame
     {
         #region Overrides
         public override string[] GetStyles() {
@@ -254,7 +254,7 @@ namespace DevExpress.Web.ASPxDataControls.Design {
     }
     #endregion
     #region ASPxEditorCollectionOwnerDesigner
-    public abstract class ASPxEditorCollectionOwnerDesigner : ASPxEditorDesigner, DevExpress.Web.ASPxDataControls.Design.Helpers.ISupportCollectionEditorFrame {
+    public abstract class ASPxEditorCollectionOwnerDesigner : ASPxEditorDesigner, DevExpress.Web.ASPxDataControls.Design.ISupportCollectionEditorFrame {
         #region Implementation of ISupportCollectionEditorFrame
         public abstract string GetNavBarItemName();
         public abstract object GetCollectionObject(string collectionPropertyName);

@@ -343,4 +343,7 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 			this.writer = writer;
 		}
 	}
+
+	public delegate void ApplyLookAndFeelKindChangedHandler(object sender, EventArgs e);
+	public delegate void BeforeCellGenerateHandler(object sender, BeforeCellGenerateEventArgs e);
 }

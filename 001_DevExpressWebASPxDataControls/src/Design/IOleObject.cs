@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using Microsoft.VisualStudio.OLE.Interop;
 
 namespace DevExpress.Web.ASPxDataControls.Design
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using EnvDTE;
 using System.Runtime.CompilerServices;
 
 namespace DevExpress.Web.ASPxDataControls.Design

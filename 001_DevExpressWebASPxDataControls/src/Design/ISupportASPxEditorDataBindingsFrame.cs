@@ -1,7 +1,6 @@
 namespace DevExpress.Web.ASPxDataControls.Design {
 	#region using directives
 
-	using DevExpress.Web.ASPxDataControls.Design.WinControls.Frames;
 
 	#endregion
 

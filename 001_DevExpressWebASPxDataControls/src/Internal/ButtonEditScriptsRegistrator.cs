@@ -1,7 +1,6 @@
 using System.Web.UI;
 
 namespace DevExpress.Web.ASPxDataControls.Internal {
-	using DevExpress.Web.ASPxDataControls.Rendering;
 
 	public class ButtonEditScriptsRegistrator: TextEditScriptsRegistrator {
 		protected static readonly string ASPxButtonEditorsClientScriptKey = "ASPxButtonEditors";

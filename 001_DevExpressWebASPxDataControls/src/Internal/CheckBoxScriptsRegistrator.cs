@@ -1,7 +1,6 @@
 using System.Web.UI;
 
 namespace DevExpress.Web.ASPxDataControls.Internal {
-	using DevExpress.Web.ASPxDataControls.Rendering;
 
 	public class CheckBoxScriptsRegistrator : EditorScriptsRegistrator {
 		protected static readonly string ASPxCheckBoxEditorsClientScriptKey = "ASPxCheckBoxEditors";

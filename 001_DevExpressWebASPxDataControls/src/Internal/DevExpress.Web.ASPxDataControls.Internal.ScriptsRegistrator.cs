@@ -272,6 +272,12 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 		public static void RegisterPageInfoScripts(Page page, string path) {
 			RegisterPageInfoScript(page, path);
 		}
+		public static void RegisterPostBackEventReference(Page page, Control control) {
+			page.GetPostBackEventReference(control);
+		}
+		public static void RegisterTrialScripts(Page page, string path) {
+			RegisterStartupScript(page, "ASPxTrial", Utils.GetTrialScript());
+		}
 		#endregion
 	}
 	/// <summary>

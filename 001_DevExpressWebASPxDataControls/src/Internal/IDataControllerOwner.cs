@@ -3,7 +3,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 	using System.Web.UI;
 	#endregion
 	public interface IDataControllerOwner {
-		ASPxWebComponent Control { get; }
+		ASPxWebControl Control { get; }
 		void SynchronizeProperties();
 	}
 }

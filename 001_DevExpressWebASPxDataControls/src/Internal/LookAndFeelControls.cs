@@ -97,7 +97,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 			ScriptsRegistrator.RegisterLookAndFeelEditorScripts(page, GetScriptFilesPath());
 		}
 
-		protected override void Render(DevExpress.Web.ASPxDataControls.HtmlTextWriterEx writer) {
+		protected override void Render(DevExpress.Web.ASPxDataControls.Internal.HtmlTextWriterEx writer) {
 			base.Render(writer);
 			if(!Width.IsEmpty)
 				writer.AddStyleAttribute(HtmlTextWriterStyle.Width, Width.ToString());

@@ -1,7 +1,6 @@
 using System.Web.UI;
 
 namespace DevExpress.Web.ASPxDataControls.Internal {
-	using DevExpress.Web.ASPxDataControls.Rendering;
 
 	public class TextEditScriptsRegistrator: EditorScriptsRegistrator {
 		protected static readonly string ASPxTextEditorsClientScriptKey = "ASPxTextEditors";

@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Globalization;
-using DevExpress.Web.ASPxDataControls.Constants;
 using DevExpress.Web.ASPxDataControls.Internal;
 
 namespace DevExpress.Web.ASPxDataControls.Internal {

@@ -8,8 +8,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using DevExpress.Utils.Design;
-using DevExpress.Web.ASPxEditors;
 namespace DevExpress.Web.ASPxDataControls.Internal {
 	#region LookAndFeelPopup
 	public class LookAndFeelPopup: LookAndFeelControl {
@@ -312,7 +310,6 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 }
 namespace DevExpress.Web.ASPxDataControls.Internal {
 	#region LookAndFeelLabel
-	public enum LookAndFeelLabelStyleType { Label, StatusLabel, Editor };
 
 	public class LookAndFeelLabel: LookAndFeelControl {
 		private LookAndFeelLabelRenderStyle renderStyle = LookAndFeelLabelRenderStyle.Td;

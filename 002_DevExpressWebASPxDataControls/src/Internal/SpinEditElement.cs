@@ -2,8 +2,6 @@ using System.ComponentModel;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using DevExpress.Web.ASPxClasses;
-using DevExpress.Web.ASPxClasses.Internal;
 
 namespace DevExpress.Web.ASPxDataControls.Internal {
 	[ToolboxItem(false)]

@@ -72,16 +72,6 @@ namespace DevExpress.Web.ASPxDataControls.Internal
 		{
 			return request.ServerVariables[ServerIdentificator] == "";
 		}
-		public static bool IsVisible(Control control)
-		{
-			while (control != null)
-			{
-				if (!control.Visible)
-					return false;
-				control = control.Parent;
-			}
-			return true;
-		}
 		public static bool IsChildOf(Control control, Control parentControl)
 		{
 			Control parent = control.Parent;
@@ -180,20 +170,6 @@ namespace DevExpress.Web.ASPxDataControls.Internal
 			string res = str;
 			if (res != null)
 				res = res.Replace("'", "\\'");
-			return res;
-		}
-		public static string ReplaceQuote(string str)
-		{
-			string res = str;
-			if (res != null)
-				res = res.Replace("\"", "\\\"");
-			return res;
-		}
-		public static string ReplaceQuoteHTML(string str)
-		{
-			string res = str;
-			if (res != null)
-				res = res.Replace("\"", "&quot;");
 			return res;
 		}
 		public static string ReplaceBackSlashes(string str)
@@ -355,14 +331,6 @@ namespace DevExpress.Web.ASPxDataControls.Internal
 				return "";
 			return strObj.ToString();
 		}
-		public static string ToString(object strObj, CultureInfo cultureInfo)
-		{
-			if (IsNullValue(strObj))
-				return "";
-			if (strObj is IFormattable)
-				return (strObj as IFormattable).ToString("", cultureInfo);
-			return strObj.ToString();
-		}
 		public static string ToPassword(object strObj)
 		{
 			string res = "";
@@ -399,10 +367,6 @@ namespace DevExpress.Web.ASPxDataControls.Internal
 			}
 			return res;
 		}
-		public static bool IsNullValue(object value)
-		{
-			return (value == null) || (value == System.DBNull.Value);
-		}
 
 		public static bool Equals(object objA, object objB)
 		{
@@ -411,22 +375,6 @@ namespace DevExpress.Web.ASPxDataControls.Internal
 			return object.Equals(objA, objB);
 		}
 
-		public static int Compare(object objA, object objB, bool ignoreCase, CultureInfo cultureInfo)
-		{
-			if (objA is System.DBNull)
-			{
-				if (objB is System.DBNull)
-					return 0;
-				else
-					return -1;
-			}
-			else
-				if (objB is System.DBNull)
-					return 1;
-			if ((objA is String) && (objB is String))
-				return String.Compare((string)objA, (string)objB, ignoreCase, cultureInfo);
-			return Comparer.Default.Compare(objA, objB);
-		}	
 		private static string PrepareStrVal(string str, bool replaceBrockets)
 		{
 			string res = ReplaceSpecSymbols(ReplaceQuote(ReplaceApostrophe(ReplaceBackSlashes(str))));
@@ -527,41 +475,6 @@ namespace DevExpress.Web.ASPxDataControls.Internal
 			return lookAndFeel.GetCreateScript();
 		}
 
-		public static Color EncodeColor(Browser browser, KnownColor color)
-		{
-			// in Safari you should specify 3-color value for the same colors
-			if (browser.BrowserType == BrowserType.Safari)
-				switch (color)
-				{
-					case KnownColor.ActiveBorder: return Color.FromArgb(212, 208, 200);
-					case KnownColor.ActiveCaption: return Color.FromArgb(10, 36, 106);
-					case KnownColor.ActiveCaptionText: return Color.FromArgb(255, 255, 255);
-					case KnownColor.AppWorkspace: return Color.FromArgb(128, 128, 128);
-					case KnownColor.Control: return Color.FromArgb(212, 208, 200);
-					case KnownColor.ControlDark: return Color.FromArgb(128, 128, 128);
-					case KnownColor.ControlDarkDark: return Color.FromArgb(64, 64, 64);
-					case KnownColor.ControlLight: return Color.FromArgb(212, 208, 200);
-					case KnownColor.ControlLightLight: return Color.FromArgb(255, 255, 255);
-					case KnownColor.ControlText: return Color.FromArgb(0, 0, 0);
-					case KnownColor.Desktop: return Color.FromArgb(58, 110, 165);
-					case KnownColor.GrayText: return Color.FromArgb(128, 128, 128);
-					case KnownColor.Highlight: return Color.FromArgb(10, 36, 106);
-					case KnownColor.HighlightText: return Color.FromArgb(255, 255, 255);
-					case KnownColor.HotTrack: return Color.FromArgb(0, 0, 128);
-					case KnownColor.InactiveBorder: return Color.FromArgb(212, 208, 200);
-					case KnownColor.InactiveCaption: return Color.FromArgb(128, 128, 128);
-					case KnownColor.InactiveCaptionText: return Color.FromArgb(212, 208, 200);
-					case KnownColor.Info: return Color.FromArgb(255, 255, 225);
-					case KnownColor.InfoText: return Color.FromArgb(0, 0, 0);
-					case KnownColor.Menu: return Color.FromArgb(212, 208, 200);
-					case KnownColor.MenuText: return Color.FromArgb(0, 0, 0);
-					case KnownColor.ScrollBar: return Color.FromArgb(212, 208, 200);
-					case KnownColor.Window: return Color.FromArgb(255, 255, 255);
-					case KnownColor.WindowFrame: return Color.FromArgb(0, 0, 0);
-					case KnownColor.WindowText: return Color.FromArgb(0, 0, 0);
-				}
-			return Color.FromKnownColor(color);
-		}
 
 		public static void ClearStyleBorders(Style style)
 		{
@@ -743,21 +656,6 @@ namespace DevExpress.Web.ASPxDataControls.Internal
 				"\tthis.MonthDayPattern = \"" + culture.DateTimeFormat.MonthDayPattern + "\";\n" +
 				"\tthis.RFC1123Pattern = \"" + culture.DateTimeFormat.RFC1123Pattern + "\";\n" +
 				"\tthis.TwoDigitYearMax = \"" + culture.Calendar.TwoDigitYearMax + "\";\n}\n";
-			return MakeJavascript(res);
-		}
-		public static string GetTrialScript()
-		{
-			string res = "var trialNode = document.createElement('DIV');\n";
-			res += "document.body.insertBefore(trialNode, document.body.childNodes[0]);\n";
-			res += "trialNode.innerHTML = 'This application was created using the TRIAL version of the ASPxGrid and Editors Library.<br>';\n";
-			res += "trialNode.innerHTML += 'Visit <a href=\"http://www.vendor.example\">www.vendor.example</a> to obtain a licensed copy.';\n";
-			res += "trialNode.style.margin = 5;\n";
-			res += "trialNode.style.position = 'absolute';\n";
-			res += "trialNode.style.left = 0;\n";
-			res += "trialNode.style.top = 0;\n";
-			res += "trialNode.style.zIndex = 100000;\n";
-			res += "trialNode.style.font = 'messagebox';\n";
-			res += "trialNode.style.color = 'red';\n";
 			return MakeJavascript(res);
 		}
 		private static string GetTimeZoneOffset()
@@ -1019,35 +917,5 @@ namespace DevExpress.Web.ASPxDataControls.Internal
 			return Assembly.LoadWithPartialName(assemblyName);
 		}
 
-		public static Control GetPersistedMethodTarget(Control control)
-		{
-			Control namingContainer = control;
-			while (namingContainer != null)
-			{
-				if (namingContainer is System.Web.UI.UserControl 
-						|| namingContainer is System.Web.UI.Page)
-					break;
-				namingContainer = namingContainer.NamingContainer;
-			}
-			return namingContainer;
-		}
-
-		public static ITemplate LoadTemplateState(Control control, object state)
-		{
-			object target = GetPersistedMethodTarget(control);
-			BuildTemplateMethod method = (BuildTemplateMethod)Delegate.CreateDelegate(typeof(BuildTemplateMethod), target, (string)state);
-			return new CompiledTemplateBuilder(method);
-		}
-		public static object SaveTemplateState(ITemplate template)
-		{
-			if (template != null && template is CompiledTemplateBuilder)
-			{
-				CompiledTemplateBuilder builder = template as CompiledTemplateBuilder;
-				MethodInfo dlg = (builder.GetType().GetField("_buildTemplateMethod", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-					.GetValue(builder) as BuildTemplateMethod).Method;
-				return dlg.GetType().GetProperty("Name", BindingFlags.Instance | BindingFlags.Public).GetValue(dlg, null);
-			}
-			return null;
-		}
 	}
 }

@@ -12,7 +12,6 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Drawing.Design;
 
-using DevExpress.Utils.Design;
 using DevExpress.Web.ASPxDataControls.Design.UIControls;
 #endregion
 

@@ -9,7 +9,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Web.ASPxDataControls.Design.UIControls;
-using DevExpress.Design.UI;
 namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 	public class ASPxButtonGeneralSettingsEditorFrame : GeneralSettingsEditorFrame {
 		private System.Windows.Forms.CheckBox cbAutoPostBack;

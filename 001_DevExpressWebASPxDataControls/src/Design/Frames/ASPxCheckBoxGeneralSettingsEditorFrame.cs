@@ -7,7 +7,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DevExpress.Design.UI;
 using DevExpress.Web.ASPxDataControls.Design.UIControls;
 
 namespace DevExpress.Web.ASPxDataControls.Design.Frames {

@@ -10,9 +10,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using DevExpress.Web.ASPxDataControls.Design.Controls;
 using DevExpress.Web.ASPxDataControls.Design.UIControls;
-using DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.WinUtils;
 
 namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 	public class ASPxDataNavigatorGeneralSettingsEditorFrame : GeneralSettingsEditorFrame {

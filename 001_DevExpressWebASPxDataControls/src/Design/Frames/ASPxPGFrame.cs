@@ -10,7 +10,6 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 
-using DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.WinUtils;
 
 namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 	public class ASPxPGFrame : ASPxFrame {

@@ -8,8 +8,6 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 	using System.ComponentModel;
 	using System.Drawing;
 	using System.Windows.Forms;
-	using DevExpress.Collections;
-	using DevExpress.Web.ASPxEditors;
 
 	public class ASPxSpinGeneralSettingsEditorFrame : ASPxEditorGeneralSettingsEditorFrame {
 		private System.Windows.Forms.Label lNumber;

@@ -26,7 +26,6 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames
     using System.Web.UI.Design;
     using System.Text.RegularExpressions;
     using System.Security.Permissions;
-    using DevExpress.LookAndFeel;
     using DevExpress.Web.ASPxDataControls.Design.Helpers;
 
     public class AutoFormatDesignerFrame : ASPxFrame{
@@ -504,7 +503,7 @@ void Page_Load(Object sender, EventArgs e) {{
             // after the tracked files are removed.
             Directory.Delete(tempFileCollection.TempDir, true);
             for (int i = 0; i < tempProjectItems.Count; i++) {
-                IProjectItem prItem = tempProjectItems[i] as IProjectItem;
+                Design.IProjectItem prItem = tempProjectItems[i] as Design.IProjectItem;
                 prItem.Delete();
             }
             tempProjectItems.Clear();

@@ -184,7 +184,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
             pnlCtrlEvent = new System.Windows.Forms.Panel();
             lbEventHandlerType = new System.Windows.Forms.ComboBox();
             pnlDefineEvent = new System.Windows.Forms.Panel();
-            browserUserControl = new DevExpress.Web.ASPxDataControls.Design.Frames.BrowserUserControl();
+            browserUserControl = new DevExpress.Web.ASPxDataControls.Design.BrowserUserControl();
             pnlSpace = new System.Windows.Forms.Panel();
             pnlEditorEvent = new System.Windows.Forms.Panel();
             tbEventEditor = new System.Windows.Forms.TextBox();

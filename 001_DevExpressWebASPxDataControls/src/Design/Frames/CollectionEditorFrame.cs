@@ -560,6 +560,14 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames
 		}
         private void CollectionEditorFrame_Load(object sender, System.EventArgs e)
         {
+            ConfigureUI();
+        }
+        /// <summary>
+        /// Runs on Load: takes the list caption from the owner and enables the buttons; a derived
+        /// frame overrides it to set its own caption and button state after these.
+        /// </summary>
+        protected virtual void ConfigureUI()
+        {
             if (CollectionOwnerComponent != null)
             {
                 ListItemsCaption = CollectionOwnerComponent.GetNavBarItemName();

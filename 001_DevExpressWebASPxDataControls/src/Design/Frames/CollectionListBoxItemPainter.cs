@@ -12,7 +12,6 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
         using System.Design;
         using System.Drawing;
         using System.Windows.Forms;
-        using DevExpress.Web.ASPxDataControls.Design.UIControls.Native;
         using DevExpress.Web.ASPxDataControls.Design.WinControls;
         using DevExpress.Web.ASPxDataControls.Design.WinControls.Utils;
 

@@ -12,7 +12,6 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 	using System.Drawing;
 	using System.Windows.Forms;
 
-	using DevExpress.Web.ASPxEditors.Design;
 
 	using DevExpress.Web.ASPxDataControls.Design.Frames;
 	using DevExpress.Web.ASPxDataControls.Design.UIControls;

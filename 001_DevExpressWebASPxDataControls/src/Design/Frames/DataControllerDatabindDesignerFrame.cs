@@ -16,7 +16,6 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames
     using System.Windows.Forms;
     using DevExpress.Web.ASPxDataControls.Design.WinControls;
     using DevExpress.Web.ASPxDataControls.Design.UIControls;
-    using DevExpress.Web.ASPxDataControls.Design.UIControls.Native;
 
     public class DataControllerDatabindDesignerFrame : DataBindDesignerFrame
     {
@@ -74,8 +73,8 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames
             // 
             this.cbDataSource.ItemHeight = 13;
             this.cbDataSource.Items.AddRange(new object[] {
-                this.noneStr,
-                this.noneStr});
+                noneStr,
+                noneStr});
             this.cbDataSource.Location = new System.Drawing.Point(96, 30);
             this.cbDataSource.TextChanged += new System.EventHandler(this.cbDataSource_TextChanged);
             this.cbDataSource.Leave += new System.EventHandler(this.cbDataSource_Leave);

@@ -12,7 +12,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Web;
 
-using DevExpress.Utils.Design;
 
 using DevExpress.Web.ASPxDataControls.Design.UIControls;
 #endregion

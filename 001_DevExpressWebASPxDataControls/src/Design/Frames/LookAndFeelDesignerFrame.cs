@@ -95,7 +95,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 		#region Designer generated code
 		private void InitializeComponent() {
 			this.lbStyles = new System.Windows.Forms.ListBox();
-			this.lookAndFeelKindPicker = new DevExpress.Web.ASPxDataControls.Design.Frames.LookAndFeelKindPicker();
+			this.lookAndFeelKindPicker = new DevExpress.Web.ASPxDataControls.Design.LookAndFeelKindPicker();
 			this.lStyles = new System.Windows.Forms.Label();
 			this.gbLookAndFeelProperties = new System.Windows.Forms.GroupBox();
 			this.cbNative = new System.Windows.Forms.ComboBox();
@@ -111,8 +111,8 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 			this.browserUserControl.Location = new System.Drawing.Point(0, 366);
 			this.browserUserControl.Size = new System.Drawing.Size(614, 112);
 			this.browserUserControl.TabIndex = 7;
-			this.browserUserControl.BeforeCellGenerate += new DevExpress.Web.ASPxDataControls.Design.Frames.BeforeCellGenerateHandler(this.browserUserControl_BeforeCellGenerate);
-			this.browserUserControl.ApplyLookAndFeelKindChanged += new DevExpress.Web.ASPxDataControls.Design.Frames.ApplyLookAndFeelKindChangedHandler(this.browserUserControl_ApplyLookAndFeelKindChanged);
+			this.browserUserControl.BeforeCellGenerate += new DevExpress.Web.ASPxDataControls.Design.BeforeCellGenerateHandler(this.browserUserControl_BeforeCellGenerate);
+			this.browserUserControl.ApplyLookAndFeelKindChanged += new DevExpress.Web.ASPxDataControls.Design.ApplyLookAndFeelKindChangedHandler(this.browserUserControl_ApplyLookAndFeelKindChanged);
 			// 
 			// pgMain
 			// 
@@ -166,7 +166,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 			this.lookAndFeelKindPicker.Name = "lookAndFeelKindPicker";
 			this.lookAndFeelKindPicker.Size = new System.Drawing.Size(178, 24);
 			this.lookAndFeelKindPicker.TabIndex = 0;
-			this.lookAndFeelKindPicker.KindChanged += new DevExpress.Web.ASPxDataControls.Design.Frames.KindChangedHandler(this.lookAndFeelKindPicker_KindChanged);
+			this.lookAndFeelKindPicker.KindChanged += new DevExpress.Web.ASPxDataControls.Design.KindChangedHandler(this.lookAndFeelKindPicker_KindChanged);
 			// 
 			// lStyles
 			// 

@@ -8,7 +8,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Web.UI;
-using DevExpress.Web.ASPxDataControls.ASPxTreeView;
 using DevExpress.Web.ASPxDataControls;
 using DevExpress.Web.ASPxDataControls.Internal;
 

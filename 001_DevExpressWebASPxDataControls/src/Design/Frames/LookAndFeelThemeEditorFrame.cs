@@ -18,7 +18,6 @@ using System.Reflection;
 using System.Web.UI;
 using DevExpress.Web.ASPxDataControls;
 using DevExpress.Web.ASPxDataControls.Internal;
-using DevExpress.Web.ASPxDataControls.ASPxTreeView;
 using DevExpress.Web.ASPxDataControls.Design.Helpers;
 using DevExpress.Web.ASPxDataControls.Internal.Serializer;
 using DevExpress.Web.ASPxDataControls.Design.UIControls;

@@ -91,7 +91,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 			// 
 			this.browserUserControl.Location = new System.Drawing.Point(0, 291);
 			this.browserUserControl.Size = new System.Drawing.Size(515, 112);
-			this.browserUserControl.BeforeCellGenerate += new DevExpress.Web.ASPxDataControls.Design.Frames.BeforeCellGenerateHandler(this.browserUserControl_BeforeCellGenerate);
+			this.browserUserControl.BeforeCellGenerate += new DevExpress.Web.ASPxDataControls.Design.BeforeCellGenerateHandler(this.browserUserControl_BeforeCellGenerate);
 			// 
 			// pgMain
 			// 
@@ -238,7 +238,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 		private LookAndFeelStyle GetLookAndFeelStyleByName(string styleName) {
 			// Reads the property of the designer's style owner object that has the style's name; a
 			// value that is not a LookAndFeelStyle gives null.
-			return DevExpress.Web.ASPxDataControls.Internal.DesignUtils.GetObjectPropertyValue(StylableComponent.GetStyleOwnerObject(), styleName) as LookAndFeelStyle;
+			return DevExpress.Web.ASPxDataControls.Design.DesignUtils.GetObjectPropertyValue(StylableComponent.GetStyleOwnerObject(), styleName) as LookAndFeelStyle;
 		}
 
 		private void browserUserControl_BeforeCellGenerate(object sender, BeforeCellGenerateEventArgs e) {

@@ -673,6 +673,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Helpers {
 		public static string ClientSideEventsItemNavBarCaption = "Client-Side Events";
 		public static string ButtonsItemNavBarCaption = "Buttons";
 		public static string ListItemsItemNavBarCaption = "List Items";
+		public static string ColumnsItemNavBarCaption = "Columns";
 		public static string PropertiesItemNavBarCaption = "Properties";
 		/// <summary>
 		/// Caption read by the twelve general-settings factories, so changing it renames all of

@@ -13,7 +13,6 @@ namespace DevExpress.Web.ASPxDataControls.Design.UIControls {
 	using System.Windows.Forms.Design;
 	using System.ComponentModel;
 	using System.ComponentModel.Design;
-	using DevExpress.Web.ASPxDataControls.Design.WinControls.Forms;
 	using DevExpress.Web.ASPxDataControls.Design.Helpers;
 	#endregion
 

@@ -79,6 +79,20 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.About
 			sn=Utility.Get(productCode) ;
 			Show(title, sn, t);
 		}
+		/// <summary>
+		/// The stage picks the licence line: a trial shows the evaluation notice, a registered copy
+		/// the serial stored for the kind's codes (no line when none is stored), a beta no line.
+		/// </summary>
+		public static void Show(string title, Type t, ProductKind kind, ProductInfoStage stage)
+		{
+			string sn = stage == ProductInfoStage.Trial ? "" : "free";
+			if(stage == ProductInfoStage.Registered && Utility.GetProductCodes(kind) != null)
+			{
+				sn = Utility.Get(Utility.GetProductCodes(kind));
+				if(sn == "") sn = "free";
+			}
+			Show(title, sn, t);
+		}
 		static void Show(string title, string sn, Type t)
 		{
 			AboutSN aboutSN = new AboutSN(title + " " + GetVersion(t), sn);

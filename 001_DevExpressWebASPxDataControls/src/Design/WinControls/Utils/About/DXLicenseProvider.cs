@@ -70,17 +70,26 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.About
 				null;
 		}
 		/// <summary>
-		/// Null here, so a derived provider must override this with its codes to turn on the serial
-		/// check.
+		/// The codes of Kind, so null here: a derived provider overrides this with its codes, or Kind,
+		/// to turn on the serial check.
 		/// </summary>
 		protected virtual int[] Product 
 		{
 			get 		 
 			{
-				return null;
+				return Utility.GetProductCodes(Kind);
 			}
 		}
+		/// <summary>
+		/// Default here, which has no codes; a derived provider names its product instead of listing
+		/// codes.
+		/// </summary>
+		protected virtual ProductKind Kind 
+		{
+			get { return ProductKind.Default; }
+		}
 	}
+	public enum DXLicenseType { None, Trial, Full }
 	public class DXLicense: License
 	{
 		DXLicenseType licType;

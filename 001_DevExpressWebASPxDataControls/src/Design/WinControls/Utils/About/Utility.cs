@@ -64,6 +64,16 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.About
 			return "";
 		}
 
+		/// <summary>
+		/// The registry codes of a product kind: the grid and editors use 111 and 112, the codes
+		/// their About box looks up; other kinds have none (null).
+		/// </summary>
+		public static int[] GetProductCodes(ProductKind kind)
+		{
+			if((kind & ProductKind.ASPxGrid) != 0) return new int[] {111, 112};
+			return null;
+		}
+
 		protected static string GetS (int n)
 		{
 			return Read(LookId(n), n);

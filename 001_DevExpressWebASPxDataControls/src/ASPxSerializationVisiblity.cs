@@ -1,0 +1,10 @@
+namespace System.ComponentModel {
+	public enum ASPxSerializationVisiblity {
+		Visible,
+		LayoutVisible,
+		Hidden,
+		ContentHidden,
+		ElementReadOnly,
+		Attribute
+	}
+}

@@ -1,0 +1,3 @@
+using System.Reflection;
+
+[assembly: AssemblyVersion("6.2.3.0")]

@@ -1,0 +1,3 @@
+namespace DevExpress.Web.ASPxDataControls.Internal {
+	public enum LookAndFeelLabelStyleType { Label, StatusLabel, Editor, FooterPanelItem };
+}
