@@ -341,7 +341,8 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 		#endregion IsBindableType
 		#region RetrieveColumns
-		private void RetrieveColumns() {
+		private int RetrieveColumns() {
+			int prevColumnCount = Columns.Count;
 			PropertyDescriptorCollection properties;
 			if(resolvedDataSource is ITypedList)
 				properties = (resolvedDataSource as ITypedList).GetItemProperties(new PropertyDescriptor[]{});
@@ -405,6 +406,22 @@ namespace DevExpress.Web.ASPxDataControls {
 			}
 			if(columns.Count == 0)
 				throw new HttpException(String.Format("Can not retrieve data columns from the Data Source specified for the {0}.", RenderID));
+			return Columns.Count - prevColumnCount;
+		}
+		public int RetrieveColumns(ProcessExistingColumns processExistingColumns)
+		{
+			if(Columns.Count > 0)
+			{
+				if(processExistingColumns == ProcessExistingColumns.Cancel)
+					return 0;
+				if(processExistingColumns == ProcessExistingColumns.Remove)
+					Columns.Clear();
+			}
+			if(!Bound)
+				DataBind(false);
+			// the retrieved columns are kept: as when a column is added, column generation is turned off (this drops the generated ones)
+			AutoGenerateColumns = false;
+			return RetrieveColumns();
 		}
 		#endregion RetrieveColumns
 		#region ResolveKeyField
@@ -443,6 +460,45 @@ namespace DevExpress.Web.ASPxDataControls {
 			if(resolvedDataSource != null)
 				RetrieveColumns();
 		}
+		private void ClearColumns()
+		{
+			Columns.Clear();
+			sortedColumns.Clear();
+		}
+		private void SetAutoGenerateColumns(bool value)
+		{
+			if (AutoGenerateColumns != value)
+			{
+				if ((!value) || (DesignTime))
+				{
+					if(value && Columns.Count>0 && DataSource != dummyDataTable)
+						throw new HttpException("The AutoGenerateColumns property cannot be set to True if the column collection contains columns.");
+					if(!value)
+					{
+						ClearColumns();
+						SetBooleanProperty("AutoGenCol", true, value);
+						RestoreColumnsSerialization();
+					}
+					else
+					{
+						SetBooleanProperty("AutoGenCol", true, value);
+						AbortColumnsSerialization();
+					}
+				}
+			}
+		}
+		#region new scenario
+		private bool isColumnsSerialize = true;
+
+		private void RestoreColumnsSerialization()
+		{
+			isColumnsSerialize = true;
+		}
+		private void AbortColumnsSerialization()
+		{
+			isColumnsSerialize = false;
+		}
+		#endregion new scenario
 		#endregion CreateColumns
 		#region CreateRows
 		private void CreateRows() {
@@ -1367,7 +1423,8 @@ namespace DevExpress.Web.ASPxDataControls {
 			}
 		}
 		private void PerformDataBinding() {
-			CreateColumns();
+			if(AutoGenerateColumns)
+				CreateColumns();
 			ResolveKeyField();
 			CreateRows();
 			Bound = true;

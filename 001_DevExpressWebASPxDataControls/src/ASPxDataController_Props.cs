@@ -41,6 +41,15 @@ namespace DevExpress.Web.ASPxDataControls {
 			get { return keyFieldName; }
 			set { keyFieldName = value; }
 		}
+		[Category("Behavior"),
+		DefaultValue(true),
+		Description("Gets or sets a value which specifies whether columns are automatically created within the data controller for each data source field."),
+		ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)]
+		public bool AutoGenerateColumns
+		{
+			get { return GetBooleanProperty("AutoGenCol", true); }
+			set { SetAutoGenerateColumns(value); }
+		}
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[NotifyParentProperty(true)]
 		[Description("Gets an object listing client-side events specific to the data controller.")]

@@ -547,7 +547,7 @@ namespace DevExpress.Web.ASPxDataControls {
 
 		protected virtual void RenderViewerStyleAttributes(HtmlTextWriter writer) {
 			if (renderStyleAttributes || StandAlone) {
-				StyleAttributeCollection styleAttributes = GetViewerStyleAttributes();
+				HashAttributeCollection styleAttributes = GetViewerStyleAttributes();
 				foreach (string name in styleAttributes)
 					writer.AddStyleAttribute(name, styleAttributes[name]);
 			}
@@ -659,8 +659,8 @@ namespace DevExpress.Web.ASPxDataControls {
 			return GetLookAndFeel().GetActualLabelStyle(this);
 		}
 		
-		protected virtual StyleAttributeCollection GetViewerStyleAttributes() {
-			StyleAttributeCollection attributes = new StyleAttributeCollection();
+		protected virtual HashAttributeCollection GetViewerStyleAttributes() {
+			HashAttributeCollection attributes = new HashAttributeCollection();
 			LookAndFeelStyle labelStyle = GetViewerStyle();
 			if (StandAlone) {
 				foreach (string key in Style.Keys)

@@ -104,9 +104,9 @@ namespace DevExpress.Web.ASPxDataControls {
 			return style;
 		}
 
-		protected override StyleAttributeCollection GetViewerStyleAttributes() {
+		protected override HashAttributeCollection GetViewerStyleAttributes() {
 			if (StandAlone) {
-				StyleAttributeCollection styleAttrs = new StyleAttributeCollection();
+				HashAttributeCollection styleAttrs = new HashAttributeCollection();
 				LookAndFeelStyle formatStyle = GetViewerStyle();
 				foreach (string key in Style.Keys) {
 					styleAttrs.Add(key, Style[key]);

@@ -15,7 +15,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 
 		public Browser(string userAgent) {
-			userAgent = userAgent.ToLower(CultureInfo.InvariantCulture);
+			userAgent = userAgent == null ? "" : userAgent.ToLower(CultureInfo.InvariantCulture);
 			if(userAgent.IndexOf("opera") > -1) browserType = BrowserType.Opera;
 			else if(userAgent.IndexOf("msie 5.5") > -1 || userAgent.IndexOf("msie 6") > -1) browserType = BrowserType.IE6;
 			else if(userAgent.IndexOf("msie") > -1 && userAgent.IndexOf("msie 5.5") == -1 && userAgent.IndexOf("msie 6") == -1)

@@ -72,7 +72,7 @@ namespace DevExpress.Web.ASPxDataControls {
             this.CopyFrom(border);
         }
 
-        public void AddAttributesToCollection(StyleAttributeCollection attributes) {
+        public void AddAttributesToCollection(HashAttributeCollection attributes) {
             if(!Color.IsEmpty)
                 attributes.Add(GetColorAttributeToRender(), ColorTranslator.ToHtml(Color));
 
@@ -84,14 +84,14 @@ namespace DevExpress.Web.ASPxDataControls {
         }
 
         public void AddAttributesToRender(HtmlTextWriter writer) {
-            StyleAttributeCollection attributes = new StyleAttributeCollection();
+            HashAttributeCollection attributes = new HashAttributeCollection();
             AddAttributesToCollection(attributes);
 
             foreach(string key in attributes)
                 writer.AddStyleAttribute(key, attributes[key]);
         }
 
-        public void AddAttributesToScript(StyleAttributeCollection attributes) {
+        public void AddAttributesToScript(HashAttributeCollection attributes) {
             if(!Color.IsEmpty)
                 attributes.Add(GetColorAttributeToScript(), ColorTranslator.ToHtml(Color));
 

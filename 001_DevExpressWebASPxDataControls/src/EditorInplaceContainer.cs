@@ -129,7 +129,7 @@ namespace DevExpress.Web.ASPxDataControls {
 
 		private EditorProperties CreateEditorProperties(Type type) {
 			object[] args = new object[] { this };
-			return (EditorProperties)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public, null, args, null);
+			return (EditorProperties)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, args, null);
 		}
 		protected ASPxEditorBase CreateEditor(bool editState) {
 			return EditorPropertiesInternal.CreateEditor(editState);

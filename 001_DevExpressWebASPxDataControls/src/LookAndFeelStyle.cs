@@ -271,7 +271,7 @@ namespace DevExpress.Web.ASPxDataControls {
 
 		public void AddTableItemStyleAttributesToRender(HtmlTextWriter writer, WebControl owner)
 		{
-			StyleAttributeCollection attributes = new StyleAttributeCollection();
+			HashAttributeCollection attributes = new HashAttributeCollection();
 			AddTableItemStyleAttributesToCollection(attributes);
 			foreach (string name in attributes)
 			{
@@ -281,7 +281,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		#endregion
 
 		#region changed
-		public void AddBaseAttributesToCollection(StyleAttributeCollection attributes)
+		public void AddBaseAttributesToCollection(HashAttributeCollection attributes)
 		{
 			if (!ForeColor.IsEmpty)
 			{
@@ -353,7 +353,7 @@ namespace DevExpress.Web.ASPxDataControls {
 				attributes.Add("width", Width.ToString(CultureInfo.InvariantCulture));
 		}
 
-		public void AddAttributesToCollection(StyleAttributeCollection attributes)
+		public void AddAttributesToCollection(HashAttributeCollection attributes)
 		{
 			AddBaseAttributesToCollection(attributes);
 			AddTableItemStyleAttributesToCollection(attributes);
@@ -406,7 +406,7 @@ namespace DevExpress.Web.ASPxDataControls {
 			Filters.AddAttributesToRender(writer);
 		}
 
-		public void AddTableItemStyleAttributesToCollection(StyleAttributeCollection attributes) {
+		public void AddTableItemStyleAttributesToCollection(HashAttributeCollection attributes) {
 			if (HorizontalAlign != System.Web.UI.WebControls.HorizontalAlign.NotSet)
 				attributes.Add("text-align", HorizontalAlign.ToString());
 			if (VerticalAlign != System.Web.UI.WebControls.VerticalAlign.NotSet) {

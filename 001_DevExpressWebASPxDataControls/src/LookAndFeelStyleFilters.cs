@@ -86,7 +86,7 @@ namespace DevExpress.Web.ASPxDataControls
 		#region Methods
 		public LookAndFeelStyleFilterCollection() : base() { }
 		public LookAndFeelStyleFilterCollection(ILookAndFeelStyleFiltersOwner owner) : base(owner) { }
-		public void AddAttributesToCollection(StyleAttributeCollection attributes) {
+		public void AddAttributesToCollection(HashAttributeCollection attributes) {
 			string value = GetFiltersString();
 			if(value != "") {
 				attributes.Add("filter", value);
@@ -104,7 +104,7 @@ namespace DevExpress.Web.ASPxDataControls
 				writer.AddStyleAttribute("filter", value);
 			}
 		}
-		public void AddAttributesToScript(StyleAttributeCollection attributes) {
+		public void AddAttributesToScript(HashAttributeCollection attributes) {
 			string value = GetFiltersString();
 			if(value != "") {
 				attributes.Add("filter", value);

@@ -220,15 +220,6 @@ namespace DevExpress.Web.ASPxDataControls {
 			get { return (keyFieldName); }
 			set { keyFieldName = value; }
 		}
-		[Category("Behavior"),
-		DefaultValue(true),
-		Description("Gets or sets a value which specifies whether columns are automatically created within the data controller for each data source field."),
-		ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)]
-		public bool AutoGenerateColumns
-		{
-			get { return GetBooleanProperty("AutoGenCol", true); }
-			set { SetAutoGenerateColumns(value); }
-		}
 		[Description("Gets an object listing client-side events specific to the data controller."),
 		PersistenceMode(PersistenceMode.InnerProperty),
 		NotifyParentProperty(true)]
@@ -924,40 +915,6 @@ namespace DevExpress.Web.ASPxDataControls {
 			}
 		}
 		#endregion Compare&Convert Data Values
-		private void SetAutoGenerateColumns(bool value)
-		{
-			if (AutoGenerateColumns != value)
-			{
-				if ((!value) || (DesignTime))
-				{
-					if(value && Columns.Count>0 && DataSource != dummyDataTable)
-						throw new HttpException("The AutoGenerateColumns property cannot be set to True if the column collection contains columns.");
-					if(!value)
-					{
-						ClearColumns();
-						SetBooleanProperty("AutoGenCol", true, value);
-						RestoreColumnsSerialization();
-					}
-					else
-					{
-						SetBooleanProperty("AutoGenCol", true, value);
-						AbortColumnsSerialization();
-					}
-				}
-			}
-		}
-		#region new scenario
-		private bool isColumnsSerialize = true;
-
-		private void RestoreColumnsSerialization()
-		{
-			isColumnsSerialize = true;
-		}
-		private void AbortColumnsSerialization()
-		{
-			isColumnsSerialize = false;
-		}
-		#endregion new scenario
 
 		public void ConvertRowValues(DataControllerRow row)
 		{
@@ -980,24 +937,9 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 		private int RetrieveColumns()
 		{
-			int prevColumnCount = Columns.Count;
 			CreateColumnsFromPropertyDescriptorCollection(PropDescCollection);
 			if (Columns.Count == 0)
 				throw new HttpException(string.Format("Can not retrieve data columns from the Data Source specified for the {0}.", RenderID));
-			return Columns.Count - prevColumnCount;
-		}
-		public int RetrieveColumns(ProcessExistingColumns processExistingColumns)
-		{
-			if(Columns.Count > 0)
-			{
-				if(processExistingColumns == ProcessExistingColumns.Cancel)
-					return 0;
-				if(processExistingColumns == ProcessExistingColumns.Remove)
-					Columns.Clear();
-			}
-			if(!Bound)
-				DataBind(false);
-			return RetrieveColumns();
 		}
 
 		private PropertyDescriptorCollection GeneratePropertyDescriptorCollection()
@@ -1152,13 +1094,8 @@ namespace DevExpress.Web.ASPxDataControls {
 			return DesignTimeData.GetDesignTimeDataSource(dataSourceTable, minimumRows);
 		}
 		#endregion##103254
-		private void ClearColumns()
-		{
 			Columns.BeginUpdate();
-			Columns.Clear();
 			Columns.CancelUpdate();
-			sortedColumns.Clear();
-		}
 		private void CreateColumns()
 		{
 			ClearColumns();
@@ -2256,8 +2193,6 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 		private void PerformDataBinding()
 		{
-			if(AutoGenerateColumns)
-				CreateColumns();
 			else if(!DesignTime)
 				CheckColumnDataFields();
 			ResolveKeyField();

@@ -289,8 +289,8 @@ namespace DevExpress.Web.ASPxGrid {
 				dataController.CancelCommand += new DataControllerCommandEventHandler(DataController_CancelCommand);
 				dataController.NewRowCommand += new DataControllerCommandEventHandler(DataController_NewRowCommand);
 				dataController.StartEditCommand += new DataControllerCommandEventHandler(DataController_StartEditCommand);
-				dataController.InitializeNewDataSourceItem += new InitializeNewDataSourceItemEventHandler(DataController_InitializeNewDataSourceItem);
-				dataController.GetNewKeyValue += new GetNewKeyValueEventHandler(DataController_GetNewKeyValue);
+				dataController.InitializeNewDataSourceItem += new DevExpress.Web.ASPxDataControls.InitializeNewDataSourceItemEventHandler(DataController_InitializeNewDataSourceItem);
+				dataController.GetNewKeyValue += new DevExpress.Web.ASPxDataControls.GetNewKeyValueEventHandler(DataController_GetNewKeyValue);
 				dataController.StartBatchUpdate += new EventHandler(DataController_StartBatchUpdate);
 				dataController.CompleteBatchUpdate += new EventHandler(DataController_CompleteBatchUpdate);
 			} else {
@@ -309,8 +309,8 @@ namespace DevExpress.Web.ASPxGrid {
 				dataController.CancelCommand -= new DataControllerCommandEventHandler(DataController_CancelCommand);
 				dataController.NewRowCommand -= new DataControllerCommandEventHandler(DataController_NewRowCommand);
 				dataController.StartEditCommand -= new DataControllerCommandEventHandler(DataController_StartEditCommand);
-				dataController.InitializeNewDataSourceItem -= new InitializeNewDataSourceItemEventHandler(DataController_InitializeNewDataSourceItem);
-				dataController.GetNewKeyValue -= new GetNewKeyValueEventHandler(DataController_GetNewKeyValue);
+				dataController.InitializeNewDataSourceItem -= new DevExpress.Web.ASPxDataControls.InitializeNewDataSourceItemEventHandler(DataController_InitializeNewDataSourceItem);
+				dataController.GetNewKeyValue -= new DevExpress.Web.ASPxDataControls.GetNewKeyValueEventHandler(DataController_GetNewKeyValue);
 				dataController.StartBatchUpdate -= new EventHandler(DataController_StartBatchUpdate);
 				dataController.CompleteBatchUpdate -= new EventHandler(DataController_CompleteBatchUpdate);
 			}

@@ -10,7 +10,6 @@ namespace DevExpress.Web.ASPxGrid {
 	using System.Web.UI.HtmlControls;
 	using System.Web.UI.WebControls;
 	using DevExpress.Web.ASPxDataControls;
-	using DevExpress.Web.ASPxDataControls.Configurator;
 	using DevExpress.Web.ASPxDataControls.Design;
 	using DevExpress.Web.ASPxDataControls.Internal;
 	
@@ -176,7 +175,7 @@ namespace DevExpress.Web.ASPxGrid {
 				savedState[0] = restoredFirstVisible.SaveViewState();
 			if(restoredFocusedRow != null)
 				savedState[1] = restoredFocusedRow.SaveViewState();
-			if(restoredSampleRow != null && Internal.Utils.IsInsertMode(DataMode))
+			if(restoredSampleRow != null && Utils.IsInsertMode(DataMode))
 				savedState[2] = restoredSampleRow.SaveViewState();
 			if(restoredExpandedRows != null && restoredExpandedRows.Count > 0) {
 				expandedState = new object[restoredExpandedRows.Count];
@@ -347,7 +346,7 @@ namespace DevExpress.Web.ASPxGrid {
 		internal string CreateRowID(Row row, string convertingMode) {
 			string id = "";
 			if(row != null) {
-				id = row.Level + IdDelimiter + ConvertRowID(Internal.Utils.ToString(row.KeyValue, System.Globalization.CultureInfo.InvariantCulture), convertingMode);
+				id = row.Level + IdDelimiter + ConvertRowID(Utils.ToString(row.KeyValue, System.Globalization.CultureInfo.InvariantCulture), convertingMode);
 			} else {
 				//may be GroupPanel or empty row
 				id += "-1" + IdDelimiter + "-1";
@@ -369,7 +368,7 @@ namespace DevExpress.Web.ASPxGrid {
 				id = RenderID + IdDelimiter;
 				id += rowClassName + IdDelimiter;
 			}
-			id += level + IdDelimiter + ConvertRowID(Internal.Utils.ToString(keyValue), convertingMode);
+			id += level + IdDelimiter + ConvertRowID(Utils.ToString(keyValue), convertingMode);
 			return id;
 		}
 

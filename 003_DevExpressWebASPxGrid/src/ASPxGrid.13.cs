@@ -11,10 +11,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.Collections;
 using System.Drawing.Text;
 using DevExpress.Web.ASPxDataControls;
-using DevExpress.Web.ASPxDataControls.Export;
 using DevExpress.Web.ASPxDataControls.Internal;
 using DevExpress.Web.ASPxGrid.Design;
-using DevExpress.Web.ASPxGrid.Export;
 using DevExpress.Web.ASPxDataControls.Design;
 using System.Collections.Generic;
 
@@ -56,7 +54,7 @@ namespace DevExpress.Web.ASPxGrid
 			if(AppearanceOptions.ShowGroupPanel && column.GroupedHeaderStyleInternal != null)
 				stb.Append(Utils.GetInitializeStyleScript(column.GroupedHeaderStyleInternal, "column.groupedHeaderStyle"));
 			if(boundColumn != null) {
-				if(boundColumn.SortingOrder != ColumnSortingOrder.None)
+				if(boundColumn.SortingOrder != SortingOrder.None)
 					stb.Append("column.sortingOrder=\"" + boundColumn.SortingOrder.ToString() + "\";\n");
 				if(boundColumn.SortingIndex != -1)
 					stb.Append("column.sortingIndex=" + boundColumn.SortingIndex.ToString() + ";\n");
@@ -122,7 +120,7 @@ namespace DevExpress.Web.ASPxGrid
 			if(groupSummary != null && groupSummary.ActiveCount > 0) {
 				for(int i = 0; i < groupSummary.Count; i++) {
 					SummaryItem summary = groupSummary[i];
-					if(summary.Valid && summary.SummaryType != SummaryType.None) {
+					if(summary.Valid && summary.SummaryType != SummaryItemType.None) {
 						stb.Append(localVarName + ".AddSummaryItem(\"" + summary.SummaryType + "\"," + GetFieldIndex(summary.FieldName) + "," +
 							(summary.ShowInColumn != null ? summary.ShowInColumn.GetRenderIndexCore().ToString() : "-1") +
 							",\"" + summary.DisplayFormat + "\",false);\n");
@@ -132,7 +130,7 @@ namespace DevExpress.Web.ASPxGrid
 			if(totalSummary != null && totalSummary.ActiveCount > 0) {
 				for(int i = 0; i < totalSummary.Count; i++) {
 					SummaryItem summary = totalSummary[i];
-					if(summary != null && summary.Valid && summary.SummaryType != SummaryType.None) {
+					if(summary != null && summary.Valid && summary.SummaryType != SummaryItemType.None) {
 						stb.Append(localVarName + ".AddSummaryItem(\"" + summary.SummaryType + "\"," + GetFieldIndex(summary.FieldName) + "," +
 							(summary.ShowInColumn != null ? summary.ShowInColumn.GetRenderIndexCore().ToString() : "-1") +
 							",\"" + summary.DisplayFormat + "\",true);\n");
@@ -151,7 +149,7 @@ namespace DevExpress.Web.ASPxGrid
 				}
 				if(AppearanceOptions.ShowHeaders)
 					firstTRIndex++;
-				if(AppearanceOptions.ShowSearchItem && SearchItemPosition == SearchItemPosition.ColumnHeader)
+				if(AppearanceOptions.ShowSearchItem && SearchItemPosition == VerticalPosition.ColumnHeader)
 					firstTRIndex++;
 			}
 			return firstTRIndex;
@@ -338,7 +336,7 @@ namespace DevExpress.Web.ASPxGrid
 				object[] values = new object[summaryValues.Count];
 				for(int i = 0, j = 0; i < totalSummary.Count; i++) {
 					SummaryItem summary = totalSummary[i];
-					if(summary != null && summary.Valid && summary.SummaryType != SummaryType.None) {
+					if(summary != null && summary.Valid && summary.SummaryType != SummaryItemType.None) {
 						values[j] = summaryValues[totalSummary[i]];
 						j++;
 					}

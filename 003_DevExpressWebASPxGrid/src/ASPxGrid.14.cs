@@ -15,12 +15,9 @@ using System.Security.Permissions;
 using DevExpress.Web.ASPxDataControls;
 using DevExpress.Web.ASPxDataControls.Design;
 using DevExpress.Web.ASPxDataControls.Internal;
-using DevExpress.Web.ASPxDataControls.Resources;
 using DevExpress.Web.ASPxGrid.Design;
 
 namespace DevExpress.Web.ASPxGrid {
-	using DevExpress.Web.ASPxDataControls.Commands;
-	using DevExpress.Web.ASPxGrid.Localization;
 
 	public partial class ASPxGrid : ASPxWebDataControl, 
 						 IPostBackEventHandler, INamingContainer, 
@@ -165,7 +162,7 @@ namespace DevExpress.Web.ASPxGrid {
 					sb.Append(localVarName + ".htmlRender.showFooter=true;\n");
 				if(AppearanceOptions.ShowSearchItem) {
 					sb.Append(localVarName + ".htmlRender.showSearchItem=true;\n");
-					if(SearchItemPosition != SearchItemPosition.Top) 
+					if(SearchItemPosition != VerticalPosition.Top) 
 						sb.Append(localVarName + ".htmlRender.searchItemPosition=\"Bottom\";\n");
 				}
 				if(StatusBars.Count > 0)
@@ -261,7 +258,7 @@ namespace DevExpress.Web.ASPxGrid {
 						sb.Append(localVarName + ".cycleSearching=false;\n");
 					if(!SearchOptions.IgnoreCase)
 						sb.Append(localVarName + ".ignoreCase=false;\n");
-					if(SearchOptions.PartialSearch != PartialSearch.MergeWithCells)
+					if(SearchOptions.PartialSearch != PartialSearchMode.BeginsWith)
 						sb.Append(localVarName + ".partialSearch=\"" + SearchOptions.PartialSearch + "\";\n");
 					if(SearchOptions.IncrementalSearch && IsClientSideMode())
 						sb.Append(localVarName + ".incrementalSearch=true;\n");

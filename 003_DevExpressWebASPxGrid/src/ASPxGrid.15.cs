@@ -13,7 +13,6 @@ using DevExpress.Web.ASPxGrid.Internal;
 using DevExpress.Web.ASPxDataControls.Internal;
 using DevExpress.Web.ASPxDataControls.Design;
 using DevExpress.Web.ASPxGrid.Design;
-using DevExpress.Web.ASPxDataControls.Constants;
 namespace DevExpress.Web.ASPxGrid
 {
 	#region ASPxGrid
@@ -135,7 +134,7 @@ namespace DevExpress.Web.ASPxGrid
 			if(rowBtnTemplate != null)
 				RenderTemplatePattern(writer, rowBtnTemplate, new ASPxGridRowBtnCell(this, null, RowButton.Empty, "", Unit.Empty, Unit.Empty), RenderID + "RowBtnTemplate");
 			if(barBtnTemplate != null)
-				RenderTemplatePattern(writer, barBtnTemplate, new ASPxGridBarBtnCell(this, null, BarButtonType.Default, "", "", Unit.Empty, Unit.Empty), RenderID + "BarBtnTemplate");
+				RenderTemplatePattern(writer, barBtnTemplate, new ASPxGridBarBtnCell(this, null, BarButtonType.Custom, "", "", Unit.Empty, Unit.Empty), RenderID + "BarBtnTemplate");
 			if(expandBtnTemplate != null)
 				RenderTemplatePattern(writer, expandBtnTemplate, new ASPxGridExpandBtnCell(this, null, false, "", Unit.Empty, Unit.Empty), RenderID + "ExpandBtnTemplate");
 			if(statusBarSectionTemplate != null)

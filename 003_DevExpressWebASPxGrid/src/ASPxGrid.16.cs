@@ -14,7 +14,6 @@ using DevExpress.Web.ASPxDataControls;
 using DevExpress.Web.ASPxDataControls.Design;
 using DevExpress.Web.ASPxDataControls.Internal;
 using DevExpress.Web.ASPxGrid.Design;
-using DevExpress.Web.ASPxGrid.WebControls;
 
 namespace DevExpress.Web.ASPxGrid {
 	public partial class ASPxGrid : ASPxWebDataControl, IPostBackEventHandler, INamingContainer, IGetDataController, IDataControllerOwner, IDataControllerRowComparer,
@@ -365,12 +364,12 @@ namespace DevExpress.Web.ASPxGrid {
 			if((GroupColumns.Count > 0) || (SortedColumns.Count > 0)) {
 				for(int i = 0; i < groupColumns.Count; i++) {
 					DataControllerColumn dataColumn = groupColumns[i].DataControllerColumn;
-					if(dataColumn != null && dataColumn.SortingOrder == System.ComponentModel.ListSortDirection.Ascending)
+					if(dataColumn != null && dataColumn.SortingOrder == SortingOrder.None)
 						dataColumn.SortingOrder = groupColumns[i].ExtSortingOrder;
 				}
 				for(int i = 0; i < SortedColumns.Count; i++) {
 					DataControllerColumn dataColumn = SortedColumns[i].DataControllerColumn;
-					if(dataColumn != null && dataColumn.SortingOrder == System.ComponentModel.ListSortDirection.Ascending)
+					if(dataColumn != null && dataColumn.SortingOrder == SortingOrder.None)
 						dataColumn.SortingOrder = SortedColumns[i].ExtSortingOrder;
 				}
 			}

@@ -8,6 +8,7 @@ using System.Drawing.Design;
 using System.Web.UI.Design;
 using System.Security.Permissions;
 using DevExpress.Web.ASPxDataControls;
+using DevExpress.Web.ASPxDataControls.Internal;
 using DevExpress.Web.ASPxDataControls.Design;
 using DevExpress.Web.ASPxGrid.Design;
 
@@ -43,7 +44,7 @@ namespace DevExpress.Web.ASPxGrid {
 				if (processExistingColumns == DevExpress.Web.ASPxGrid.ProcessExistingColumns.Cancel) {
 					return 0;
 				}
-				if (processExistingColumns == DevExpress.Web.ASPxGrid.ProcessExistingColumns.Clear) {
+				if (processExistingColumns == DevExpress.Web.ASPxGrid.ProcessExistingColumns.Remove) {
 					((CollectionBase)Columns).Clear();
 				}
 			}
@@ -54,7 +55,7 @@ namespace DevExpress.Web.ASPxGrid {
 		}
 		int RetrieveColumns(bool autoGenerate) {
 			int result = 0;
-			for(int i = 0; i < ((CollectionBase)DataController.Columns).Count; i++) {
+			for(int i = 0; i < DataController.Columns.Count; i++) {
 				BoundColumn column = new BoundColumn();
 				if(IsTrackingViewState)
 					((IStateManager)column).TrackViewState();
@@ -612,7 +613,7 @@ namespace DevExpress.Web.ASPxGrid {
 		}
 		void ChangeRowsVisibility(Row row, bool keepFocused) {
 			int rowIndex = rows.IndexOf(row);
-			if(rowIndex >= 0 && rowIndex < RowCount - 1) {
+			if(rowIndex >= 0 && rowIndex < ((INavigatableEx)this).RowCount - 1) {
 				rowIndex++;
 				Row changedRow = (Row)rows[rowIndex];
 				ArrayList expandedArray = new ArrayList();
@@ -632,7 +633,7 @@ namespace DevExpress.Web.ASPxGrid {
 					else
 						expandedArray[changedRow.Level - row.Level] = changedRow.Expanded && changedRow.Visible;
 					rowIndex++;
-					if(rowIndex < RowCount)
+					if(rowIndex < ((INavigatableEx)this).RowCount)
 						changedRow = (Row)rows[rowIndex];
 					else
 						changedRow = null;

@@ -14,8 +14,6 @@ using System.Web.UI.Design;
 using DevExpress.Web.ASPxDataControls;
 using DevExpress.Web.ASPxDataControls.Design;
 using DevExpress.Web.ASPxDataControls.Internal;
-using DevExpress.Web.ASPxDataControls.Internal.Data;
-using DevExpress.Web.ASPxDataControls.Serializer;
 
 using DevExpress.Web.ASPxGrid;
 using DevExpress.Web.ASPxGrid.Design;
@@ -587,7 +585,7 @@ namespace DevExpress.Web.ASPxGrid {
 			return null;
 		}
 
-		private bool OnUIControlEvent(string sourceType, object activeElement, object assistElement1, object assistElement2, object assistElement3) {
+		private bool OnUIControlEvent(string sourceType, object activeElement, object assistElement1 = null, object assistElement2 = null, object assistElement3 = null) {
 			if (!OmitEvent()) {
 				switch (sourceType) {
 					case "HC": HeaderClickEventArgs eClick = new HeaderClickEventArgs(activeElement as Column); OnHeaderClick(ref eClick); return !eClick.Handled;

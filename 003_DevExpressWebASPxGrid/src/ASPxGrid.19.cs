@@ -8,7 +8,8 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using DevExpress.Web.ASPxDataControls;
-using Internal = DevExpress.Web.ASPxDataControls.Internal;
+using DevExpress.Web.ASPxDataControls.Internal;
+using Utils = DevExpress.Web.ASPxDataControls.Internal.Utils;
 
 namespace DevExpress.Web.ASPxGrid {
 	#region ASPxGrid class
@@ -182,7 +183,7 @@ namespace DevExpress.Web.ASPxGrid {
 			string args = null;
 			string extra = null;
 
-			string[] common = Internal.Utils.ParseEventArgument(eventArgument, ArgsDelimiter);
+			string[] common = Utils.ParseEventArgument(eventArgument, ArgsDelimiter);
 			if(common.Length == 4) {
 				eventName = common[0];
                 uid = common[1];
@@ -193,22 +194,22 @@ namespace DevExpress.Web.ASPxGrid {
 			if(eventName != null && args != null && extra != null) {
 				switch(eventName) {
 					case "SORT":
-							Column sortColumn = columns[Internal.Utils.ParseInt(args)];
+							Column sortColumn = columns[Utils.ParseInt(args)];
 							if(OnUIControlEvent(uid, sortColumn) && BehaviorOptions.EnableSorting && sortColumn.EnableSorting) {
 								ChangeSorting(sortColumn);
 							}
 							break;
 					case "GROUP":	// args = col, extra = index
-							int groupIndex = Internal.Utils.ParseInt(extra);
+							int groupIndex = Utils.ParseInt(extra);
 							if(groupIndex == -1) groupIndex = GroupColumns.Count;
-							Column groupColumn = columns[Internal.Utils.ParseInt(args)];
+							Column groupColumn = columns[Utils.ParseInt(args)];
 							if(OnUIControlEvent(uid, groupColumn, groupColumn.VisibleIndex, groupIndex) && BehaviorOptions.EnableGrouping && groupColumn.EnableGrouping) {
 								groupColumn.GroupIndex = groupIndex;
 							}
 							break;
 					case "UNGROUP":		// args = col, extra = index
-							Column ungroupColumn = columns[Internal.Utils.ParseInt(args)];
-							int ungroupIndex = Internal.Utils.ParseInt(extra);
+							Column ungroupColumn = columns[Utils.ParseInt(args)];
+							int ungroupIndex = Utils.ParseInt(extra);
 							if(BehaviorOptions.HideGroupedColumns) {
 								if(ungroupIndex > ungroupColumn.SavedVisibleIndex) ungroupIndex ++;
 							}
@@ -225,16 +226,16 @@ namespace DevExpress.Web.ASPxGrid {
 							}
 							break;
 					case "MOVECOLUMN":	// args = col, extra = index
-							Column moveColumn = columns[Internal.Utils.ParseInt(args)];
-							int moveColumnIndex = Internal.Utils.ParseInt(extra);
+							Column moveColumn = columns[Utils.ParseInt(args)];
+							int moveColumnIndex = Utils.ParseInt(extra);
 							if(OnUIControlEvent(uid, moveColumn, moveColumnIndex, -1) && BehaviorOptions.EnableColumnMoving && moveColumn.EnableColumnMoving) {
 								moveColumn.VisibleIndex = moveColumnIndex;
 							}
 							break;
 					case "RESIZECOLUMN":
-							Column resizeColumn = columns[Internal.Utils.ParseInt(args)];
+							Column resizeColumn = columns[Utils.ParseInt(args)];
 							if(resizeColumn != null) {
-								int width = Internal.Utils.ParseInt(extra);
+								int width = Utils.ParseInt(extra);
 								if(width < resizeColumn.MinWidth) width = resizeColumn.MinWidth;
 								ColumnWidthChangingEventArgs rccargs = new ColumnWidthChangingEventArgs(
 									resizeColumn, Unit.Pixel(width)
@@ -259,7 +260,7 @@ namespace DevExpress.Web.ASPxGrid {
 					case "STARTEDIT":
 							string[] st = args.Split(';');
 							Row editRow = GetActiveRow(st[0]);
-							int editColumn = Internal.Utils.ParseInt(st[1]);
+							int editColumn = Utils.ParseInt(st[1]);
 							if(OnUIControlEvent(uid, editRow, extra, RowButton.Edit, editColumn >= 0 && !AutoGenerateColumns ? Columns[editColumn] : null))
 								StartEdit(editRow, editColumn);
 							break;
@@ -293,11 +294,11 @@ namespace DevExpress.Web.ASPxGrid {
 							break;
 					case "PREV":
 							if(OnUIControlEvent(uid, null, extra))
-								MovePrev(true, Internal.Utils.ParseInt(args));
+								MovePrev(true, Utils.ParseInt(args));
 							break;
 					case "NEXT":
 							if(OnUIControlEvent(uid, null, extra))
-								MoveNext(true, Internal.Utils.ParseInt(args));
+								MoveNext(true, Utils.ParseInt(args));
 							break;
 					case "NEXTPAGE":
 							if(OnUIControlEvent(uid, null, extra))
@@ -310,13 +311,13 @@ namespace DevExpress.Web.ASPxGrid {
 					case "MOVETO":
 							string[] rooc = args.Split(';');
 							Row rowMoveTo = GetActiveRow(rooc[0]);
-							int indxMoveTo = Internal.Utils.ParseInt(rooc[1]);
+							int indxMoveTo = Utils.ParseInt(rooc[1]);
 							if(OnUIControlEvent(uid, rowMoveTo, extra, RowButton.Indicator, indxMoveTo >= 0 && !AutoGenerateColumns ? Columns[indxMoveTo] : null))
 								MoveTo(rowMoveTo, indxMoveTo);
 						break;
 					case "CHANGEPAGESIZE":
 							if(OnUIControlEvent(uid, null, extra)) {
-								int rowsPerPage = Internal.Utils.ParseInt(args);
+								int rowsPerPage = Utils.ParseInt(args);
 								if(rowsPerPage >= 0) {
 									PageSize = rowsPerPage;
 									ResetControlsCreated();
@@ -327,7 +328,7 @@ namespace DevExpress.Web.ASPxGrid {
 							{	// Calls OnUIControlEvent
 								string param = args;
 								if(param != null && param != "") {
-									int page = Internal.Utils.ParseInt(args);
+									int page = Utils.ParseInt(args);
 									if (OnUIControlEvent(uid, null, extra, page) && page >= 0)
 										CurrentPageIndex = page;
 								}
@@ -341,8 +342,8 @@ namespace DevExpress.Web.ASPxGrid {
 							break;
 					case "SEARCH":
 							{
-								string[] par = Internal.Utils.SplitString(args, IdDelimiter);
-								searchColumn = Internal.Utils.ParseInt(par[0]);
+								string[] par = Utils.SplitString(args, IdDelimiter);
+								searchColumn = Utils.ParseInt(par[0]);
 								searchString = par[1];
 								Column column = columns[searchColumn];
 								if(OnUIControlEvent(uid, column, extra, this.searchString)) {
@@ -384,14 +385,14 @@ namespace DevExpress.Web.ASPxGrid {
 								{	// Calls OnUIControlEvent
 									string[] p = args.Split(';');
 									Row editableRow = GetActiveRow(p[0]);
-									int editColumnIndex = Internal.Utils.ParseInt(p[1]);
+									int editColumnIndex = Utils.ParseInt(p[1]);
 									Column customEditColumn = editColumnIndex >= 0 && !AutoGenerateColumns ? Columns[editColumnIndex] : null;
 									OnUIControlEvent(uid, editableRow, customEditColumn, null, customEditColumn);
 									break;
 								}
 								case "HC":
 								{	// Calls OnUIControlEvent
-									Column cHC = columns[Internal.Utils.ParseInt(args)];
+									Column cHC = columns[Utils.ParseInt(args)];
 									OnUIControlEvent(uid, cHC);
 									break;
 								}

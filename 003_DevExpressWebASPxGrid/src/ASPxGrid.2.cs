@@ -6,14 +6,11 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Collections;
 using DevExpress.Web.ASPxDataControls;
+using DevExpress.Web.ASPxDataControls.Internal;
 using DevExpress.Web.ASPxDataControls.Design;
 using DevExpress.Web.ASPxGrid.Design;
 
 namespace DevExpress.Web.ASPxGrid {
-	[LicenseProvider(typeof(ASPxControlLicenseProvider))]
-	[DefaultProperty("DataSource"),
-	DefaultEvent("FetchingRows"),
-	Designer(typeof(ASPxGridDesigner)), ToolboxBitmap(typeof(ASPxGrid), "Bitmaps.ASPxGrid.bmp")]
 	public partial class ASPxGrid : ASPxWebDataControl, IPostBackEventHandler, INamingContainer, IGetDataController, 
 			IDataControllerOwner, IDataControllerRowComparer, IOptionsOwner, ISerialPropertiesOwner, IClientSideEventsOwner,
 			INavigatable, INavigatableEx, IEnumerable, IEnumerator {

@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 using System.Collections;
 using System.Collections.Generic;
 using DevExpress.Web.ASPxDataControls;
-using DevExpress.Web.ASPxDataControls.Helpers;
+using DevExpress.Web.ASPxDataControls.Internal;
 
 namespace DevExpress.Web.ASPxGrid {
 	public partial class ASPxGrid : ASPxWebDataControl, IPostBackEventHandler, INamingContainer,

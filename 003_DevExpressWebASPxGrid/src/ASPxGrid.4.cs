@@ -455,10 +455,10 @@ namespace DevExpress.Web.ASPxGrid
 		}
 
 		protected internal int InnerBorderWidth { get { return this.innerBorderWidth; } }
-		protected internal string ImgSortAsc { get { return this.imgSortAsc; } }
-		protected internal string ImgSortDesc { get { return this.imgSortDesc; } }
-		protected internal string ImgGrouping { get { return this.imgGrouping; } }
-		protected internal string ImgUngrouping { get { return this.imgUngrouping; } }
+		protected internal string ImgSortAsc { get { return imgSortAsc; } }
+		protected internal string ImgSortDesc { get { return imgSortDesc; } }
+		protected internal string ImgGrouping { get { return imgGrouping; } }
+		protected internal string ImgUngrouping { get { return imgUngrouping; } }
 		protected internal int SortImgWidth { get { return this.sortImgWidth; } }
 		protected internal int GroupImgWidth { get { return this.groupImgWidth; } }
 		protected internal int ArrowImgWidth { get { return this.arrowImgWidth; } }

@@ -9,30 +9,13 @@ namespace DevExpress.Web.ASPxGrid {
 
 	using System.Windows.Forms;
 
-	using DevExpress.Data;
-	using DevExpress.Data.Helpers;
 
-	using DevExpress.Utils;
-	using DevExpress.Utils.Base;
 
-	using DevExpress.WebUtils;
 
-	using DevExpress.Web.Internal;
-	using DevExpress.Web.ASPxClasses;
-	using DevExpress.Web.ASPxClasses.Internal;
-	using DevExpress.Web.ASPxPager;
-	using DevExpress.Web.ASPxClasses.Design;
-	using DevExpress.Web.ASPxPager.Rendering;
 	using DevExpress.Web.ASPxDataControls;
-	using DevExpress.Web.ASPxDataControls.Rendering;
+	using DevExpress.Web.ASPxDataControls.Internal;
 
-	using DevExpress.Web.ASPxGrid.Appearance;
-	using DevExpress.Web.ASPxGrid.Callbacks;
 
-	using DevExpress.Web.ASPxGrid.Helpers;
-	using DevExpress.Web.ASPxGrid.Helpers.Renderer;
-	using DevExpress.Web.ASPxGrid.Rendering;
-	using DevExpress.Web.ASPxGrid.Reflections;
 
 	using DevExpress.Web.ASPxGrid.Design;
 

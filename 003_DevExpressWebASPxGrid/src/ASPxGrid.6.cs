@@ -9,20 +9,8 @@ using System.Drawing.Design;
 using System.Collections;
 using System.Collections.Generic;
 using System.Web.Hosting;
-using DevExpress.Utils;
-using DevExpress.Web.ASPxClasses;
-using DevExpress.Web.ASPxClasses.Internal;
 using DevExpress.Web.ASPxDataControls;
-using DevExpress.Web.ASPxDataControls.Condition;
 using DevExpress.Web.ASPxDataControls.Internal;
-using DevExpress.Data;
-using DevExpress.Data.Browsing;
-using DevExpress.Data.Filtering;
-using DevExpress.Data.Model;
-using DevExpress.Data.Browsing.Design;
-using DevExpress.Services;
-using DevExpress.Utils.Localization;
-using DevExpress.Xpo;
 namespace DevExpress.Web.ASPxGrid {
 	public partial class ASPxGrid : ASPxWebDataControl, IPostBackEventHandler, INamingContainer, IGetDataController, IDataControllerOwner, IDataControllerRowComparer, IOptionsOwner, ISerialPropertiesOwner, IClientSideEventsOwner, INavigatable, INavigatableEx, IEnumerable, IEnumerator {
 		#region init
@@ -306,7 +294,7 @@ namespace DevExpress.Web.ASPxGrid {
 			Column column = null;
 			if(focusedColumnIndex >= 0 && focusedColumnIndex < columns.Count)
 				column = columns[focusedColumnIndex];
-			BeforeStartEditCommandEventArgs e = new BeforeStartEditCommandEventArgs(this.StartEditRowCommandName, row, row.DataControllerRow, GetItemByRow(row, false), column, false);
+			BeforeStartEditCommandEventArgs e = new BeforeStartEditCommandEventArgs(StartEditRowCommandName, row, row.DataControllerRow, GetItemByRow(row, false), column, false);
 			OnBeforeStartEditCommand(ref e);
 			return !e.Cancel;
 		}

@@ -9,6 +9,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using DevExpress.Web;
 using DevExpress.Web.ASPxDataControls;
+using DevExpress.Web.ASPxDataControls.Internal;
 namespace DevExpress.Web.ASPxGrid {
         public partial class ASPxGrid :
                 ASPxWebDataControl, 
@@ -220,7 +221,7 @@ namespace DevExpress.Web.ASPxGrid {
                         else
                                 return DataController.ProcessingMode;
                 }
-                internal bool IsClientSideModeInternal() { return GetProcessingMode() == ProcessingMode.ClientSide; }
+                internal bool IsClientSideModeInternal() { return GetProcessingMode() == ProcessingMode.Client; }
                 internal bool IsClientSideMode() { return IsClientSideModeInternal() && !DesignTime; }
                 internal bool IsIntermediateMode() { return GetProcessingMode() == Web.ASPxDataControls.ProcessingMode.Intermediate; }
                 internal bool IsServerSideMode() { return GetProcessingMode() == Web.ASPxDataControls.ProcessingMode.Server; }
@@ -337,6 +338,11 @@ namespace DevExpress.Web.ASPxGrid {
                 bool ShouldSynchronizeHeight(Unit height) {
                         return BehaviorOptions.SynchronizeHeight && !height.IsEmpty && 
                                 height.Type != UnitType.Percentage && (!IsVertScrollBarShown() || IsClientSideModeInternal()) && PageSize > 0;
+                }
+                bool CheckHeightUnit(ref Unit sampleHeight, Unit height) {
+                        if(height.IsEmpty) return true;
+                        if(sampleHeight.IsEmpty) sampleHeight = height;
+                        return height.Type == sampleHeight.Type;
                 }
                 bool CheckStatusBarsHeight(ref Unit sampleHeight) {
                         for(int i = 0; i < StatusBars.Count; i++) {

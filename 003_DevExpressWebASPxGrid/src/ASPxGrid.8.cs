@@ -4,6 +4,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using DevExpress.Web.ASPxDataControls;
+using DevExpress.Web.ASPxDataControls.Internal;
 
 namespace DevExpress.Web.ASPxGrid {
 	#region ASPxGrid

@@ -10,6 +10,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using DevExpress.Web.ASPxDataControls;
+using DevExpress.Web.ASPxDataControls.Internal;
 using DevExpress.Web.ASPxGrid;
 using DevExpress.Web.ASPxGrid.Design;
 
@@ -19,7 +20,7 @@ namespace DevExpress.Web.ASPxGrid {
 	ToolboxBitmap(typeof(ASPxGrid), "Bitmaps.ASPxGrid.bmp"),
 	DefaultProperty("DataSource"),
 	DefaultEvent("FetchingRows"),
-    Designer(typeof(ASPxGridDesigner))
+    Designer(typeof(Design.ASPxGridDesigner))
     ]	
 	public partial class ASPxGrid : ASPxWebDataControl, IPostBackEventHandler, INamingContainer, IGetDataController, IDataControllerOwner, IDataControllerRowComparer, IOptionsOwner, ISerialPropertiesOwner, IClientSideEventsOwner, INavigatable, INavigatableEx, IEnumerable, IEnumerator {
 		#region Private fields & consts

@@ -441,17 +441,17 @@ namespace DevExpress.Web.ASPxGrid {
 				case BarButtonType.SelectPage:
 					return DevExpress.Web.ASPxDataControls.BarButtonType.SelectPage;
 				case BarButtonType.InsertRow:
-					return DevExpress.Web.ASPxDataControls.BarButtonType.Insert;
+					return DevExpress.Web.ASPxDataControls.BarButtonType.InsertRow;
 				case BarButtonType.AppendRow:
-					return DevExpress.Web.ASPxDataControls.BarButtonType.Append;
+					return DevExpress.Web.ASPxDataControls.BarButtonType.AppendRow;
 				case BarButtonType.EditRow:
-					return DevExpress.Web.ASPxDataControls.BarButtonType.Edit;
+					return DevExpress.Web.ASPxDataControls.BarButtonType.EditRow;
 				case BarButtonType.DeleteRow:
-					return DevExpress.Web.ASPxDataControls.BarButtonType.Delete;
+					return DevExpress.Web.ASPxDataControls.BarButtonType.DeleteRow;
 				case BarButtonType.Refresh:
 					return DevExpress.Web.ASPxDataControls.BarButtonType.Refresh;
-				case BarButtonType.Ok:
-					return DevExpress.Web.ASPxDataControls.BarButtonType.Ok;
+				case BarButtonType.Post:
+					return DevExpress.Web.ASPxDataControls.BarButtonType.Post;
 				case BarButtonType.Cancel:
 					return DevExpress.Web.ASPxDataControls.BarButtonType.Cancel;
 				case BarButtonType.Search:

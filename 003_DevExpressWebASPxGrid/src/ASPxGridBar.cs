@@ -67,7 +67,7 @@ namespace DevExpress.Web.ASPxGrid {
 		/// example, adding a second Pager bar when one exists throws HttpException.
 		/// </summary>
 		internal void CheckButtonBarType(ButtonBar bar, ButtonBarType type) {
-			if(type == ButtonBarType.Default || type == ButtonBarType.Pager)
+			if(type == ButtonBarType.Navigator || type == ButtonBarType.Pager)
 				for(int i = 0; i < List.Count; i++)
 					if((List[i] as ButtonBar).ButtonBarType == type && 
 						List[i] != bar) throw new HttpException(
@@ -78,7 +78,7 @@ namespace DevExpress.Web.ASPxGrid {
 		/// comparison.
 		/// </summary>
 		internal void CheckStatusBarType(StatusBar bar, StatusBarType type) {
-			if(type == StatusBarType.Default)
+			if(type == StatusBarType.Regular)
 				for(int i = 0; i < List.Count; i++)
 					if((List[i] as StatusBar).StatusBarType == type && 
 						List[i] != bar) throw new HttpException(

@@ -496,7 +496,7 @@ namespace DevExpress.Web.ASPxGrid {
 			ItemRendered = src.ItemRendered;
 		}
 
-		protected override string GetClientObjectClass() { 
+		protected override string GetClientScriptObjectClass() { 
 			return ASPxGrid.GridClientScriptObjectClass; 
 		}
 	}

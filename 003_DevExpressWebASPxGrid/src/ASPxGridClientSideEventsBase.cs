@@ -36,7 +36,7 @@ namespace DevExpress.Web.ASPxGrid {
 				BindExpandBtn = sourceEvents.BindExpandBtn;
 			}
 		}
-		protected override string GetClientObjectClass() {
+		protected override string GetClientScriptObjectClass() {
 			return ASPxGrid.GridClientScriptObjectCoreClass;
 		}
 	}

@@ -3,11 +3,9 @@ namespace DevExpress.Web.ASPxGrid {
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
 	using System.ComponentModel;
-	using DevExpress.Web.ASPxGrid.Rendering;
 	using DevExpress.Web.ASPxGrid.Internal;
 
 	using DevExpress.Web.ASPxDataControls;
-	using DevExpress.Web.ASPxDataControls.Rendering;
 	using DevExpress.Web.ASPxDataControls.Internal;
 
 	public class ASPxGridClientSideModeOptions : ClientSideModeOptions {

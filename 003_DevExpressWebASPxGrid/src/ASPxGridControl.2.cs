@@ -7,11 +7,9 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Security.Permissions;
 
-using DevExpress.Web.ASPxEditors;
 using DevExpress.Web.ASPxDataControls;
+using DevExpress.Web.ASPxDataControls.Internal;
 using DevExpress.Web.ASPxDataControls.Design;
-using DevExpress.Web.ASPxDataControls.Controls;
-using DevExpress.Web.ASPxUtils;
 
 namespace DevExpress.Web.ASPxGrid {
 	public partial class ASPxGrid: ASPxWebDataControl, 
@@ -131,7 +129,7 @@ namespace DevExpress.Web.ASPxGrid {
 
 		private static readonly Object EventCustomAction = new Object();
 
-		private enum ShowBorder { Show, Hide, Remove };
+		private enum ShowBorder { Show, Hide, Remove, Hidden };
 
 		private class VisibleColumnsComparer: IComparer {
 			#region IComparer Members
@@ -265,7 +263,7 @@ namespace DevExpress.Web.ASPxGrid {
 		public BarButtonType BarButtonType { get { return fButtonType; } }
 
 		internal ASPxGridMultiButtonCell(ASPxGrid owner, ASPxGridItem item, string imageUrl, string text, Unit width, Unit height, int buttonIndex)
-			: base(owner, item, BarButtonType.PageBtn, imageUrl, text, width, height, buttonIndex) {
+			: base(owner, item, BarButtonType.PageIndexes, imageUrl, text, width, height, buttonIndex) {
 			fItem = item;
 		}
 	}

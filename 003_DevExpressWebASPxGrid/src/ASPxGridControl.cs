@@ -6,6 +6,7 @@ using System.Web.UI.Design;
 using System.Web.UI.WebControls;
 using System.Xml.Serialization;
 using DevExpress.Web.ASPxDataControls;
+using DevExpress.Web.ASPxDataControls.Internal;
 using Encoding = System.Text.Encoding;
 
 namespace DevExpress.Web.ASPxGrid {
@@ -358,7 +359,7 @@ namespace DevExpress.Web.ASPxGrid {
 				AssignPropertyValues(srcType, new string[] { "ArgsDelimiter", "IdDelimiter" });
 			}
 			if (AutoGenerateColumns && !DesignTime && !isPostBack)
-				RetrieveColumns(ProcessExistingColumns.Clear);
+				RetrieveColumns(ProcessExistingColumns.Remove);
 			if (needToRestoreChildControls) {
 				Controls.Clear();
 				if (!Bound) {

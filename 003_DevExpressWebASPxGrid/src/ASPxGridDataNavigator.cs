@@ -24,7 +24,7 @@ namespace DevExpress.Web.ASPxGrid {
 			return canFocus;
 		}
 		protected override ASPxBarButtonCell CreateButtonTemplateContainer(BarButtonType buttonType, string imageUrl, string text, Unit width, Unit height, int buttonIndex) {
-			if(buttonType == BarButtonType.DropDownButton)
+			if(buttonType == BarButtonType.PageIndexes)
 				return new ASPxBarMultiButtonCell(this, (ASPxTableRow)null, buttonType, imageUrl, text, width, height, buttonIndex);
 			return new ASPxGridBarBtnCell(owner, item, buttonType, imageUrl, text, width, height);
 		}
@@ -43,7 +43,7 @@ namespace DevExpress.Web.ASPxGrid {
 		protected override string GetVirtualScriptFilesPath() {
 			return owner.GetVirtualScriptFilesPathCore();
 		}
-		protected override bool IsVisible() {
+		public override bool IsVisible() {
 			return Utils.IsVisible(owner);
 		}
 		protected override void LookAndFeelChanged() {

@@ -52,7 +52,8 @@ namespace DevExpress.Web.ASPxGrid {
     }
     public enum VerticalPosition {
         Top,
-        Bottom
+        Bottom,
+        ColumnHeader
     }
     public enum GridLinesBetweenButtons { 
         Default,
@@ -92,7 +93,8 @@ namespace DevExpress.Web.ASPxGrid {
     }
     public enum FooterMode {
         Auto,
-        All
+        All,
+        ClientOnly
     }
     public enum FixedColumPosition {
         Left,
@@ -101,11 +103,16 @@ namespace DevExpress.Web.ASPxGrid {
     public enum FireCustomRenderEvents {
         BeforeDefaultRender,
         AfterDefaultRender,
-        Both
+        Both,
+        None
     }
     public enum ButtonBarType {
         Navigator,
         Pager,
         Custom
+    }
+    public enum BarType {
+        ButtonBar,
+        StatusBar
     }
 }

@@ -26,4 +26,9 @@ namespace DevExpress.Web.ASPxGrid {
     public delegate void CustomActionEventHandler(object source, CustomActionEventArgs e);
     public delegate void GetGroupingTextEventHandler(object source, GetGroupingTextEventArgs e);
     public delegate void EmbeddedControlEventHandler(object source, EmbeddedControlEventArgs e);
+    public delegate void BeforeRowCommandEventHandler(object source, BeforeRowCommandEventArgs e);
+    public delegate void BeforeStartEditCommandEventHandler(object source, BeforeStartEditCommandEventArgs e);
+    public delegate void BarButtonClickEventHandler(object source, BarButtonClickEventArgs e);
+    public delegate void BeforeSearchEventHandler(object source, BeforeSearchEventArgs e);
+    public delegate void AfterSearchEventHandler(object source, AfterSearchEventArgs e);
 } 

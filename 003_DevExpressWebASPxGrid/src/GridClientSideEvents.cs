@@ -143,7 +143,7 @@ namespace DevExpress.Web.ASPxGrid {
 				FocusEditor = eventsSource.FocusEditor;
 			}
 		}
-		protected override string GetClientObjectClass() {
+		protected override string GetClientScriptObjectClass() {
 			return ASPxGrid.ColumnClientScriptObjectClass;
 		}
 	}
@@ -190,7 +190,7 @@ namespace DevExpress.Web.ASPxGrid {
 				BindGroupingCell = eventsSource.BindGroupingCell;
 			}
 		}
-		protected override string GetClientObjectClass() {
+		protected override string GetClientScriptObjectClass() {
 			return ASPxGrid.ColumnClientScriptObjectClass;
 		}
 	}
@@ -237,7 +237,7 @@ namespace DevExpress.Web.ASPxGrid {
 				BindRowBtn = eventsSource.BindRowBtn;
 			}
 		}
-		protected override string GetClientObjectClass() {
+		protected override string GetClientScriptObjectClass() {
 			return ASPxGrid.ColumnClientScriptObjectClass;
 		}
 	}

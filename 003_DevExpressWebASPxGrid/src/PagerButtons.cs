@@ -3,14 +3,9 @@ namespace DevExpress.Web.ASPxGrid {
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
 	using System.ComponentModel;
-	using DevExpress.Web.ASPxGrid.Rendering;
-	using DevExpress.Web.ASPxGrid.ViewInfo;
-	using DevExpress.Web.ASPxGrid.Localization;
 	using DevExpress.Web.ASPxGrid.Internal;
 
 	using DevExpress.Web.ASPxDataControls;
-	using DevExpress.Web.ASPxDataControls.Rendering;
-	using DevExpress.Web.ASPxDataControls.ViewInfo;
 	using DevExpress.Web.ASPxDataControls.Internal;
 
 	public class PagerButtons : Options {

@@ -236,7 +236,7 @@ namespace DevExpress.Web.ASPxGrid
 		/// Saves the Row view state to an object when implemented in a derived class.
 		/// </summary>
 		/// <returns>An <see cref="System.Object"/> that contains the changes to the view-state of the row.</returns>
-		protected virtual object SaveViewState() {
+		protected internal virtual object SaveViewState() {
 			object[] state = new object[2];
 			state[0] = fLevel;
 			state[1] = fKeyValue;
@@ -293,7 +293,7 @@ namespace DevExpress.Web.ASPxGrid
 				if(fOwner.GroupSummary.ActiveCount > 0) {
 					bool first = true;
 					for(int i = 0; i < fOwner.GroupSummary.Count; i++) {
-						if(fOwner.GroupSummary[i].SummaryType != SummaryItemSummary.None && fOwner.GroupSummary[i].ShowInColumn == null) {
+						if(fOwner.GroupSummary[i].SummaryType != SummaryItemType.None && fOwner.GroupSummary[i].ShowInColumn == null) {
 							result += first ? " " : ", ";
 							result += fOwner.GroupSummary[i].GetDisplayText(this.SummaryValues[i], true);
 							first = false;

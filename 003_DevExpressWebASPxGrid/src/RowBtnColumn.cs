@@ -8,7 +8,6 @@ namespace DevExpress.Web.ASPxGrid {
 	using System.Drawing.Drawing2D;
 	using System.Windows.Forms;
 	using DevExpress.Web.ASPxGrid.Internal;
-	using DevExpress.Web.ASPxClasses;
 	using DevExpress.Web.ASPxDataControls;
 	using DevExpress.Web.ASPxDataControls.Internal;
 

@@ -5,8 +5,6 @@ namespace DevExpress.Web.ASPxGrid {
 	using System.Collections;
 	using System.ComponentModel;
 
-	using DevExpress.Web.ASPxGrid.Rendering;
-	using DevExpress.Web.ASPxGrid.ViewInfo;
 	using DevExpress.Web.ASPxGrid.Internal;
 
 	public class RowCollection: ICollection {

@@ -272,88 +272,6 @@ namespace DevExpress.Web.ASPxGrid {
 	}
 
 	/// <summary>
-	/// Provides data for the ASPxGrid's ItemCommand event.
-	/// </summary>
-	public class ActionEventArgs : EventArgs {
-		/// <summary>
-		/// Initializes a new instance of the ActionEventArgs class.
-		/// </summary>
-		/// <param name="actionName">Gets a string that identifies the action which has occurred.</param>
-		/// <param name="action">Gets a command that has occurred.</param>
-		/// <param name="row">Gets a row for which the command has occurred.</param>
-		public ActionEventArgs(char action, string actionName, Row row) {
-			this.actionName = actionName;
-			this.action = action;
-			this.row = row;
-			this.workDone = true;
-		}
-
-		private Row row;
-		/// <summary>
-		/// Gets a row for which the command has occurred.
-		/// </summary>
-		public Row Row {
-			get { return row; }
-		}
-
-		private char action;
-		/// <summary>
-		/// Gets a command that has occurred.
-		/// </summary>
-		public char Action {
-			get { return action; }
-		}
-
-		private string actionName;
-		/// <summary>
-		/// Gets a string that identifies the action which has occurred.
-		/// </summary>
-		public string ActionName {
-			get { return actionName; }
-		}
-
-		private bool workDone;
-		/// <summary>
-		/// Gets or sets a value indicating whether the command has been processed.
-		/// </summary>
-		public bool WorkDone {
-			get { return workDone; }
-			set { workDone = value; }
-		}
-	}
-
-	/// <summary>
-	/// Contains information about rows being hidden within group.
-	/// </summary>
-	public class RowFetchEventArgs : EventArgs {
-		/// <summary>
-		/// Initializes a new instance of the RowFetchEventArgs class with the specified parameters.
-		/// </summary>
-		/// <param name="row">The Row object for which information should be retrieved.</param>
-		/// <param name="rowCount">The number of rows contained in the specified row's group.</param>
-		public RowFetchEventArgs(Row row, int rowCount) {
-			this.row = row;
-			this.rowCount = rowCount;
-		}
-
-		Row row;
-		/// <summary>
-		/// Gets the row that identifies the group of interest.
-		/// </summary>
-		public Row Row {
-			get { return row; }
-		}
-
-		int rowCount;
-		/// <summary>
-		/// Gets the number of rows hidden within the grid's specified group.
-		/// </summary>
-		public int RowCount {
-			get { return rowCount; }
-		}
-	}
-
-	/// <summary>
 	/// Serves as a base for all ExpandBtnCell templates.
 	/// </summary>
 	public class ASPxGridExpandBtnCell : WebControl, IBuiltInButtonTemplateContainer, ICallBackContainer {
@@ -442,27 +360,6 @@ namespace DevExpress.Web.ASPxGrid {
 	}
 
 	/// <summary>
-	/// Serves as a base for all SummaryItem templates.
-	/// </summary>
-	public class ASPxGridSummaryItemCell : ASPxGridPreviewCell, IBuiltInButtonTemplateContainer, ICallBackContainer {
-		bool IBuiltInButtonTemplateContainer.ProcessButtonEvent(int columnIndex, string commandName, string index) {
-			return true;
-		}
-
-		int ICallBackContainer.GetCallBackColumnIndex() {
-			return -1;
-		}
-
-		string ICallBackContainer.GetCallBackParam1(IDataItemContainer cellContainer) {
-			return null;
-		}
-
-		string ICallBackContainer.GetCallBackParam2(IDataItemContainer cellContainer) {
-			return null;
-		}
-	}
-
-	/// <summary>
 	/// Serves as a base for all RowBtn templates.
 	/// </summary>
 	public class ASPxGridRowBtnCell : WebControl, IBuiltInButtonTemplateContainer {
@@ -543,28 +440,6 @@ namespace DevExpress.Web.ASPxGrid {
 	}
 
 	/// <summary>
-	/// Contains information about events which occur within the grid control and are associated with this control's external data source.
-	/// </summary>
-	public class ASPxWebDataEventArgs : WebDataEventArgs {
-
-		internal ASPxWebDataEventArgs(WebDataEventArgs args, Hashtable fromAbsoluteIndex) : base (args) {
-			this.fromAbsoluteIndex = fromAbsoluteIndex;
-		}
-
-		/// <summary>
-		/// Returns an instance of the ASPxDataSetDataProvider class which contains all data records used in the operation currently associated with this event.
-		/// </summary>
-		public new ASPxDataSetDataProvider Data {
-			get { return (ASPxDataSetDataProvider)base.Data; }
-		}
-
-		Hashtable fromAbsoluteIndex;
-		internal int GetVisibleIndex(int errorItemIndex) {
-			return (int)fromAbsoluteIndex[this.ItemIndex];
-		}
-	}
-
-	/// <summary>
 	/// Serves as a base for all column buttons templates.
 	/// </summary>
 	public class ASPxGridCell : ASPxGridPreviewCell, IBuiltInButtonTemplateContainer, ICallBackContainer {
@@ -622,157 +497,6 @@ namespace DevExpress.Web.ASPxGrid {
 	}
 
 	/// <summary>
-	/// Contains information about events which occur within the grid control as a result of detail rows being fetched.
-	/// </summary>
-	public class FetchRowEventArgs : EventArgs {
-		/// <summary>
-		/// Initializes a new instance of the FetchRowEventArgs class.
-		/// </summary>
-		/// <param name="row">Gets or sets a Row object to be processed after the FetchRow event occurs.</param>
-		public FetchRowEventArgs(Row row) {
-			this.row = row;
-		}
-
-		private Row row;
-		/// <summary>
-		/// Gets or sets a Row object to be processed after the FetchRow event occurs. 
-		/// </summary>
-		public Row Row {
-			get { return row; }
-		}
-
-		private bool visible = true;
-		/// <summary>
-		/// Gets or sets a value indicating whether the row specified by this event will be visible or hidden within the grid.
-		/// </summary>
-		public bool Visible {
-			get { return visible; }
-			set { visible = value; } 
-		}
-	}
-
-	/// <summary>
-	/// Base abstract class for all status bar's sections.
-	/// </summary>
-	public abstract class StatusBarSectionBase : CustomBar.SectionBase, ISerialPropertiesOwner, ICallBackContainer {
-		/// <summary>
-		/// Initializes a new instance of the StatusBarSection class.
-		/// </summary>
-		/// <param name="owner">An ASPxGrid object that owns this section.</param>
-		/// <param name="barKind">A kind of the status bar which owns this section.</param>
-		/// <param name="style">A style of the status bar's section.</param>
-		public StatusBarSectionBase(ASPxGrid owner, BarKind barKind, Style style) : base(owner, barKind, style) {}
-
-		/// <summary>
-		/// Gets an ASPxGrid object that owns this section.
-		/// </summary>
-		public ASPxGrid Grid {
-			get { return (ASPxGrid)Owner; }
-		}
-
-		/// <summary>
-		/// Gets a section type.
-		/// </summary>
-		protected abstract StatusBarSection.SectionType Type { get; }
-
-		string ISerialPropertiesOwner.InternalGet(string propName, string propValue) {
-			if (propName == "SectionType")
-				return ((int)Type).ToString();
-			return propValue;
-		}
-
-		Hashtable ISerialPropertiesOwner.InternalGetAll() {
-			Hashtable values = new Hashtable();
-			values["SectionType"] = ((int)Type).ToString();
-			return values;
-		}
-
-		/// <summary>
-		/// Parse the custom callback argument.
-		/// </summary>
-		/// <param name="cellContainer">Unused.</param>
-		/// <param name="param1">A string to parse.</param>
-		/// <param name="param2">Unused.</param>
-		/// <returns>True, if the custom callback argument was parsed, else false.</returns>
-		protected virtual bool ParseCallbackArguments(IDataItemContainer cellContainer, string param1, string param2) {
-			bool workDone;
-			return ((ISerialPropertiesOwner)this).InternalSet("SectionsItemsArgs-SectionType--Name-Visible-ItemIndices--OnUpdateText", ((int)Type).ToString() + Owner.ArgsDelimiter + setArgsDelimiter + param1 + Owner.ArgsDelimiter + param2, out workDone);
-		}
-
-		/// <summary>
-		/// Stub.
-		/// </summary>
-		/// <param name="columnIndex"></param>
-		/// <param name="commandName"></param>
-		/// <param name="index"></param>
-		/// <returns></returns>
-		protected virtual bool ProcessButtonEvent(int columnIndex, string commandName, string index) {
-			return true;
-		}
-
-		int ICallBackContainer.GetCallBackColumnIndex() {
-			return -1;
-		}
-
-		bool ICallBackContainer.ParseCallbackArguments(IDataItemContainer cellContainer, string param1, string param2, out bool workDone) {
-			workDone = ParseCallbackArguments(cellContainer, param1, param2);
-			return false;
-		}
-
-		bool ICallBackContainer.ProcessButtonEvent(int columnIndex, string commandName, string index) {
-			return ProcessButtonEvent(columnIndex, commandName, index);
-		}
-
-		string ICallBackContainer.GetCallBackParam1(IDataItemContainer cellContainer) {
-			return ((CustomBar.ItemCell)cellContainer).ItemIndex.ToString();
-		}
-
-		string ICallBackContainer.GetCallBackParam2(IDataItemContainer cellContainer) {
-			return ((CustomBar.ItemCell)cellContainer).ItemInfo.Text.Replace("'", "''");
-		}
-	}
-
-	/// <summary>
-	/// Specifies the separator style.
-	/// </summary>
-	public enum SeparatorStyle {
-		/// <summary>
-		/// A separator is displayed in a light and dark blue combination (the default for an IE 5.0 browser).
-		/// </summary>
-		Browser,
-		/// <summary>
-		/// A separator is displayed in a style indistinguishable from the object's background.
-		/// </summary>
-		None,
-		/// <summary>
-		/// A separator is displayed in a sunken style (Windows XP).
-		/// </summary>
-		WinXP
-	}
-
-	public abstract class BarBase : CustomBar.BarBase, ISerialPropertiesOwner {
-		protected BarBase(ASPxGrid owner, BarKind barKind, SeparatorStyle separatorStyle) : base(owner, barKind, separatorStyle) {}
-
-		/// <summary>
-		/// Gets an ASPxGrid object that owns this control.
-		/// </summary>
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		public ASPxGrid Grid { get { return (ASPxGrid)Owner; } }
-
-		string ISerialPropertiesOwner.InternalGet(string propName, string propValue) {
-			if (propName == "SectionType")
-				return "-1";
-			return propValue;
-		}
-
-		Hashtable ISerialPropertiesOwner.InternalGetAll() {
-			Hashtable values = new Hashtable();
-			values["SectionType"] = "-1";
-			return values;
-		}
-	}
-
-	/// <summary>
 	/// Allows detail rows to be customized.
 	/// </summary>
 	public class ASPxGridPreviewCell : WebControl {
@@ -823,20 +547,6 @@ namespace DevExpress.Web.ASPxGrid {
 	}
 
 	/// <summary>
-	/// Specifies the kin of summary item.
-	/// </summary>
-	public enum SummaryKind {
-		/// <summary>
-		/// Specifies the summary is calculated for all of the underlying data.
-		/// </summary>
-		TotalSummary,
-		/// <summary>
-		/// Specifies the summary is calculated for each group of data.
-		/// </summary>
-		GroupSummary,
-	}
-
-	/// <summary>
 	/// Contains parameters for the MajorStyle and MinorStyle events.
 	/// </summary>
 	public class RowEventArgs {
@@ -864,29 +574,6 @@ namespace DevExpress.Web.ASPxGrid {
 		/// </summary>
 		public int Index {
 			get { return index; }
-		}
-	}
-
-	/// <summary>
-	/// Contains columns and rows in the ASPxGridControl.
-	/// </summary>
-	public class ASPxGridLayoutArray {
-		ColumnArray columns;
-		/// <summary>
-		/// Gets and sets columns in the ASPxGridControl.
-		/// </summary>
-		public ColumnArray Columns {
-			get { return columns; }
-			set { columns = value; }
-		}
-
-		RowArray rows;
-		/// <summary>
-		/// Gets and sets rows in the ASPxGridControl.
-		/// </summary>
-		public RowArray Rows {
-			get { return rows; }
-			set { rows = value; }
 		}
 	}
 
@@ -928,72 +615,6 @@ namespace DevExpress.Web.ASPxGrid {
 		/// </summary>
 		public ActionEventArgs EventArgs {
 			get { return eventArgs; }
-		}
-	}
-
-	/// <summary>
-	/// Contains information about the ASPxGrid groupRowFetch event.
-	/// </summary>
-	public class GroupRowFetchEventArgs : EventArgs {
-		/// <summary>
-		///	Initializes a new instance of the GroupRowFetchEventArgs class.
-		/// </summary>
-		/// <param name="row">A value that specifies the Row object for which information should be retrieved.</param>
-		/// <param name="groupValues">A array of objects containing the values of the specified row's group.</param>
-		/// <param name="groupColumns">An array of columns that identifies the grouping column.</param>
-		/// <param name="itemValue">The value of the specified row's item.</param>
-		public GroupRowFetchEventArgs(Row row, object[] groupValues, ColumnArray groupColumns, object itemValue) {
-			this.row = row;
-			this.groupValues = groupValues;
-			this.itemValue = itemValue;
-			this.groupColumns = groupColumns;
-		}
-
-		private Row row;
-		/// <summary>
-		/// Gets the Row object that identifies the group of interest.
-		/// </summary>
-		public Row Row {
-			get { return row; }
-		}
-
-		private ColumnArray groupColumns;
-		/// <summary>
-		/// Gets the array of columns that identifies the grouping column.
-		/// </summary>
-		public ColumnArray GroupColumns {
-			get { return groupColumns; }
-		}
-
-		private object itemValue;
-		/// <summary>
-		/// Gets a value that specifies the specified row's item.
-		/// </summary>
-		public object ItemValue {
-			get { return itemValue; }
-		}
-
-		private object[] groupValues;
-		/// <summary>
-		/// Gets an array of objects containing the values of the specified row's group.
-		/// </summary>
-		public object[] GroupValues {
-			get { return groupValues; }
-		}
-	}
-
-	/// <summary>
-	/// Provides utility functions used by the ASPxGrid control.
-	/// </summary>
-	public class ASPxGridUtils {
-		/// <summary>
-		/// Returns a method by its name.
-		/// </summary>
-		/// <param name="controlType">Type of control whose object's method wants to be returned.</param>
-		/// <param name="name">Name of grid method to attempt to retrieve.</param>
-		/// <returns>A method</returns>
-		public static MethodInfo GetMethod(Type controlType, string name) {
-			return controlType.GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy | BindingFlags.Instance);
 		}
 	}
 }

@@ -576,17 +576,4 @@ namespace DevExpress.Web.ASPxGrid {
 			get { return imgUngrouping; }
 		}
 	}
-
-	/// <summary>
-	/// A section of a pager which allows pages to be navigated.
-	/// </summary>
-	public class PagerSection : NavigationSection {
-		public PagerSection(ASPxGrid owner, BarKind barKind, Style barStyle) : base(owner, barKind, barStyle) {
-			Padding.All = new Unit(2);
-		}
-
-		protected override SectionType Type {
-			get { return SectionType.Pager; }
-		}
-	}
 }

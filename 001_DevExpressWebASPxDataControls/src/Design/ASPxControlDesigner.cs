@@ -195,7 +195,7 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 	public class ASPxDataControllerDataMemberConverter : ASPxDataMemberConverter {
 	}
 	public class ASPxDataControllerDesigner : ASPxComponentDesigner, IDataSourceProvider, IFieldNameProvider,
-		ISupportDataControllerDataBindingsFrame, ISupportDataBindingsFrame, ISupportClientEventsEditorFrame {
+		ISupportDataControllerDataBindingsFrame, ISupportDataBindingsFrame, ISupportClientEventsEditorFrame, ISupportCollectionEditorFrame {
 		ASPxDataController dataController = null;
 		bool dataSourceChanged = false;
 		bool dataSourceNameChanged = false;
@@ -240,6 +240,13 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 			get { return dataController.ClientSideMode; }
 			set { dataController.ClientSideMode = value; }
 		}
+		object ISupportCollectionEditorFrame.GetCollectionObject(string collectionPropertyName) {
+			object collection = dataController.Columns;
+			return collection;
+		}
+		string ISupportCollectionEditorFrame.GetNavBarItemName(){
+			return "Columns";
+		}
 		public override void Initialize(IComponent component) {
 			dataController = component as ASPxDataController;
 			base.Initialize(component);
@@ -250,10 +257,14 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 		protected override bool HasAutoFormat() {
 			return false;
 		}
+		protected internal override bool HasColumns() {
+			return true;
+		}
 		protected override void InitDesignerItems() {
 			AddDesignerItem(DesignerItemsManager.CreateDataControllerDatabindDesignerItem());
 			AddDesignerItem(DesignerItemsManager.CreateClientSideEventsDesignerItem());
 			AddDesignerItem(DesignerItemsManager.CreateDataControllerPropertiesDesignerItem());
+			AddDesignerItem(DesignerItemsManager.CreateDataControllerColumnCollectionDesignerItem());
 		}
 		public ClientSideEvents GetClientEventsOwnerObject() {
 			return dataController.ClientSideEvents;

@@ -50,6 +50,15 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 		public static bool IsLocalProject(HttpRequest request) {
 			return request.ServerVariables[ServerIdentificator] == "";
 		}
+		public static bool IsChildOf(Control control, Control parentControl) {
+			Control parent = control.Parent;
+			while (parent != null) {
+				if (parent == parentControl)
+					return true;
+				parent = parent.Parent;
+			}
+			return false;
+		}
 		public static string[] ParseEventArgument(string eventArgument) {
 			return ParseEventArgument(eventArgument, "#");
 		}
@@ -176,7 +185,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 				return null;
 			}
 		}
-		public static string GetStyleHtml(StyleAttributeCollection attributes) {
+		public static string GetStyleHtml(HashAttributeCollection attributes) {
 			StringBuilder builder = new StringBuilder();
 			foreach(string key in attributes) {
 				builder.Append(key + ":" + attributes[key] + ";");
@@ -435,13 +444,13 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
                 if(lookAndFeelButtonStyle.UsePressedStyle != BooleanEx.Unknown)
                     builder.Append("style.usePressedStyle = " + GetBooleanExScriptValue(lookAndFeelButtonStyle.UsePressedStyle) + ";\n");
             }
-            StyleAttributeCollection properties = new StyleAttributeCollection();
+            HashAttributeCollection properties = new HashAttributeCollection();
             GetStyleAttributes(style, properties);
             foreach(string name in properties)
                 builder.Append("style.attributes[\"" + name + "\"]=\"" + properties[name] + "\";\n");
             return builder.ToString();
         }
-        public static void GetStyleAttributes(Style style, StyleAttributeCollection attr) {
+        public static void GetStyleAttributes(Style style, HashAttributeCollection attr) {
 			if (!style.ForeColor.IsEmpty)  {
 				attr.Add("color", ColorTranslator.ToHtml(style.ForeColor));
 			}
@@ -495,7 +504,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 				GetLookAndFeelStyleAttributes(style as LookAndFeelStyle, attr);
 			}
 		}
-		public static void GetTableItemStyleAttributes(TableItemStyle style, StyleAttributeCollection attr) {
+		public static void GetTableItemStyleAttributes(TableItemStyle style, HashAttributeCollection attr) {
 			if (style.HorizontalAlign != HorizontalAlign.NotSet) {
 				attr.Add("textAlign", style.HorizontalAlign.ToString());
 			}
@@ -506,7 +515,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 				attr.Add("whiteSpace", "nowrap");
 			}
 		}
-        public static void GetLookAndFeelStyleAttributes(LookAndFeelStyle style, StyleAttributeCollection attr) {
+        public static void GetLookAndFeelStyleAttributes(LookAndFeelStyle style, HashAttributeCollection attr) {
             style.BorderLeft.AddAttributesToScript(attr);
             style.BorderTop.AddAttributesToScript(attr);
             style.BorderRight.AddAttributesToScript(attr);
@@ -514,7 +523,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
             style.Filters.AddAttributesToScript(attr);
         }
 
-		public static void RenderCssStyle(HtmlTextWriter writer, string styleName, StyleAttributeCollection attributes) {
+		public static void RenderCssStyle(HtmlTextWriter writer, string styleName, HashAttributeCollection attributes) {
 			writer.Write("." + styleName + "{" + GetStyleHtml(attributes) + "}");
 		}
 		public static string GetPageInfoScript(Page page) {

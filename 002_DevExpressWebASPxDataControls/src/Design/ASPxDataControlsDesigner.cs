@@ -80,13 +80,6 @@ using DevExpress.Web.ASPxEditors;
 			set { dataController.ProcessingMode = value; }
 		}
 
-		object ISupportCollectionEditorFrame.GetCollectionObject(string collectionPropertyName) {
-			object collection = dataController.Columns;
-			return collection;
-		}
-		string ISupportCollectionEditorFrame.GetNavBarItemName(){
-			return "Columns";
-		}
 
 		#region Init
 			public override void Initialize(IComponent component) {
@@ -105,14 +98,10 @@ using DevExpress.Web.ASPxEditors;
 		protected internal override bool HasAutoFormat() {
 			return false;
 		}
-		protected internal override bool HasColumns() {
-			return true;
-		}
 		protected override void InitDesignerItems() {
 			AddDesignerItem(DesignerItemsManager.CreateDataControllerDatabindDesignerItem());
 			AddDesignerItem(DesignerItemsManager.CreateClientSideEventsDesignerItem());
 			AddDesignerItem(DesignerItemsManager.CreateDataControllerPropertiesDesignerItem());
-			AddDesignerItem(DesignerItemsManager.CreateDataControllerColumnCollectionDesignerItem());
 		}
 		#endregion DesignerItems
 

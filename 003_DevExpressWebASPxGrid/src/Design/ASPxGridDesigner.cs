@@ -85,9 +85,9 @@ namespace DevExpress.Web.ASPxGrid.Design {
 			set { grid.PreviewField = value; }
 		}
 		string ISupportDataBindingsFrame.DataSourcePropertyName { get { return "DataSource"; } }
-		ProcessingMode ISupportDataControllerDataBindingsFrame.ProcessingMode {
-			get { return grid.ProcessingMode; }
-			set { grid.ProcessingMode = value; }
+		bool ISupportDataControllerDataBindingsFrame.ClientSideMode {
+			get { return grid.ProcessingMode == ProcessingMode.Client; }
+			set { grid.ProcessingMode = value ? ProcessingMode.Client : ProcessingMode.Server; }
 		}
 		public override DesignerVerbCollection Verbs {
 			get {

@@ -90,6 +90,22 @@ namespace DevExpress.Web.ASPxDataControls.Design.Helpers {
 
 			return item;
 		}
+		public static ASPxDesignerItem CreateDataControllerColumnCollectionDesignerItem() {
+
+			SwitchImagesManagerToASPxDataControlsAssembly();
+
+			// Columns page of the data controller: the DataControllerColumns frame, with the List Items icons.
+			ASPxDesignerItem item = new ASPxDesignerItem(
+				MainGroupNavBarCaption,
+				ColumnsItemNavBarCaption,
+				string.Empty,
+				typeof(DataControllerColumns),
+				GetImageFromResource("listItems.png"),
+				GetImageFromResource("listItems16x16.png")
+				);
+
+			return item;
+		}
 		/// <summary>
 		/// retrun item from Images but in ASPxDataControls application
 		/// </summary>

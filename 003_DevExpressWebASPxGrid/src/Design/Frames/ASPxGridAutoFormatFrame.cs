@@ -72,9 +72,9 @@ dataSet.Tables[0].Rows.Add(al.ToArray());
 Page.DataBind();
 ";
 		}
-		protected override string[] GetAssemblyNames()
+		protected override string[] GetAssembliesName()
 		{
-			string[] assemblyNames = base.GetAssemblyNames();
+			string[] assemblyNames = base.GetAssembliesName();
             System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
             string asspName = assembly.GetName().Name;
 			string[] resNames = new string[assemblyNames.Length + 1];

@@ -321,7 +321,7 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames
 			// No, and No keeps the existing columns through Skip.
 			if (EditingGrid.Columns.Count == 0 || System.Windows.Forms.MessageBox.Show(null, "Delete existing columns?", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 			{
-				count = EditingGrid.RetrieveColumns(ProcessExistingColumns.Clear);
+				count = EditingGrid.RetrieveColumns(ProcessExistingColumns.Remove);
 			}
 			else
 			{

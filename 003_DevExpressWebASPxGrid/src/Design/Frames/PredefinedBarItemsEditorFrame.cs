@@ -31,7 +31,7 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 		private System.Windows.Forms.TextBox tbPageIndexButtonCount;
 		private System.Windows.Forms.Label lPageIndexButtonCount;
 		private System.Windows.Forms.ComboBox cbPagerPosition;
-		private DevExpress.Web.ASPxDataControls.Design.Frames.OptionsPanel opPagerButtons;
+		private DevExpress.Web.ASPxDataControls.Design.UIControls.OptionsPanel opPagerButtons;
 		private System.Windows.Forms.CheckBox cbShowNavigator;
 		private Bevel bvlNavigatorBarSettings;
 		private Bevel bvlNavigatorButtons;
@@ -82,7 +82,7 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 			this.cbPagerPosition = new System.Windows.Forms.ComboBox();
 			this.tbPageIndexButtonCount = new System.Windows.Forms.TextBox();
 			this.lPageIndexButtonCount = new System.Windows.Forms.Label();
-			this.opPagerButtons = new DevExpress.Web.ASPxDataControls.Design.Frames.OptionsPanel();
+			this.opPagerButtons = new DevExpress.Web.ASPxDataControls.Design.UIControls.OptionsPanel();
 			this.cbShowNavigator = new System.Windows.Forms.CheckBox();
 			this.cbShowPager = new System.Windows.Forms.CheckBox();
 			this.bvlNavigatorBarSettings = new DevExpress.Web.ASPxDataControls.Design.UIControls.Bevel();

@@ -6,12 +6,11 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.Web.ASPxDataControls.Design.Helpers;
-using DevExpress.Web.ASPxDataControls.Design.NameTranslators;
 using DevExpress.Web.ASPxDataControls.Design.Frames;
 
 namespace DevExpress.Web.ASPxGrid.Design.Frames {
 	public class PredefinedItemsEditorFrame : DevExpress.Web.ASPxDataControls.Design.Frames.PropertiesEditorFrame {
-		protected DevExpress.Web.ASPxDataControls.Design.Frames.OptionsPanel optionsPanel;
+		protected DevExpress.Web.ASPxDataControls.Design.UIControls.OptionsPanel optionsPanel;
 		private System.ComponentModel.IContainer components = null;
 		protected ASPxGrid EditingGrid { get { return InitInfo.EditingObject as ASPxGrid; } }
 		public PredefinedItemsEditorFrame() {
@@ -24,7 +23,7 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 		}
 
 		private void InitializeComponent() {
-			this.optionsPanel = new DevExpress.Web.ASPxDataControls.Design.Frames.OptionsPanel();
+			this.optionsPanel = new DevExpress.Web.ASPxDataControls.Design.UIControls.OptionsPanel();
 			this.pnlRight.SuspendLayout();
 			this.pnlMain.SuspendLayout();
 			this.SuspendLayout();

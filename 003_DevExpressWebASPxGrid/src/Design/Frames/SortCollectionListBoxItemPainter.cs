@@ -111,7 +111,7 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 				// from all three labels and widened by the arrow width, so every item's button has
 				// the same size.
 				if(fSortButtonSizeCache.IsEmpty) {
-					fSortButtonSizeCache = GetMinButtonSize(GetSortOrderString(SortingOrder.Ascending), GetSortOrderString(SortingOrder.Descending), GetSortOrderString(SortingOrder.None));
+					fSortButtonSizeCache = GetMinButtonSize(new string[] { GetSortOrderString(SortingOrder.Ascending), GetSortOrderString(SortingOrder.Descending), GetSortOrderString(SortingOrder.None) });
 					fSortButtonSizeCache.Width += SortArrowSize.Width;
 				}
 				return fSortButtonSizeCache;

@@ -241,7 +241,7 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames
 				state |= DrawItemState.Disabled;
 			}
 			if (this.GridControl.Columns[e.Index].SortingIndex > -1){
-				state |= DrawItemState.ReadOnly;
+				state |= DrawItemState.Checked;
 			}
 			this.lbAvailablePainter.Paint(listbox, e, state);
 		}
