@@ -1,0 +1,59 @@
+#!/bin/sh
+# Serves the example site: fastcgi-mono-server4 (Mono's System.Web) behind nginx on 127.0.0.1.
+# Expects `dotnet build CrmAddOn.sln` done. Usage: example/start.sh [PORT]   (Ctrl-C stops both)
+set -e
+SITE=$(cd "$(dirname "$0")" && pwd)
+ROOT=$(dirname "$SITE")
+PORT=${1:-8080}
+FCGI=$((PORT + 1))
+mkdir -p "$SITE/bin"
+DLL="$ROOT/001_DevExpressWebASPxDataControls/bin/Debug/net48/ASPxDataControls.dll"
+[ -f "$DLL" ] || { echo "$DLL is missing: run dotnet build CrmAddOn.sln first" >&2; exit 1; }
+cp "$DLL" "$SITE/bin/"
+for f in "$ROOT"/003_DevExpressWebASPxGrid/bin/Debug/net48/ASPxGrid.dll; do [ -f "$f" ] && cp "$f" "$SITE/bin/"; done
+TMP=$(mktemp -d)
+USER_LINE=""
+[ "$(id -u)" = 0 ] && USER_LINE="user root root;"
+cat > "$TMP/nginx.conf" <<CONF
+$USER_LINE
+daemon off;
+worker_processes 1;
+pid $TMP/nginx.pid;
+error_log $TMP/error.log;
+events { worker_connections 64; }
+http {
+	access_log off;
+	client_body_temp_path $TMP/body;
+	fastcgi_temp_path $TMP/fastcgi;
+	proxy_temp_path $TMP/proxy;
+	uwsgi_temp_path $TMP/uwsgi;
+	scgi_temp_path $TMP/scgi;
+	include /etc/nginx/mime.types;
+	server {
+		listen 127.0.0.1:$PORT;
+		root $SITE;
+		index Default.aspx;
+		location /dxWebControls/Scripts/ {
+			alias $ROOT/001_DevExpressWebASPxDataControls/Scripts/;
+		}
+		location /dxWebControls/Images/ {
+			alias $SITE/Images/;
+		}
+		location / {
+			include /etc/nginx/fastcgi_params;
+			fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+			fastcgi_param PATH_INFO "";
+			fastcgi_index Default.aspx;
+			fastcgi_pass 127.0.0.1:$FCGI;
+		}
+	}
+}
+CONF
+export MONO_IOMAP=all
+fastcgi-mono-server4 /applications=/:"$SITE"/ /socket=tcp:127.0.0.1:$FCGI /printlog=false > "$TMP/mono.log" 2>&1 &
+MONO_PID=$!
+nginx -e "$TMP/error.log" -c "$TMP/nginx.conf" -p "$TMP" &
+NGINX_PID=$!
+trap 'kill $NGINX_PID $MONO_PID 2>/dev/null; wait; rm -rf "$TMP"; exit 0' INT TERM
+echo "Example site: http://127.0.0.1:$PORT/  (logs in $TMP; Ctrl-C stops)"
+wait
