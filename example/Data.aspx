@@ -8,8 +8,8 @@
 <script runat="server">
 	// Jobs 6 and 7: a data controller over a table kept in the session, editors bound to its fields
 	// showing the focused row, and a data navigator moving through the rows and editing, inserting,
-	// appending, deleting, posting and cancelling them on the server (ClientSideMode off: every command is a
-	// post-back); the table below shows what reached the source.
+	// appending, deleting, posting and cancelling them (ClientSideMode off, or on with ?client=1; the commands
+	// are post-backs either way); the table below shows what reached the source.
 	static byte[] CreatePicture(Color color) {
 		using(Bitmap bitmap = new Bitmap(40, 20)) {
 			using(Graphics g = Graphics.FromImage(bitmap))
@@ -47,12 +47,19 @@
 	DataTable Products {
 		get {
 			DataTable table = Session["Products"] as DataTable;
-			if(table == null || (!IsPostBack && Request.QueryString["reset"] != null))
+			if(table == null)
 				Session["Products"] = table = CreateProducts();
 			return table;
 		}
 	}
 	protected void Page_Init(object sender, EventArgs e) {
+		// the reset link starts again from a new table (the picture requests come to this page too, so they must not carry it)
+		if(!IsPostBack && Request.QueryString["reset"] != null) {
+			Session.Remove("Products");
+			Response.Redirect(Request.QueryString["client"] != null ? "Data.aspx?client=1" : "Data.aspx");
+		}
+		// Data.aspx?client=1 shows the controller in client-side mode (its default)
+		DataController.ClientSideMode = Request.QueryString["client"] != null;
 		DataController.DataSource = Products;
 		CityLookup.EditorProperties.ListDataSource = CreateCities();
 		CityLookup.EditorProperties.ListField = "Name";
@@ -93,7 +100,7 @@
 <head><title>Data controller and navigator</title></head>
 <body>
 <form id="MainForm" runat="server">
-	<p><a href="Default.aspx">Home</a> | <a href="Data.aspx?reset=1">Reset the table</a></p>
+	<p><a href="Default.aspx">Home</a> | <a href="Data.aspx?reset=1">Reset the table</a> | <a href="Data.aspx">Server mode</a> | <a href="Data.aspx?client=1">Client-side mode</a></p>
 	<dxe:ASPxDataController ID="DataController" runat="server" ClientSideMode="false" DataKeyField="ID" AutoIncrementKeyField="true"
 		OnNewRowCommand="DataController_Command" OnStartEditCommand="DataController_Command" OnUpdateCommand="DataController_Command"
 		OnCancelCommand="DataController_Command" OnDeleteCommand="DataController_Command" />

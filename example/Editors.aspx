@@ -6,7 +6,7 @@
 <%@ Import Namespace="DevExpress.Web.ASPxDataControls" %>
 <script runat="server">
 	// Jobs 1, 2, 4 and 5: the editors render, the values typed, spun, picked and ticked come back
-	// with the post-back, and the server events report what changed.
+	// with the post-back, and the server events (click and command too) report what changed.
 	protected void Page_Init(object sender, EventArgs e) {
 		ButtonEdit.EditorProperties.Buttons.Clear();
 		ButtonEdit.EditorProperties.Buttons.Add(new EditorButton("Upper", ""));
@@ -61,6 +61,9 @@
 		ClickCount.Text = (int.Parse("0" + ClickCount.Text) + 1).ToString();
 		Log("ClickButton.Click");
 	}
+	protected void ClickButton_Command(object sender, CommandEventArgs e) {
+		Log("ClickButton.Command: " + e.CommandName + " " + e.CommandArgument);
+	}
 </script>
 <html>
 <head><title>Editors</title></head>
@@ -83,7 +86,7 @@
 	<dxe:ASPxCheckBox ID="CheckBox" runat="server" Text="Active" OnCheckedChanged="CheckBox_CheckedChanged" />
 	<h3>Buttons, links, images, labels</h3>
 	<table>
-		<tr><td>ASPxButton</td><td><dxe:ASPxButton ID="ClickButton" runat="server" Text="Click me" OnClick="ClickButton_Click" /> clicks: <asp:Label ID="ClickCount" runat="server" Text="0" EnableViewState="true" /></td></tr>
+		<tr><td>ASPxButton</td><td><dxe:ASPxButton ID="ClickButton" runat="server" Text="Click me" OnClick="ClickButton_Click" CommandName="Count" CommandArgument="up" OnCommand="ClickButton_Command" /> clicks: <asp:Label ID="ClickCount" runat="server" Text="0" EnableViewState="true" /></td></tr>
 		<tr><td>ASPxHyperLink</td><td><dxe:ASPxHyperLink ID="HyperLink" runat="server" Text="Lists page" NavigateURL="Lists.aspx" /></td></tr>
 		<tr><td>ASPxImage</td><td><dxe:ASPxImage ID="Image" runat="server" ImageURL="Images/picture.gif" /></td></tr>
 		<tr><td>ASPxBinaryImage</td><td><dxe:ASPxBinaryImage ID="BinaryImage" runat="server" /></td></tr>

@@ -38,6 +38,15 @@ ASPxClientDataController.prototype.GetValue = function(fieldIndex) {
 	var row = this.GetFocusedRow();
 	return row != null ? row.values[fieldIndex] : null;
 };
+// A new row is edited in the browser: the editors bound to this controller start from its (empty) values.
+ASPxClientDataController.prototype.Initialize = function() {
+	var row = this.GetFocusedRow();
+	if(row == null || !row.isNewRow) return;
+	var list = aspxGetControlCollection().list;
+	for(var i = 0; i < list.length; i++)
+		if(list[i].dataControllerName == this.name && list[i].fieldIndex > -1 && _isExists(list[i].SetValue) && this.columns[list[i].fieldIndex].typeName != "Byte[]")
+			list[i].SetValue(row.values[list[i].fieldIndex]);
+};
 function ASPxClientDataControllerColumn(dataController, name, typeName) {
 	this.dataController = dataController;
 	this.name = name;

@@ -45,6 +45,20 @@ namespace DevExpress.Web.ASPxDataControls {
 			get { return GetBooleanProperty("CausesValidation", false); }
 			set { SetBooleanProperty("CausesValidation", false, value); }
 		}
+		[DefaultValue(""), Category("Behavior"),
+		Description("Gets or sets an optional parameter passed to the ASPxButton.Command event along with the associated ASPxButton.CommandName."),
+		ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)]
+		public string CommandArgument {
+			get { return GetStringProperty("CommandArgument", ""); }
+			set { SetStringProperty("CommandArgument", "", value); }
+		}
+		[DefaultValue(""), Category("Behavior"),
+		Description("Gets or sets the command name associated with the ASPxButton control that is passed to the ASPxButton.Command event."),
+		ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)]
+		public string CommandName {
+			get { return GetStringProperty("CommandName", ""); }
+			set { SetStringProperty("CommandName", "", value); }
+		}
 		[
 		Category("Behavior"),
 		DefaultValue(false),
@@ -136,6 +150,13 @@ namespace DevExpress.Web.ASPxDataControls {
 			remove { Events.RemoveHandler(EventClick, value); }
 		}
 		private static readonly object EventClick = new object();
+		[Category("Action"),
+		Description("Occurs when the ASPxButton control is clicked.")]
+		public event CommandEventHandler Command {
+			add { Events.AddHandler(EventCommand, value); }
+			remove { Events.RemoveHandler(EventCommand, value); }
+		}
+		private static readonly object EventCommand = new object();
 
 		#endregion
 
@@ -337,6 +358,12 @@ namespace DevExpress.Web.ASPxDataControls {
 			EventHandler clickHandler = (EventHandler)Events[EventClick];
 			if(clickHandler != null) clickHandler(this, e);
 		}
+		private void OnCommand(CommandEventArgs e) {
+			CommandEventHandler commandHandler = (CommandEventHandler) Events[EventCommand];
+			if(commandHandler != null)
+				commandHandler(this, e);
+			RaiseBubbleEvent(this, (EventArgs) e);
+		}
 
 		protected override void LoadViewState(object savedState) {
 			object[] states = savedState as object[];
@@ -361,11 +388,14 @@ namespace DevExpress.Web.ASPxDataControls {
 			if(CausesValidation) GetPage().Validate();
 			if(IsDefault() && IsNativeRender()) {
 				OnClick(new EventArgs());
+				OnCommand(new CommandEventArgs(CommandName, CommandArgument));
 			}
 			else {
 				string[] args = Utils.ParseEventArgument(eventArgument);
-				if(args.Length > 0 && args[0] == "CLICK")
+				if(args.Length > 0 && args[0] == "CLICK") {
 					OnClick(new EventArgs());
+					OnCommand(new CommandEventArgs(CommandName, CommandArgument));
+				}
 			}
 		}
 

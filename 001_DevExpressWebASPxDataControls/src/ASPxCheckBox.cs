@@ -130,10 +130,10 @@ namespace DevExpress.Web.ASPxDataControls {
 			if (TextAlign == TextAlign.Left) RenderLabel(writer);
 
 			if (editMode || Parent == null)
-				writer.AddAttribute(HtmlTextWriterAttribute.Name, RenderID + "Input");
+				writer.AddAttribute(HtmlTextWriterAttribute.Id, RenderID + "Input");
 
 			if (editMode && (Parent != null))
-				writer.AddAttribute(HtmlTextWriterAttribute.Id, RenderID);
+				writer.AddAttribute(HtmlTextWriterAttribute.Name, RenderID);
 
 			writer.AddAttribute("onfocus", String.Format(GetFocusProcName, RenderID));
 			writer.AddAttribute("onblur", String.Format(LostFocusProcName, RenderID));

@@ -304,7 +304,7 @@ namespace DevExpress.Web.ASPxDataControls {
 							value = value.ToString(); 
 						if(column.PropDesc.Converter.CanConvertFrom(Utils.GetType(value))) {
 							if(column.DataType == typeof(DateTime)) {
-								value = Utils.ParseDateTime(value, "g", GetCurrentCulture());
+								value = Utils.ParseDateTime(value, GetCurrentCulture());
 							} else {
 								value = column.PropDesc.Converter.ConvertFrom(null, GetCurrentCulture(), value);
 							}
@@ -729,7 +729,7 @@ namespace DevExpress.Web.ASPxDataControls {
 			return GetPage().GetType().FullName + "_" + RenderID + "_" + column.Name + "_"; 
 		}
 		private string GetCachedValueKey(DataControllerColumn column, DataControllerRow row) {
-			return GetCachedValueKeyPrefix(column) + row.KeyValue.ToString();
+			return GetCachedValueKeyPrefix(column) + Utils.ToString(row.KeyValue);
 		}
 		private void CleanupCachedValues(DataControllerColumn column) {
 			for(int i = GetPage().Application.Count - 1; i >= 0; i--) {

@@ -252,8 +252,8 @@ namespace DevExpress.Web.ASPxDataControls {
 
 		public override void BindValues(DataControllerRow row, object value, bool renderValueDirectly) {
 			base.BindValues(row, value, renderValueDirectly);
-			KeyValue = row.KeyValue;
-			if (KeyValue == null) throw new System.Web.HttpException(
+			KeyValue = (row != null) ? row.KeyValue : null;
+			if (KeyValue == null && row != null && row.DataSourceItem != null) throw new System.Web.HttpException(
 				"The DataKeyField property has to be specified for the ASPxBinaryImage control to display images.");
 		}
 

@@ -22,7 +22,6 @@ namespace DevExpress.Web.ASPxDataControls
 		#region Static members
 		internal static readonly string ButtonClientScriptObjectClass = "ASPxClientButton";
 		private static readonly object EventClick = new object();
-		private static readonly object EventCommand = new object();
 		#endregion
 
 		protected const string GetFocusProcName = "OnBGetFocus(\"{0}\")";
@@ -48,20 +47,6 @@ namespace DevExpress.Web.ASPxDataControls
 		public bool CausesValidation {
 			get { return GetBooleanProperty("CausesValidation", false); }
 			set { SetBooleanProperty("CausesValidation", false, value); }
-		}
-		[DefaultValue(""), Category("Behavior"),
-		Description("Gets or sets an optional parameter passed to the ASPxButton.Command event along with the associated ASPxButton.CommandName."),
-		ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)]
-		public string CommandArgument {
-			get { return GetStringProperty("CommandArgument", ""); }
-			set { SetStringProperty("CommandArgument", "", value); }
-		}
-		[DefaultValue(""), Category("Behavior"),
-		Description("Gets or sets the command name associated with the ASPxButton control that is passed to the ASPxButton.Command event."),
-		ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)]
-		public string CommandName {
-			get { return GetStringProperty("CommandName", ""); }
-			set { SetStringProperty("CommandName", "", value); }
 		}
 		[DefaultValue(false), Category("Behavior"),
 		Description("Gets or sets a value indicating whether the button control is the default button on the form."),
@@ -138,12 +123,6 @@ namespace DevExpress.Web.ASPxDataControls
 		public event EventHandler Click {
 			add { Events.AddHandler(EventClick, value); }
 			remove { Events.RemoveHandler(EventClick, value); }
-		}
-		[Category("Action"),
-		Description("Occurs when the ASPxButton control is clicked.")]
-		public event CommandEventHandler Command {
-			add { Events.AddHandler(EventCommand, value); }
-			remove { Events.RemoveHandler(EventCommand, value); }
 		}
 		#endregion
 
@@ -341,12 +320,6 @@ namespace DevExpress.Web.ASPxDataControls
 			if (clickHandler != null)
 				clickHandler(this, e);
 		}
-		private void OnCommand(CommandEventArgs e) {
-			CommandEventHandler commandHandler = (CommandEventHandler) Events[EventCommand];
-			if(commandHandler != null)
-				commandHandler(this, e);
-			RaiseBubbleEvent(this, (EventArgs) e);
-		}
 		#endregion
 
 		#region State control
@@ -378,14 +351,12 @@ namespace DevExpress.Web.ASPxDataControls
 
 			if(IsDefault() && IsNativeRender()) {
 				OnClick(new EventArgs());
-				OnCommand(new CommandEventArgs(CommandName, CommandArgument));
 				return;
 			}
 
 			string[] nameArg = Utils.ParseEventArgument(eventArgument);
 			if(((nameArg.Length > 0)) && (nameArg[0] == "CLICK")) {
 				OnClick(new EventArgs());
-				OnCommand(new CommandEventArgs(CommandName, CommandArgument));
 			}
 		}
 

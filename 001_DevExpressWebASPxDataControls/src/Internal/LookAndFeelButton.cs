@@ -410,7 +410,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 		protected override void Render(HtmlTextWriterEx writer) {
 			base.Render(writer);
 			
-			if(renderStyle == LookAndFeelButtonRenderStyle.TdWithMargin) {
+			if(renderStyle == LookAndFeelButtonRenderStyle.Td || renderStyle == LookAndFeelButtonRenderStyle.TdWithMargin) {
 				if(!Width.IsEmpty)
 					writer.AddStyleAttribute(HtmlTextWriterStyle.Width, Width.ToString());
 				if(!Height.IsEmpty)
@@ -585,7 +585,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 				writer.RenderEndTag(); // </tbody>
 				writer.RenderEndTag(); // </table>
 			}
-			if(renderStyle == LookAndFeelButtonRenderStyle.TdWithMargin)
+			if(renderStyle == LookAndFeelButtonRenderStyle.Td || renderStyle == LookAndFeelButtonRenderStyle.TdWithMargin)
 				writer.RenderEndTag(); // </td>
 		}
 	}

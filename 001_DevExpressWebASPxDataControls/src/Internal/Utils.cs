@@ -876,7 +876,8 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 			if (template != null && template is CompiledTemplateBuilder)
 			{
 				CompiledTemplateBuilder builder = template as CompiledTemplateBuilder;
-				MethodInfo dlg = (builder.GetType().GetField("_buildTemplateMethod", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+				BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+				MethodInfo dlg = ((builder.GetType().GetField("_buildTemplateMethod", flags) ?? builder.GetType().GetField("templateMethod", flags)) // Mono's name
 					.GetValue(builder) as BuildTemplateMethod).Method;
 				return dlg.GetType().GetProperty("Name", BindingFlags.Instance | BindingFlags.Public).GetValue(dlg, null);
 			}

@@ -248,7 +248,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 		public static void RegisterStylesStartupScript(Page page, string name, Hashtable styles) {
 			string script = "";
 			foreach(string styleName in styles.Keys) {
-				script += Utils.GetCreateStyleScript((LookAndFeelStyle)styles[styleName], styleName);				
+				script += Utils.GetCreateLookAndFeelStyleScript((LookAndFeelStyle)styles[styleName], styleName);				
 			}
 			if(script != "") ScriptsRegistrator.RegisterStartupScript(page, name, Utils.MakeJavascript(script));
 		}
