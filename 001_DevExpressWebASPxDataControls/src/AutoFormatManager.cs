@@ -3,8 +3,8 @@ namespace DevExpress.Web.ASPxDataControls {
 	using DevExpress.Web.ASPxDataControls.Internal.AutoFormat;
 
 	public class AutoFormatManager : IEnumerator, IEnumerable {
-		static AutoFormatCollection autoFormats = new AutoFormatCollection();
 		public static string AutoFormatsForlderName	= "Themes.";
+		static AutoFormatCollection autoFormats = new AutoFormatCollection();
 		int currentIndex = -1; // IEnumerator
 
 		public AutoFormatManager() {

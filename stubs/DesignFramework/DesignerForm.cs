@@ -167,8 +167,15 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.Design {
 		protected object EditingComponent { get { return editingComponent; } }
 
 		protected virtual void CreateDesigner() {}
+		/// <summary>
+		/// The page type by its full name, from the assemblies loaded (a frame lives in its control's assembly).
+		/// </summary>
 		protected virtual Type ResolveType(string type) {
-			return Type.GetType(type, false);
+			foreach(System.Reflection.Assembly assembly in AppDomain.CurrentDomain.GetAssemblies()) {
+				Type frameType = assembly.GetType(type, false);
+				if(frameType != null) return frameType;
+			}
+			return null;
 		}
 
 		public virtual void InitEditingObject(object editingObject) {
@@ -224,7 +231,12 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.Design {
 				xf.Dispose();
 			}
 			xf = frame;
-			pnlFrame.Controls.Add(frame);
+			// a page joins the form once it is shown, so that it loads (InitASPxFrame) before it is first shown
+			if(Visible) pnlFrame.Controls.Add(frame);
+		}
+		protected override void OnShown(EventArgs e) {
+			if(xf != null && xf.Parent == null) pnlFrame.Controls.Add(xf);
+			base.OnShown(e);
 		}
 
 		void OnOkClick(object sender, EventArgs e) {

@@ -154,6 +154,34 @@ namespace DesignHost.Tests
 			Assert.False(ToggleAutoPostBack("Cancel"));
 		}
 
+		// A frame that buffers its own values (the grid's Search frame): an edit reaches the grid, Cancel puts back every
+		// buffered value, those the user did not touch included.
+		[Fact]
+		public void GridSearchFrameCancelRestoresTheSearchSettings()
+		{
+			ASPxGrid grid = new ASPxGrid();
+			Page(grid, "ASPxGrid1");
+			grid.SearchItemPosition = VerticalPosition.Bottom;
+			bool ignoreCase = grid.SearchOptions.IgnoreCase;
+			bool during = ignoreCase;
+			Modal(() =>
+			{
+				WebControlDesignerForm form = new WebControlDesignerForm();
+				form.InitEditingObject(grid, "Search");
+				form.ShowDialog();
+				form.Dispose();
+			}, form =>
+			{
+				CheckBox box = Find<CheckBox>(form, c => c.Text == "Ignore Case");
+				box.Checked = !box.Checked;
+				during = grid.SearchOptions.IgnoreCase;
+				Press(form, "Cancel");
+			});
+			Assert.NotEqual(ignoreCase, during);
+			Assert.Equal(ignoreCase, grid.SearchOptions.IgnoreCase);
+			Assert.Equal(VerticalPosition.Bottom, grid.SearchItemPosition);
+		}
+
 		// The Designer form's Layout group: Save Layout writes the button's layout to the file chosen in the save dialog,
 		// Restore Layout reads it back.
 		static void LayoutCommand(ASPxButton button, string command, string file)

@@ -298,6 +298,14 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 		/// buffered values. The position string is parsed by name, case-sensitively, so it must be
 		/// one of the VerticalPosition names.
 		/// </summary>
+		protected override void FillBuffer() {
+			base.FillBuffer();
+			this.bufferSearchItemHeight = GridControl.SearchItemHeight;
+			this.bufferSearchButtonWidth = GridControl.SearchBtnWidth;
+			this.bufferSearchItemPosition = GridControl.SearchItemPosition.ToString();
+			this.bufferSearchOptions.Assign(GridControl.SearchOptions);
+			this.bufferEnableSearch = GridControl.AppearanceOptions.ShowSearchItem;
+		}
 		protected override void FlushBuffer() {
 			base.FlushBuffer();
 			GridControl.SearchItemHeight = this.bufferSearchItemHeight;
