@@ -17,6 +17,7 @@
 		<li><a href="Editors.aspx">Editors</a>: text box, memo, button editor, spin editor, date editor and calendar, check box, button, hyperlink, image, binary image, label</li>
 		<li><a href="Lists.aspx">List editors</a>: list box, drop-down list, radio button list, lookup</li>
 		<li><a href="Data.aspx">Data controller and data navigator</a>: editors bound to a table's fields, navigation, edit, insert, append, delete, post, cancel</li>
+		<li><a href="Grid.aspx">Grid</a>: paging, sorting, grouping, summaries, editing, search, templates, focus and selection, button and status bars (client mode; <a href="Grid.aspx?mode=server">server mode</a>)</li>
 		<li><a href="LookAndFeel.aspx">Look and feel</a>: look-and-feel controller and styles, saving a skin and a layout to a file and loading them back</li>
 	</ul>
 	<p>Licence check: <asp:Label ID="LicenceLabel" runat="server" /></p>

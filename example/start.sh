@@ -12,6 +12,10 @@ DLL="$ROOT/001_DevExpressWebASPxDataControls/bin/Debug/net48/ASPxDataControls.dl
 cp "$DLL" "$SITE/bin/"
 for f in "$ROOT"/003_DevExpressWebASPxGrid/bin/Debug/net48/ASPxGrid.dll; do [ -f "$f" ] && cp "$f" "$SITE/bin/"; done
 TMP=$(mktemp -d)
+# The grid looks for its scripts and images, and the shared data-controls ones, under /ASPxGrid_v6_2/.
+mkdir -p "$TMP/ASPxGrid_v6_2/Scripts" "$TMP/ASPxGrid_v6_2/Images"
+ln -s "$ROOT"/001_DevExpressWebASPxDataControls/Scripts/*.js "$ROOT"/003_DevExpressWebASPxGrid/Scripts/*.js "$TMP/ASPxGrid_v6_2/Scripts/"
+ln -s "$SITE"/Images/*.gif "$ROOT"/003_DevExpressWebASPxGrid/Images/*.gif "$TMP/ASPxGrid_v6_2/Images/"
 USER_LINE=""
 [ "$(id -u)" = 0 ] && USER_LINE="user root root;"
 cat > "$TMP/nginx.conf" <<CONF
@@ -38,6 +42,9 @@ http {
 		}
 		location /dxWebControls/Images/ {
 			alias $SITE/Images/;
+		}
+		location /ASPxGrid_v6_2/ {
+			root $TMP;
 		}
 		location / {
 			include /etc/nginx/fastcgi_params;

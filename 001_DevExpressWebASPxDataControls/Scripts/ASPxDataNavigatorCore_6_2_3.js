@@ -25,9 +25,18 @@ ASPxDataNavigatorCore.prototype.Initialize = function() {
 	if(this.focusedEditorIndex > -1 && this.focusedEditorKind != "")
 		_aspxFocusElement(_aspxGetElementById(this.name + this.focusedEditorIndex + "Edt"));
 };
+// A grid's button bar (not stand-alone) is named "<grid>ButtonBar<n>", no control of the page: its
+// commands go to the grid, which posts them as its own (or does them in the browser in client mode).
+ASPxDataNavigatorCore.prototype.DoGridCommand = function(itemIndex, argument) {
+	var grid = !this.standAlone && typeof(ASPxGridGetByID) != "undefined" ? ASPxGridGetByID(this.navigatableName) : null;
+	if(grid == null) return false;
+	grid.DoBarCommand(this.name, itemIndex, argument);
+	return true;
+};
 ASPxDataNavigatorCore.prototype.DoCommand = function(itemIndex, argument) {
 	var args = { itemIndex: itemIndex, processOnServer: true };
 	this.ButtonClick.FireEvent(this, args);
+	if(args.processOnServer && this.DoGridCommand(itemIndex, argument)) return;
 	if(args.processOnServer)
 		aspxPostBack(this.name, "CLICK#" + itemIndex + (_isExists(argument) ? "#" + argument : ""));
 };
@@ -41,7 +50,19 @@ function _aspxNavigatorCommand(name, itemIndex, argument) {
 function OnDNFirstCl(evt, name, index) { _aspxNavigatorCommand(name, index); }
 function OnDNPrevPageCl(evt, name, index) { _aspxNavigatorCommand(name, index); }
 function OnDNPrevCl(evt, name, index) { _aspxNavigatorCommand(name, index); }
-function OnDNChPSCl(evt, name, index) { _aspxNavigatorCommand(name, index); }
+// The page size button has two states: its edit box is rendered disabled and the apply button hidden;
+// the first click enables the box and shows the apply button, the apply button posts the command.
+function OnDNChPSCl(evt, name, index) {
+	var editor = _aspxGetElementById(name + "NCPSB" + index + "Edt");
+	var apply = _aspxGetElementById(name + "NCPSB" + index + "ApplyBtn");
+	if(_isExists(editor) && editor.disabled) {
+		editor.disabled = false;
+		if(_isExists(apply)) apply.parentNode.style.display = "";
+		_aspxFocusElement(editor);
+		return;
+	}
+	_aspxNavigatorCommand(name, index);
+}
 function OnDNNextCl(evt, name, index) { _aspxNavigatorCommand(name, index); }
 function OnDNNextPageCl(evt, name, index) { _aspxNavigatorCommand(name, index); }
 function OnDNLastCl(evt, name, index) { _aspxNavigatorCommand(name, index); }

@@ -19,6 +19,45 @@ ASPxClientDataNavigator.prototype.DoCommand = function(itemIndex, argument) {
 	var item = this.barItems[itemIndex];
 	var args = { itemIndex: itemIndex, buttonType: _isExists(item) ? item.buttonType : "", name: _isExists(item) ? item.name : "", processOnServer: true };
 	this.ButtonClick.FireEvent(this, args);
+	if(args.processOnServer && this.DoGridCommand(itemIndex, argument)) return;
 	if(args.processOnServer)
 		aspxPostBack(this.name, "CLICK#" + itemIndex + (_isExists(argument) ? "#" + argument : ""));
+};
+// A grid's bar in client mode: the grid pages in the browser and tells its bars, which show the visible
+// interval, the counts, the page index and the page size.
+ASPxClientDataNavigator.prototype.Initialize = function() {
+	ASPxDataNavigatorCore.prototype.Initialize.call(this);
+	var grid = !this.standAlone && typeof(ASPxGridGetByID) != "undefined" ? ASPxGridGetByID(this.navigatableName) : null;
+	if(grid == null || !_isExists(grid.AddNavigator)) return;
+	grid.AddNavigator(this);
+	this.OnNavigatableChanged(grid);
+};
+ASPxClientDataNavigator.prototype.SetSectionText = function(section, text) {
+	var cell = _aspxGetElementById(this.name + section.id + section.index);
+	if(!_isExists(cell)) return;
+	var spans = cell.getElementsByTagName("SPAN");
+	for(var i = 0; i < spans.length; i++)
+		if(spans[i].id == "Data") spans[i].innerHTML = text;
+};
+ASPxClientDataNavigator.prototype.OnNavigatableChanged = function(grid) {
+	var pageRows = grid.GetPageRows();
+	var first = grid.pageSize > 0 ? grid.pageIndex * grid.pageSize : 0;
+	for(var i = 0; i < this.statusSections.length; i++) {
+		var section = this.statusSections[i];
+		if(!_isExists(section)) continue;
+		switch(section.sectionType) {
+			case "VisibleInterval": this.SetSectionText(section, pageRows.length > 0 ? (first + 1) + " - " + (first + pageRows.length) : ""); break;
+			case "TotalVisible": this.SetSectionText(section, grid.visibleRows.length); break;
+			case "TotalRows": this.SetSectionText(section, grid.records.length); break;
+		}
+	}
+	for(var i = 0; i < this.barItems.length; i++) {
+		var item = this.barItems[i];
+		var button = _isExists(item) && (item.buttonType == "Post" || item.buttonType == "Cancel") ? _aspxGetElementById(this.name + item.id + i) : null;
+		if(_isExists(button) && item.visible) button.parentNode.style.display = grid.IsEditing() ? "" : "none";
+		var editor = _isExists(item) ? _aspxGetElementById(this.name + item.id + i + "Edt") : null;
+		if(!_isExists(editor) || editor.tagName != "INPUT") continue;
+		if(item.buttonType == "ChangePageSize") editor.value = grid.pageSize;
+		else if(item.buttonType == "GoToPage") editor.value = grid.pageIndex + 1;
+	}
 };

@@ -136,7 +136,7 @@ ASPxClientGridCore.prototype.SetHiddenValue = function(field, value) {
 	ASPxGridSetHidden(this.name + field, value);
 };
 ASPxClientGridCore.prototype.IsEditing = function() {
-	return this.dataMode == "Edit" || this.dataMode == "Insert" || this.dataMode == "Locked";
+	return this.dataMode == "Edit" || this.dataMode == "Insert" || this.dataMode == "Append" || this.dataMode == "Locked";
 };
 // "<level>~<key>" of a row element id "<grid>~DR~<level>~<key>[~preview]".
 ASPxClientGridCore.prototype.GetRowKey = function(trId) {
@@ -168,10 +168,6 @@ ASPxClientGridCore.prototype.GetRowTRs = function() {
 ASPxClientGridCore.prototype.Initialize = function() {
 	var focusedId = this.GetHiddenValue("FocusedRow");
 	this.focusedTR = focusedId ? document.getElementById(focusedId) : null;
-	if(this.focusedTR == null && this.focusedTRIndex >= 0) {
-		this.focusedTR = this.GetRowTRs()[this.focusedTRIndex] || null;
-		this.SetHiddenValue("FocusedRow", this.focusedTR != null ? this.focusedTR.id : "");
-	}
 	this.selection = {};
 	for(var i = 0; i < this.selectedRows.length; i++)
 		this.selection[this.selectedRows[i].split(idDlmtr).length > 2 ? this.GetRowKey(this.selectedRows[i]) : this.selectedRows[i]] = true;
@@ -526,7 +522,7 @@ ASPxClientGridCore.prototype.GetBarCommandArgs = function(button, barName, itemI
 		case "NPB": case "NNB": return -1;
 		case "NEB": return "-1;-1";
 		case "NSRB": return (this.searchColumnIndex >= 0 ? this.searchColumnIndex : 0) + idDlmtr + value;
-		case "NCB": return itemIndex;
+		case "NCB": return barName + idDlmtr + itemIndex;
 	}
 	return "-1";
 };

@@ -113,6 +113,7 @@ ASPxGridHtmlRender.prototype.Render = function() {
 	this.RenderGroupPanel();
 	this.RenderRows(dataColumns, groupCount);
 	this.RenderFooter(dataColumns, groupCount);
+	this.RenderSearchItem(dataColumns, groupCount);
 	ASPxGridFire(grid.ItemRendered, grid, new ASPxGridEventArgs());
 };
 // The cells before the data columns: indicator, row button columns placed first, one indent per group level.
@@ -317,5 +318,23 @@ ASPxGridHtmlRender.prototype.RenderFooter = function(dataColumns, groupCount) {
 		grid.footerItemStyle.ApplyTo(td);
 		column.footerStyle.ApplyTo(td);
 		this.SetColumnWidth(td, column);
+	}
+};
+// The search row (AppearanceOptions.ShowSearchItem): a text box per searchable column; Enter searches.
+ASPxGridHtmlRender.prototype.RenderSearchItem = function(dataColumns, groupCount) {
+	var grid = this.grid;
+	var tr = document.getElementById(grid.name + "~search");
+	if(tr == null || !this.showSearchItem) return;
+	this.ClearRow(tr);
+	var leading = this.RenderLeftCells(tr, dataColumns, groupCount, null);
+	for(var i = leading; i < dataColumns.length; i++) {
+		var column = dataColumns[i];
+		var html = "";
+		if(column.fieldIndex >= 0 && column.enableSearchControl) {
+			var id = grid.name + idDlmtr + "SE" + idDlmtr + column.index;
+			var text = grid.searchColumnIndex == column.index ? grid.searchString : "";
+			html = "<input type=\"text\" id=\"" + id + "\" name=\"" + id + "\" onfocus=\"OnSEFocus(event)\" style=\"width:100%\" value=\"" + ASPxGridEncode(text) + "\"/>";
+		}
+		this.SetColumnWidth(this.CreateCell(tr, html), column);
 	}
 };

@@ -173,8 +173,9 @@ ASPxClientGrid.prototype.IsRowVisible = function(row) {
 ASPxClientGrid.prototype.CalcSummary = function(item, records) {
 	if(item.type == "Count") return records.length;
 	var result = null, count = 0;
+	var fieldIndex = item.fieldIndex >= 0 ? item.fieldIndex : this.GetFieldIndex(this.GetColumnByIndex(item.columnIndex));
 	for(var i = 0; i < records.length; i++) {
-		var value = records[i].values[item.fieldIndex];
+		var value = records[i].values[fieldIndex];
 		if(value == null) continue;
 		if(value instanceof Date) value = value.getTime();
 		count++;

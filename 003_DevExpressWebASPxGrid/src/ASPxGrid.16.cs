@@ -73,7 +73,7 @@ namespace DevExpress.Web.ASPxGrid {
 				writer.AddAttribute(HtmlTextWriterAttribute.Class, "CBContainer");
 				writer.RenderBeginTag(HtmlTextWriterTag.Span);
 			}
-			base.RenderContents(writer);
+			RenderContents(writer);
 			if(IsCallBacksEnabled() && !IsCallBack()) {
 				writer.RenderEndTag();
 			}

@@ -262,7 +262,7 @@ namespace DevExpress.Web.ASPxGrid {
                                                                          LayoutOptions.ShowCellTooltips == Web.ASPxDataControls.BooleanEx.Default && !IsServerSideMode(); }
                 internal bool IsEditingMode() {
                         return DataMode == Web.ASPxDataControls.DataMode.Edit || DataMode == Web.ASPxDataControls.DataMode.Insert || 
-                                DataMode == Web.ASPxDataControls.DataMode.Locked;
+                                DataMode == Web.ASPxDataControls.DataMode.Append || DataMode == Web.ASPxDataControls.DataMode.Locked;
                 }
                 internal bool IsMultiSelect() { return BehaviorOptions.EnableMultiSelection && !BehaviorOptions.CellSelection; }
                 internal bool IsKeepWidth() {

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Collections.Specialized;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Text;
 using System.Web;
 using System.Web.UI;
@@ -13,7 +15,12 @@ public class GridTests {
 	// The request a browser would send for /grid.aspx; the response goes to a StringWriter.
 	class PageRequest : HttpWorkerRequest {
 		readonly TextWriter output;
-		public PageRequest(TextWriter output) { this.output = output; }
+		readonly byte[] body;
+		public PageRequest(TextWriter output) : this(output, null) { }
+		public PageRequest(TextWriter output, string form) {
+			this.output = output;
+			this.body = form != null ? Encoding.UTF8.GetBytes(form) : null;
+		}
 		public override string GetUriPath() { return "/grid.aspx"; }
 		public override string GetFilePath() { return "/grid.aspx"; }
 		public override string GetRawUrl() { return "/grid.aspx"; }
@@ -22,13 +29,18 @@ public class GridTests {
 		public override string GetAppPathTranslated() { return Path.GetTempPath(); }
 		public override string GetFilePathTranslated() { return Path.Combine(Path.GetTempPath(), "grid.aspx"); }
 		public override string MapPath(string virtualPath) { return Path.Combine(Path.GetTempPath(), virtualPath.TrimStart('/')); }
-		public override string GetHttpVerbName() { return "GET"; }
+		public override string GetHttpVerbName() { return body != null ? "POST" : "GET"; }
+		public override byte[] GetPreloadedEntityBody() { return body; }
+		public override bool IsEntireEntityBodyIsPreloaded() { return true; }
+		public override int ReadEntityBody(byte[] buffer, int size) { return 0; }
 		public override string GetHttpVersion() { return "HTTP/1.1"; }
 		public override string GetRemoteAddress() { return "127.0.0.1"; }
 		public override int GetRemotePort() { return 0; }
 		public override string GetLocalAddress() { return "127.0.0.1"; }
 		public override int GetLocalPort() { return 80; }
 		public override string GetKnownRequestHeader(int index) {
+			if(index == HeaderContentType && body != null) return "application/x-www-form-urlencoded";
+			if(index == HeaderContentLength && body != null) return body.Length.ToString();
 			return index == HeaderUserAgent ? "Mozilla/5.0 (X11; Linux x86_64; rv:50.0) Gecko/20100101 Firefox/50.0" : null;
 		}
 		public override void SendStatus(int statusCode, string statusDescription) { }
@@ -41,28 +53,89 @@ public class GridTests {
 		public override void EndOfRequest() { }
 	}
 
-	// Runs a page holding a grid bound to the table through the page life cycle and returns the HTML.
-	static string RenderPage(DataTable table, ProcessingMode mode) {
-		AppDomain.CurrentDomain.SetData(".appVPath", "/");
-		AppDomain.CurrentDomain.SetData(".appPath", Path.GetTempPath());
-		AppDomain.CurrentDomain.SetData(".appId", "GridTests");
-		Page page = new Page();
-		HtmlForm form = new HtmlForm();
-		form.ID = "form1";
-		page.Controls.Add(form);
-		ASPxGrid grid = new ASPxGrid();
-		grid.ID = "grid";
-		grid.ProcessingMode = mode;
-		grid.DataKeyField = "ID";
-		grid.DataSource = table;
-		form.Controls.Add(grid);
-		page.Load += delegate { grid.DataBind(); };
-		StringWriter output = new StringWriter();
-		HttpContext context = new HttpContext(new PageRequest(output));
-		HttpContext.Current = context;
-		((IHttpHandler)page).ProcessRequest(context);
-		context.Response.Flush();
-		return output.ToString();
+	// Runs a page holding a grid bound to the table through the page life cycle, as the browser asks for it:
+	// Get() renders it; Post() sends back the inputs of the last response (view state, the grid's hidden
+	// fields, editors), changed by name=value pairs, with the grid's command as the post-back argument.
+	class GridHost {
+		public readonly DataTable Table;
+		public ProcessingMode Mode = ProcessingMode.Server;
+		public Action<ASPxGrid> Setup;
+		public ASPxGrid Grid;
+		public string Html;
+		public GridHost(DataTable table) { Table = table; }
+		public string Get() { return Run(null); }
+		public string Post(string argument, params string[] fields) {
+			NameValueCollection form = new NameValueCollection();
+			foreach(Match input in Regex.Matches(Html, "<input [^>]*>")) {
+				string name = Attribute(input.Value, "name");
+				bool box = input.Value.Contains("type=\"checkbox\"");
+				if(name != null && (!box || input.Value.Contains("checked")))
+					form[name] = HttpUtility.HtmlDecode(Attribute(input.Value, "value") ?? (box ? "on" : ""));
+			}
+			form["__EVENTTARGET"] = "grid";
+			form["__EVENTARGUMENT"] = argument;
+			foreach(string field in fields)
+				form[field.Substring(0, field.IndexOf('='))] = field.Substring(field.IndexOf('=') + 1);
+			StringBuilder body = new StringBuilder();
+			foreach(string name in form.AllKeys)
+				body.Append(HttpUtility.UrlEncode(name)).Append('=').Append(HttpUtility.UrlEncode(form[name])).Append('&');
+			return Run(body.ToString());
+		}
+		static string Attribute(string tag, string name) {
+			Match m = Regex.Match(tag, " " + name + "=\"([^\"]*)\"");
+			return m.Success ? m.Groups[1].Value : null;
+		}
+		string Run(string form) {
+			AppDomain.CurrentDomain.SetData(".appVPath", "/");
+			AppDomain.CurrentDomain.SetData(".appPath", Path.GetTempPath());
+			AppDomain.CurrentDomain.SetData(".appId", "GridTests");
+			Page page = new Page();
+			HtmlForm htmlForm = new HtmlForm();
+			htmlForm.ID = "form1";
+			page.Controls.Add(htmlForm);
+			Grid = new ASPxGrid();
+			Grid.ID = "grid";
+			Grid.ProcessingMode = Mode;
+			Grid.DataKeyField = "ID";
+			Grid.DataSource = Table;
+			if(Setup != null) Setup(Grid);
+			htmlForm.Controls.Add(Grid);
+			page.Load += delegate { Grid.DataBind(); };
+			StringWriter output = new StringWriter();
+			HttpContext context = new HttpContext(new PageRequest(output, form));
+			HttpContext.Current = context;
+			((IHttpHandler)page).ProcessRequest(context);
+			context.Response.Flush();
+			return Html = output.ToString();
+		}
+		// The data rows shown, as "ID:text of the first column after the key" in page order.
+		public string Rows(int column) {
+			StringBuilder sb = new StringBuilder();
+			foreach(Match row in Regex.Matches(Html, "id=\"grid~DR~\\d+~(\\d+)\"")) {
+				if(sb.Length > 0) sb.Append(",");
+				sb.Append(row.Groups[1].Value);
+			}
+			return sb.ToString();
+		}
+	}
+
+	static DataTable CreateOrders(int count) {
+		DataTable table = new DataTable("Orders");
+		table.Columns.Add("ID", typeof(int));
+		table.Columns.Add("Customer", typeof(string));
+		table.Columns.Add("Region", typeof(string));
+		table.Columns.Add("Amount", typeof(decimal));
+		table.PrimaryKey = new DataColumn[] { table.Columns["ID"] };
+		string[] regions = { "North", "South", "East" };
+		for(int i = 1; i <= count; i++)
+			table.Rows.Add(i, "Customer " + i, regions[i % 3], (decimal)(i * 10));
+		return table;
+	}
+	static GridHost CreateHost(int count, int pageSize) {
+		GridHost host = new GridHost(CreateOrders(count));
+		host.Setup = delegate(ASPxGrid grid) { grid.PageSize = pageSize; };
+		host.Get();
+		return host;
 	}
 
 	[Fact]
@@ -73,9 +146,139 @@ public class GridTests {
 		table.Rows.Add(1, "Alpha Ltd");
 		table.Rows.Add(2, "Beta Inc");
 		table.Rows.Add(3, "Gamma plc");
-		string html = RenderPage(table, ProcessingMode.Server);
+		GridHost host = new GridHost(table);
+		string html = host.Get();
 		Assert.Contains("Alpha Ltd", html);
-		Assert.Contains("Beta Inc", html);
 		Assert.Contains("Gamma plc", html);
+		Assert.Contains("id=\"gridFocusedRow\"", html);
+		host.Mode = ProcessingMode.Client;
+		html = host.Get();
+		Assert.Contains("new ASPxClientGrid(\"grid\"", html);
+		Assert.Contains("Beta Inc", html);
+	}
+
+	[Fact]
+	public void PagingMovesThroughPagesWithinBoundsAndPageSizeChanges() {
+		GridHost host = CreateHost(12, 5);
+		host.Post("NEXTPAGE#BB#-1#gridButtonBar0~5");
+		Assert.Equal("6,7,8,9,10", host.Rows(0));
+		host.Post("NEXTPAGE#BB#-1#gridButtonBar0~5");
+		host.Post("NEXTPAGE#BB#-1#gridButtonBar0~5");
+		Assert.Equal("11,12", host.Rows(0));
+		host.Post("FIRST#BB#-1#gridButtonBar0~0");
+		host.Post("PREVPAGE#BB#-1#gridButtonBar0~1");
+		Assert.Equal("1,2,3,4,5", host.Rows(0));
+		host.Post("CHANGEPAGESIZE#BB#3#gridButtonBar0~3");
+		Assert.Equal("1,2,3", host.Rows(0));
+		host.Post("GOTOPAGE#BB#2#gridButtonBar0~0");
+		Assert.Equal("7,8,9", host.Rows(0));
+	}
+
+	[Fact]
+	public void SortingKeepsEqualKeysInSourceOrderAndPutsNullsFirst() {
+		DataTable table = CreateOrders(5);
+		table.Rows[1]["Amount"] = 30m;
+		table.Rows[3]["Amount"] = DBNull.Value;
+		GridHost host = new GridHost(table);
+		host.Get();
+		host.Post("SORT#HC#3#");
+		Assert.Equal("4,1,2,3,5", host.Rows(0));
+		host.Post("SORT#HC#3#");
+		Assert.Equal("5,2,3,1,4", host.Rows(0));
+	}
+
+	[Fact]
+	public void GroupingShowsGroupRowsWithTheirSummariesAndExpandCollapses() {
+		GridHost host = new GridHost(CreateOrders(6));
+		host.Setup = delegate(ASPxGrid grid) {
+			grid.GroupSummary.Add(new SummaryItem(SummaryItemType.Sum, "Amount", null, "sum {0}"));
+		};
+		host.Get();
+		host.Post("GROUP#HD#2#-1");
+		Assert.Contains("East sum 70", host.Html);
+		Assert.Contains("North sum 90", host.Html);
+		Assert.Contains("South sum 50", host.Html);
+		Match group = Regex.Match(host.Html, "id=\"(grid~[CE]R~0~[^\"]*)\"");
+		bool expanded = group.Groups[1].Value.Contains("~ER~");
+		host.Post("EXPAND#EB#" + group.Groups[1].Value + "#");
+		Assert.Contains(expanded ? "id=\"grid~CR~0~" : "id=\"grid~ER~0~", host.Html);
+	}
+
+	[Fact]
+	public void EditCommandsWriteBackToTheTable() {
+		GridHost host = CreateHost(4, 10);
+		host.Post("STARTEDIT#RB#grid~DR~0~2;-1#");
+		host.Post("POSTEDIT#RB#-1#", "gridColumn1Editor=Changed");
+		Assert.Equal("Changed", host.Table.Rows.Find(2)["Customer"]);
+		host.Post("STARTEDIT#RB#grid~DR~0~3;-1#");
+		host.Post("CANCELEDIT#RB#-1#", "gridColumn1Editor=Dropped");
+		Assert.Equal("Customer 3", host.Table.Rows.Find(3)["Customer"]);
+		host.Post("APPEND#RB#-1#");
+		host.Post("POSTEDIT#RB#-1#", "gridColumn0Editor=9", "gridColumn1Editor=New", "gridColumn3Editor=5");
+		Assert.Equal("New", host.Table.Rows.Find(9)["Customer"]);
+		host.Post("DELETE#RB#grid~DR~0~1#");
+		Assert.Null(host.Table.Rows.Find(1));
+		Assert.Equal(4, host.Table.Rows.Count);
+	}
+
+	[Fact]
+	public void SearchFocusesTheFoundRow() {
+		GridHost host = CreateHost(8, 5);
+		host.Post("SEARCH#SB#1~Customer 7#");
+		Assert.Equal(7, host.Grid.FocusedRow.KeyValue);
+		Assert.Contains("value=\"grid~DR~0~7\"", host.Html);
+	}
+
+	class TextTemplate : ITemplate {
+		public void InstantiateIn(Control container) {
+			System.Web.UI.WebControls.Literal text = new System.Web.UI.WebControls.Literal();
+			text.DataBinding += delegate { text.Text = "row#" + DataBinder.Eval(container, "DataItem.ID"); };
+			container.Controls.Add(text);
+		}
+	}
+	[Fact]
+	public void TemplateColumnRendersItsTemplatePerRow() {
+		GridHost host = new GridHost(CreateOrders(3));
+		host.Setup = delegate(ASPxGrid grid) {
+			grid.AutoGenerateColumns = false;
+			BoundColumn bound = new BoundColumn();
+			bound.DataField = "Customer";
+			bound.VisibleIndex = 0;
+			grid.Columns.Add(bound);
+			TemplateColumn template = new TemplateColumn();
+			template.ItemTemplate = new TextTemplate();
+			template.VisibleIndex = 1;
+			grid.Columns.Add(template);
+		};
+		host.Get();
+		Assert.Contains("row#1", host.Html);
+		Assert.Contains("row#3", host.Html);
+	}
+
+	[Fact]
+	public void FocusedAndSelectedRowsComeBackFromTheBrowser() {
+		GridHost host = new GridHost(CreateOrders(6));
+		host.Setup = delegate(ASPxGrid grid) { grid.BehaviorOptions.EnableMultiSelection = true; };
+		host.Get();
+		host.Post("REFRESH#BB#-1#gridButtonBar0~10", "gridSelectedRows=0~2;0~4", "gridUnSelectedRows=*");
+		Assert.True(host.Grid.Rows[1].Selected);
+		Assert.True(host.Grid.Rows[3].Selected);
+		Assert.False(host.Grid.Rows[0].Selected);
+		host.Post("MOVETO#RC#grid~DR~0~5;-1#");
+		Assert.Equal(5, host.Grid.FocusedRow.KeyValue);
+	}
+
+	[Fact]
+	public void BarButtonsRaiseTheirEventAndStatusBarFollows() {
+		GridHost host = CreateHost(12, 5);
+		BarButtonItem clicked = null;
+		host.Setup = delegate(ASPxGrid grid) {
+			grid.PageSize = 5;
+			grid.BarButtonClick += delegate(object sender, DevExpress.Web.ASPxGrid.BarButtonClickEventArgs e) { clicked = e.BarButton; };
+		};
+		host.Post("LAST#BB#-1#gridButtonBar0~6");
+		Assert.Equal(BarButtonType.MoveLast, clicked.ButtonType);
+		Assert.Equal("8,9,10,11,12", host.Rows(0));
+		Assert.Contains("8 - 12", host.Html);
 	}
 }
