@@ -1412,6 +1412,7 @@ namespace DevExpress.Web.ASPxDataControls {
 			return e.RebindingNeeded;
 		}
 		public virtual void DataBind(bool rebind) {
+			SynchronizeDataState();
 			bool doRebind = rebind;
 			if(!bound || doRebind) {
 				inDataBinding = true;

@@ -222,6 +222,19 @@ public class GridTests {
 	}
 
 	[Fact]
+	public void ClientModeDeletedRowsPostedBackLeaveTheTable() {
+		GridHost host = new GridHost(CreateOrders(6));
+		host.Mode = ProcessingMode.Client;
+		host.Get();
+		host.Post("REFRESH#BB#-1#gridButtonBar0~10", "gridDataCtrlDeletedRows=3;;5");
+		Assert.Null(host.Table.Rows.Find(3));
+		Assert.Null(host.Table.Rows.Find(5));
+		Assert.Equal(4, host.Table.Rows.Count);
+		Assert.Contains("new ASPxClientGrid(\"grid\"", host.Html);
+		Assert.DoesNotContain("Customer 5", host.Html);
+	}
+
+	[Fact]
 	public void SearchFocusesTheFoundRow() {
 		GridHost host = CreateHost(8, 5);
 		host.Post("SEARCH#SB#1~Customer 7#");
