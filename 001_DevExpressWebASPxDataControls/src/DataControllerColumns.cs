@@ -5,18 +5,22 @@ namespace DevExpress.Web.ASPxDataControls {
 	using System.Web;
 	using System.Web.UI;
 
-	public class DataControllerColumnCollection : ICollection, IEnumerable {
+	public class DataControllerColumnCollection : Collection {
 		private ASPxDataController owner = null;
-		private DataControllerColumns columns = new DataControllerColumns();
 
 		[DescriptionAttribute("Gets a specific column object from the column collection.")]
-		public DataControllerColumn this[int index] { get { return columns[index]; } }
+		public DataControllerColumn this[int index] { get { return (DataControllerColumn)GetItem(index); } }
 
 		[DescriptionAttribute("Gets a specific column object from the column collection.")]
-		public DataControllerColumn this[string fieldName] { get { return columns[fieldName]; } }
-
-		[DescriptionAttribute("Gets the number of columns in the column collection. ")]
-		public int Count { get { return columns.Count; } }
+		public DataControllerColumn this[string fieldName] {
+			get {
+				for(int i = 0; i < Count; i++) {
+					if(this[i].Name == fieldName)
+						return this[i];
+				}
+				return null;
+			}
+		}
 
 		[DescriptionAttribute("Gets a value indicating whether access to the column collection is synchronized (thread-safe). ")]
 		public bool IsSynchronized { get { return false; } }
@@ -24,56 +28,28 @@ namespace DevExpress.Web.ASPxDataControls {
 		[DescriptionAttribute("Gets an object that can be used to synchronize access to the column collection.")]
 		public object SyncRoot { get { return this; } }
 
-		internal DataControllerColumnCollection(ASPxDataController owner) {
+		public DataControllerColumnCollection() : base() {}
+		internal DataControllerColumnCollection(ASPxDataController owner) : base(owner) {
 			this.owner = owner;
 		}
 
-		internal void Add(DataControllerColumn column) {
-			AddAt(-1, column);
+		public override Type GetItemType() {
+			return typeof(DataControllerColumn);
 		}
 
-		internal void AddAt(int index, DataControllerColumn column) {
-			if(index == -1)
-				columns.Add(column);
-			else
-				columns.Insert(index, column);
-			ResetColumnImndexes();
+		protected override void OnInsert(int index, object value) {
+			base.OnInsert(index, value);
+			DataControllerColumn column = value as DataControllerColumn;
+			column.SetDataController(owner);
 		}
 
-		internal void Clear() { 
-			columns.Clear();
-		}
-
-		public void CopyTo(Array array, int index) {
-			IEnumerator enumerator = GetEnumerator();
-			while(enumerator.MoveNext())
-				array.SetValue(enumerator.Current, index++);
-		}
-
-		public IEnumerator GetEnumerator() {
-			return columns.GetEnumerator();
-		}
-
-		public int IndexOf(DataControllerColumn column) {
-			return column != null ? columns.IndexOf(column) : -1;
-		}
-
-		internal void Remove(DataControllerColumn column) {
-			int index = IndexOf(column);
-			if(index >= 0)
-				RemoveAt(index);
-		}
-
-		internal void RemoveAt(int index) {
-			if(index < 0 || index >= columns.Count)
-				throw new ArgumentOutOfRangeException();
-			columns.RemoveAt(index);
+		protected override void OnChanged() {
 			ResetColumnImndexes();
 		}
 
 		internal void ResetColumnImndexes() {
-			for(int i = 0, count = columns.Count; i < count; i++) {
-				columns[i].SetIndex(i);
+			for(int i = 0, count = Count; i < count; i++) {
+				this[i].SetIndex(i);
 			}
 		}
 	}
@@ -96,7 +72,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 	}
 
-	public class DataControllerColumn {
+	public class DataControllerColumn : CollectionItem {
 		private string name = "";
 		private string caption = "";
 		private Type dataType = null;
@@ -182,7 +158,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 
 		[DescriptionAttribute("Gets the location of the corresponding data source field. ")]
-		public int Index {
+		public override int Index {
 			get { return index; }
 		}
 
@@ -192,6 +168,7 @@ namespace DevExpress.Web.ASPxDataControls {
 			set { SetSortingOrder(value); }
 		}
 
+		public DataControllerColumn() : base() {}
 		internal DataControllerColumn(ASPxDataController owner, PropertyDescriptor propDesc) {
 			this.owner = owner;
 			this.propDesc = propDesc;
@@ -205,6 +182,10 @@ namespace DevExpress.Web.ASPxDataControls {
 					owner.SortedColumns.Remove(this);
 				sortingOrder = value;
 			}
+		}
+
+		protected internal void SetDataController(ASPxDataController dataController) {
+			this.owner = dataController;
 		}
 
 		internal void SetName(string value) {
@@ -225,6 +206,33 @@ namespace DevExpress.Web.ASPxDataControls {
 
 		internal void SetAutoIncCurrent(int value) {
 			this.autoIncCurrent = value;
+		}
+
+		public override string  ToString() {
+			if (this.Caption != "")
+				return this.Caption;
+			else
+				if (this.DataField != "")
+					return this.DataField;
+				else
+					return this.GetType().Name;
+		}
+
+		public override void Assign(CollectionItem source) {
+			DataControllerColumn column = source as DataControllerColumn;
+			if(column != null) {
+				this.propDesc = column.propDesc;
+				this.name = column.name;
+				this.caption = column.caption;
+				this.dataType = column.dataType;
+				this.autoIncrement = column.autoIncrement;
+				this.readOnly = column.readOnly;
+				this.unique = column.unique;
+				this.allowNull = column.allowNull;
+				this.maxLength = column.maxLength;
+				this.autoIncCurrent = column.autoIncCurrent;
+				this.sortingOrder = column.sortingOrder;
+			}
 		}
 
 		public bool IsReadOnly() {
