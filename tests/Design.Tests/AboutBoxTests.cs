@@ -54,7 +54,7 @@ namespace Design.Tests
 			ui.Start();
 			Assert.True(ui.Join(TimeSpan.FromSeconds(60)), "the About box did not close");
 			Assert.Null(error);
-			Assert.StartsWith("ASPxGrid and Editors ", title);
+			Assert.EndsWith(" " + typeof(LicenseHelper).Assembly.GetName().Version, title);
 			Assert.Equal("Unregistered evaluation copy", line);
 		}
 
