@@ -118,6 +118,15 @@ namespace DesignHost.Tests
 			Assert.Equal(1, AddItem(grid, grid, "Columns", new ASPxGridTypeEditor(), "OK"));
 		}
 
+		// The Designer... form opened at one of its items, as the designers' verbs open it.
+		static void ShowDesignerForm(IComponent component, string caption)
+		{
+			WebControlDesignerForm form = new WebControlDesignerForm();
+			form.InitEditingObject(component, caption);
+			form.ShowDialog();
+			form.Dispose();
+		}
+
 		// The Designer... form at its General item: AutoPostBack reaches the button at once; Cancel takes it back.
 		static bool ToggleAutoPostBack(string closeWith)
 		{
@@ -125,13 +134,7 @@ namespace DesignHost.Tests
 			Page(button, "ASPxButton1");
 			bool before = (bool)Value(button, "AutoPostBack");
 			bool during = before;
-			Modal(() =>
-			{
-				WebControlDesignerForm form = new WebControlDesignerForm();
-				form.InitEditingObject(button, "General");
-				form.ShowDialog();
-				form.Dispose();
-			}, form =>
+			Modal(() => ShowDesignerForm(button, "General"), form =>
 			{
 				CheckBox box = Find<CheckBox>(form, c => c.Text == "AutoPostBack");
 				box.Checked = !box.Checked;
@@ -164,13 +167,7 @@ namespace DesignHost.Tests
 			grid.SearchItemPosition = VerticalPosition.Bottom;
 			bool ignoreCase = grid.SearchOptions.IgnoreCase;
 			bool during = ignoreCase;
-			Modal(() =>
-			{
-				WebControlDesignerForm form = new WebControlDesignerForm();
-				form.InitEditingObject(grid, "Search");
-				form.ShowDialog();
-				form.Dispose();
-			}, form =>
+			Modal(() => ShowDesignerForm(grid, "Search"), form =>
 			{
 				CheckBox box = Find<CheckBox>(form, c => c.Text == "Ignore Case");
 				box.Checked = !box.Checked;
@@ -186,13 +183,7 @@ namespace DesignHost.Tests
 		// Restore Layout reads it back.
 		static void LayoutCommand(ASPxButton button, string command, string file)
 		{
-			Modal(() =>
-			{
-				WebControlDesignerForm form = new WebControlDesignerForm();
-				form.InitEditingObject(button, "General");
-				form.ShowDialog();
-				form.Dispose();
-			}, form =>
+			Modal(() => ShowDesignerForm(button, "General"), form =>
 			{
 				TreeView items = Find<TreeView>(form, t => true);
 				// after this tick: the command's file dialog runs its own loop, in which the timer acts on it
