@@ -9,6 +9,9 @@
 //   IReferenceService        components of the page by name
 //   IWebFormsDocumentService, IWebFormsBuilderUIService  the page's URL, and BuildUrl (an open-file dialog giving a URL
 //                            relative to the page), which ImageUrlEditor uses
+//   IWebFormReferenceManager the page's Register directives: a tag prefix (cc1, cc2 ...) per namespace of its controls
+//   IProjectItem             the page's item in its project (Design/IProjectItem.cs); the project's Object lists the
+//                            References (each with its Path) that the Auto Format frames copy for their preview
 //
 // Designers. VS creates each control's designer (its [Designer] attribute) when the control is dropped. On Mono the web
 // designer base classes (System.Web.UI.Design.HtmlControlDesigner/ControlDesigner/TemplatedControlDesigner) throw
@@ -33,11 +36,12 @@ using System.Runtime.Serialization;
 using System.Web.UI.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
+using DevExpress.Web.ASPxDataControls.Design;
 
 namespace DesignHost
 {
 	public class Host : ServiceContainer, IDesignerHost, IComponentChangeService, ISelectionService, IWindowsFormsEditorService,
-		ITypeResolutionService, IReferenceService, IWebFormsDocumentService, IWebFormsBuilderUIService
+		ITypeResolutionService, IReferenceService, IWebFormsDocumentService, IWebFormsBuilderUIService, IWebFormReferenceManager
 	{
 		readonly PageContainer container;
 		readonly Hashtable designers = new Hashtable();
@@ -52,8 +56,10 @@ namespace DesignHost
 			DocumentUrl = new Uri(Path.GetFullPath(documentPath)).AbsoluteUri;
 			container = new PageContainer(this);
 			foreach (Type t in new[] { typeof(IDesignerHost), typeof(IComponentChangeService), typeof(ISelectionService), typeof(IWindowsFormsEditorService),
-				typeof(ITypeResolutionService), typeof(IReferenceService), typeof(IWebFormsDocumentService), typeof(IWebFormsBuilderUIService) })
+				typeof(ITypeResolutionService), typeof(IReferenceService), typeof(IWebFormsDocumentService), typeof(IWebFormsBuilderUIService),
+				typeof(IWebFormReferenceManager) })
 				AddService(t, this);
+			AddService(typeof(DevExpress.Web.ASPxDataControls.Design.IProjectItem), new WebProject(Path.GetDirectoryName(Path.GetFullPath(documentPath))));
 			RootComponent = new System.Web.UI.Page();
 			Add(RootComponent, Path.GetFileNameWithoutExtension(documentPath));
 		}
@@ -251,6 +257,33 @@ namespace DesignHost
 				return Uri.UnescapeDataString(baseDir.MakeRelativeUri(new Uri(dlg.FileName)).ToString());
 			}
 		}
+
+		// IWebFormReferenceManager
+		Type[] TaggedTypes { get { return container.Components.Cast<object>().Select(c => c.GetType()).Where(t => t != typeof(System.Web.UI.Page)).GroupBy(t => t.Namespace).Select(g => g.First()).ToArray(); } }
+		public string GetTagPrefix(Type type) { return "cc" + (Array.FindIndex(TaggedTypes, t => t.Namespace == type.Namespace) + 1); }
+		public Type GetObjectType(string tagPrefix, string typeName) { return TaggedTypes.Where(t => GetTagPrefix(t) == tagPrefix).Select(t => t.Assembly.GetType(t.Namespace + "." + typeName)).FirstOrDefault(); }
+		public string GetRegisterDirectives()
+		{
+			return string.Concat(TaggedTypes.Select(t => string.Format("<%@ Register TagPrefix=\"{0}\" Namespace=\"{1}\" Assembly=\"{2}\" %>\r\n", GetTagPrefix(t), t.Namespace, t.Assembly.GetName().Name)));
+		}
+
+	}
+
+	// The page's item in its project and the project (one object): the project's folder, and its Object (its VSProject)
+	// references the assemblies loaded here that are not the framework's.
+	class WebProject : DevExpress.Web.ASPxDataControls.Design.IProjectItem, IProject
+	{
+		public WebProject(string folder) { FullName = folder; }
+		public IProject ContainingProject { get { return this; } }
+		public EnvDTE.DTE DTE { get { return null; } }
+		public EnvDTE.Document Document { get { return null; } }
+		public void Remove() { }
+		public void Delete() { }
+		public void Save(string fileName) { }
+		public string Name { get; set; } = "WebProject";
+		public string FullName { get; private set; }
+		public object Object { get { return this; } }
+		public IEnumerable References { get { return AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic && !a.GlobalAssemblyCache).Select(a => new { Path = a.Location }).ToArray(); } }
 	}
 
 	// The context that Visual Studio's property grid gives a type editor or converter: the object that holds the

@@ -157,6 +157,20 @@ namespace DesignHost.Tests
 			Assert.False(ToggleAutoPostBack("Cancel"));
 		}
 
+		// A spin as the toolbox drops it (Number=0): the General frame's up-down control sets its Number.
+		[Fact]
+		public void DesignerFormGeneralFrameSetsASpinsNumber()
+		{
+			ASPxSpinEdit spin = new ASPxSpinEdit { Number = 0 };
+			Page(spin, "ASPxSpinEdit1");
+			Modal(() => ShowDesignerForm(spin, "General"), form =>
+			{
+				Find<NumericUpDown>(form, c => c.Name == "udNumber").Value = 7;
+				Press(form, "OK");
+			});
+			Assert.Equal(7m, spin.Number);
+		}
+
 		// A frame that buffers its own values (the grid's Search frame): an edit reaches the grid, Cancel puts back every
 		// buffered value, those the user did not touch included.
 		[Fact]

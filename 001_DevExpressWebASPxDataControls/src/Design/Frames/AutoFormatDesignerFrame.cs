@@ -65,7 +65,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames
         private int tempFileIndex = -1;
         private string appVirtualDir = "/app";
         /// <summary>
-        /// Set by CreateApplicationHost and always ends in a backslash, so file names are appended
+        /// Set by CreateApplicationHost and always ends in a directory separator, so file names are appended
         /// directly.
         /// </summary>
         private string appPhysicalDir = "";
@@ -178,8 +178,8 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames
         protected void CreateApplicationHost(){
             // A new GUID folder per frame keeps concurrent editors from sharing files; the bin
             // subfolder is where the hosted domain looks for assemblies.
-            string appRootDir = Path.GetTempPath() + "G2AFP\\" + Guid.NewGuid().ToString() + "\\";
-            string appBinDir = appRootDir + "bin\\";
+            string appRootDir = Path.Combine(Path.GetTempPath(), "G2AFP", Guid.NewGuid().ToString()) + Path.DirectorySeparatorChar;
+            string appBinDir = appRootDir + "bin" + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(appRootDir);
             Directory.CreateDirectory(appBinDir);
             tempFileCollection = new TempFileCollection(appRootDir);
@@ -642,10 +642,10 @@ void Page_Load(Object sender, EventArgs e) {{
         /// </summary>
         public static ConsoleHost CreateApplicationHost(Type hostType, string virtualDir, string physicalDir, string ApplicationBase, string ConfigurationFile) {
 
-            // The physical path must end in a backslash to match the path form given to the domain
+            // The physical path must end in a directory separator to match the path form given to the domain
             // data.
-            if (!physicalDir.EndsWith("\\")){
-                physicalDir += "\\";
+            if (!physicalDir.EndsWith(Path.DirectorySeparatorChar.ToString())){
+                physicalDir += Path.DirectorySeparatorChar;
             }
             // The domain name hashes the current time string, while the application name hashes
             // the virtual plus physical path.
