@@ -1,5 +1,5 @@
 <%@ Page Language="C#" %>
-<%@ Register Assembly="ASPxDataControls" Namespace="DevExpress.Web.ASPxDataControls" TagPrefix="dxe" %>
+<%@ Register Assembly="DevExpress.Web.ASPxDataControls" Namespace="DevExpress.Web.ASPxDataControls" TagPrefix="dxe" %>
 <script runat="server">
 	// The licence check as the controls run it: a registered (or, with no saved key at run time, full)
 	// licence renders the controls as they are; a trial licence adds the trial banner to each page.

@@ -7,10 +7,10 @@ ROOT=$(dirname "$SITE")
 PORT=${1:-8080}
 FCGI=$((PORT + 1))
 mkdir -p "$SITE/bin"
-DLL="$ROOT/001_DevExpressWebASPxDataControls/bin/Debug/net48/ASPxDataControls.dll"
+DLL="$ROOT/001_DevExpressWebASPxDataControls/bin/Debug/net48/DevExpress.Web.ASPxDataControls.dll"
 [ -f "$DLL" ] || { echo "$DLL is missing: run dotnet build CrmAddOn.sln first" >&2; exit 1; }
 cp "$DLL" "$SITE/bin/"
-for f in "$ROOT"/003_DevExpressWebASPxGrid/bin/Debug/net48/ASPxGrid.dll; do [ -f "$f" ] && cp "$f" "$SITE/bin/"; done
+for f in "$ROOT"/003_DevExpressWebASPxGrid/bin/Debug/net48/DevExpress.Web.ASPxGrid.dll; do [ -f "$f" ] && cp "$f" "$SITE/bin/"; done
 TMP=$(mktemp -d)
 # The grid looks for its scripts and images, and the shared data-controls ones, under /ASPxGrid_v6_2/.
 mkdir -p "$TMP/ASPxGrid_v6_2/Scripts" "$TMP/ASPxGrid_v6_2/Images"
