@@ -266,7 +266,6 @@ namespace DesignHost
 		{
 			return string.Concat(TaggedTypes.Select(t => string.Format("<%@ Register TagPrefix=\"{0}\" Namespace=\"{1}\" Assembly=\"{2}\" %>\r\n", GetTagPrefix(t), t.Namespace, t.Assembly.GetName().Name)));
 		}
-
 	}
 
 	// The page's item in its project and the project (one object): the project's folder, and its Object (its VSProject)
