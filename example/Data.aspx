@@ -104,7 +104,7 @@
 	<dxe:ASPxDataController ID="DataController" runat="server" ClientSideMode="false" DataKeyField="ID" AutoIncrementKeyField="true"
 		OnNewRowCommand="DataController_Command" OnStartEditCommand="DataController_Command" OnUpdateCommand="DataController_Command"
 		OnCancelCommand="DataController_Command" OnDeleteCommand="DataController_Command" />
-	<dxe:ASPxDataNavigator ID="Navigator" runat="server" OnButtonClick="Navigator_ButtonClick" />
+	<dxe:ASPxDataNavigator ID="Navigator" runat="server" OnButtonClick="Navigator_ButtonClick" StatusSections-VisibleInterval="true" StatusSections-RecordCount="true" />
 	<dxe:ASPxButton ID="AppendButton" runat="server" Text="Append a row" OnClick="AppendButton_Click" />
 	<table>
 		<tr><td>ID</td><td><dxe:ASPxLabel ID="IDLabel" runat="server" DataField="ID" /></td></tr>

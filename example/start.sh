@@ -47,6 +47,8 @@ http {
 			root $TMP;
 		}
 		location / {
+			# fastcgi-mono-server4 sends text/html with no charset: the pages are UTF-8, and browsers post back in the page's charset
+			charset utf-8;
 			include /etc/nginx/fastcgi_params;
 			fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
 			fastcgi_param PATH_INFO "";
