@@ -4,6 +4,7 @@ function ASPxClientDataNavigator(name, dataControllerName, navigatableName) {
 	ASPxDataNavigatorCore.call(this, name, dataControllerName, navigatableName);
 	this.barItems = [];
 	this.statusSections = [];
+	this.tooltipFormatStrings = [];
 	this.totalWidth = null;
 	this.fixedWidth = null;
 	_aspxCreateEvents(this, ["CustomRenderButton", "CustomRenderPageIndexButton", "CustomRenderStatusSection", "BindStatusSection"]);
@@ -48,16 +49,45 @@ ASPxClientDataNavigator.prototype.OnNavigatableChanged = function(grid) {
 		switch(section.sectionType) {
 			case "VisibleInterval": this.SetSectionText(section, pageRows.length > 0 ? (first + 1) + " - " + (first + pageRows.length) : ""); break;
 			case "TotalVisible": this.SetSectionText(section, grid.visibleRows.length); break;
-			case "TotalRows": this.SetSectionText(section, grid.records.length); break;
+			case "TotalRows": this.SetSectionText(section, grid.rows.length); break;
 		}
 	}
 	for(var i = 0; i < this.barItems.length; i++) {
 		var item = this.barItems[i];
+		if(_isExists(item) && item.buttonType == "PageIndexes") this.SetPageIndexButtons(item, i, grid);
 		var button = _isExists(item) && (item.buttonType == "Post" || item.buttonType == "Cancel") ? _aspxGetElementById(this.name + item.id + i) : null;
 		if(_isExists(button) && item.visible) button.parentNode.style.display = grid.IsEditing() ? "" : "none";
 		var editor = _isExists(item) ? _aspxGetElementById(this.name + item.id + i + "Edt") : null;
 		if(!_isExists(editor) || editor.tagName != "INPUT") continue;
 		if(item.buttonType == "ChangePageSize") editor.value = grid.pageSize;
 		else if(item.buttonType == "GoToPage") editor.value = grid.pageIndex + 1;
+	}
+};
+// The page index buttons, as the server renders them: the hidden button of the item is their pattern; each
+// page in the window of pageIndexButtonCount pages around the current one (all pages without it) gets a copy.
+ASPxClientDataNavigator.prototype.SetPageIndexButtons = function(item, index, grid) {
+	var pattern = _aspxGetElementById(this.name + item.id + index);
+	if(!_isExists(pattern) || pattern.tagName != "TABLE") return;
+	var row = pattern.parentNode.parentNode;
+	while(row.cells.length > 1) row.deleteCell(1);
+	var pageCount = grid.pageSize > 0 ? Math.ceil(grid.visibleRows.length / grid.pageSize) : 1;
+	var half = Math.floor(this.pageIndexButtonCount / 2), begin = 0, end = pageCount - 1;
+	if(this.pageIndexButtonCount > 0) {
+		begin = this.pageIndexButtonCount % 2 > 0 ? grid.pageIndex - half : grid.pageIndex - half + 1;
+		end = grid.pageIndex + half;
+		if(begin < 0) { end -= begin; begin = 0; }
+		if(end > pageCount - 1) { begin -= end - (pageCount - 1); end = pageCount - 1; }
+	}
+	for(var page = Math.max(begin, 0); page <= end; page++) {
+		var cell = pattern.parentNode.cloneNode(true);
+		var button = cell.getElementsByTagName("TABLE")[0], textCell = button.getElementsByTagName("TD")[0];
+		cell.style.display = "";
+		if(page == end) cell.style.paddingRight = "";
+		button.id = pattern.id + "B" + page;
+		button.title = (this.tooltipFormatStrings[index] || "Page {0}").split("{0}").join(page + 1);
+		button.setAttribute("onclick", pattern.getAttribute("onclick").replace(/\);$/, ", " + page + ");"));
+		textCell.style.paddingRight = textCell.style.paddingLeft = "2px";
+		textCell.innerHTML = (this.textFormatStrings[index] || "{0}").split("{0}").join(page + 1);
+		row.appendChild(cell);
 	}
 };
