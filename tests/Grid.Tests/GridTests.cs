@@ -205,6 +205,23 @@ public class GridTests {
 	}
 
 	[Fact]
+	public void TotalSummaryRendersInsideItsColumnsFooterCell() {
+		GridHost host = new GridHost(CreateOrders(4));
+		host.Setup = delegate(ASPxGrid grid) {
+			grid.AppearanceOptions.ShowFooter = true;
+			grid.AutoGenerateColumns = false;
+			BoundColumn id = new BoundColumn();
+			id.DataField = "ID";
+			id.VisibleIndex = 0;
+			id.SummaryItem.SummaryType = SummaryItemType.Count;
+			id.SummaryItem.DisplayFormat = "{0} rows";
+			grid.Columns.Add(id);
+		};
+		host.Get();
+		Assert.Matches("(?s)<td class=\"gridFC\"[^>]*>((?!<td).)*4 rows", host.Html);
+	}
+
+	[Fact]
 	public void EditCommandsWriteBackToTheTable() {
 		GridHost host = CreateHost(4, 10);
 		host.Post("STARTEDIT#RB#grid~DR~0~2;-1#");

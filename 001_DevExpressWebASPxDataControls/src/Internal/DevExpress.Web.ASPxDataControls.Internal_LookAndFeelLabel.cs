@@ -213,7 +213,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
                 if((Text != "") && !IsFixedWidth() && !IsFixedHeight() && UseTextPadding())
                     RenderTextPadding(writer);
 
-                writer.RenderBeginTag(HtmlTextWriterTag.Td);
+                writer.RenderBeginTag(renderStyle == LookAndFeelLabelRenderStyle.Standard ? HtmlTextWriterTag.Span : HtmlTextWriterTag.Td);
 
                 if(IsFixedWidth() || IsFixedHeight())
                 {
