@@ -311,4 +311,24 @@ public class GridTests {
 		Assert.Equal("8,9,10,11,12", host.Rows(0));
 		Assert.Contains("8 - 12", host.Html);
 	}
+
+	// Each item of a saved layout is written under its assembly's tag prefix, by which the layout is read back.
+	[Fact]
+	public void LayoutsOfAGridWithAColumnAndAListBoxWithAnItemLoadBack() {
+		BoundColumn column = new BoundColumn();
+		column.DataField = "Amount";
+		ASPxGrid grid = new ASPxGrid();
+		grid.Columns.Add(column);
+		ASPxListBox list = new ASPxListBox();
+		list.EditorProperties.Items.Add(new EditorListItem("one", "1"));
+		MemoryStream gridLayout = new MemoryStream(), listLayout = new MemoryStream();
+		grid.SaveLayout(gridLayout);
+		list.SaveLayout(listLayout);
+		grid = new ASPxGrid();
+		grid.LoadLayout(new MemoryStream(gridLayout.ToArray()));
+		list = new ASPxListBox();
+		list.LoadLayout(new MemoryStream(listLayout.ToArray()));
+		Assert.Equal("Amount", ((BoundColumn)grid.Columns[0]).DataField);
+		Assert.Equal("one", list.EditorProperties.Items[0].Text);
+	}
 }

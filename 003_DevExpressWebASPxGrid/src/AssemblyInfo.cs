@@ -1,0 +1,3 @@
+using System.Web.UI;
+
+[assembly: TagPrefix("DevExpress.Web.ASPxGrid", "dxwg")]
