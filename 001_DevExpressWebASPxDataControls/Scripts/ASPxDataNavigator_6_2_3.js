@@ -43,13 +43,14 @@ ASPxClientDataNavigator.prototype.SetSectionText = function(section, text) {
 ASPxClientDataNavigator.prototype.OnNavigatableChanged = function(grid) {
 	var pageRows = grid.GetPageRows();
 	var first = grid.pageSize > 0 ? grid.pageIndex * grid.pageSize : 0;
+	var newRows = grid.editRow != null && grid.editRow.isNew ? 1 : 0;
 	for(var i = 0; i < this.statusSections.length; i++) {
 		var section = this.statusSections[i];
 		if(!_isExists(section)) continue;
 		switch(section.sectionType) {
 			case "VisibleInterval": this.SetSectionText(section, pageRows.length > 0 ? (first + 1) + " - " + (first + pageRows.length) : ""); break;
-			case "TotalVisible": this.SetSectionText(section, grid.visibleRows.length); break;
-			case "TotalRows": this.SetSectionText(section, grid.rows.length); break;
+			case "TotalVisible": this.SetSectionText(section, grid.visibleRows.length + newRows); break;
+			case "TotalRows": this.SetSectionText(section, grid.rows.length + newRows); break;
 		}
 	}
 	for(var i = 0; i < this.barItems.length; i++) {
