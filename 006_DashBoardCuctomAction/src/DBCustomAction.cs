@@ -182,7 +182,7 @@ namespace DashBoardCuctomAction
 			finally
 			{
 				// The log is written even when closing the connection throws.
-				FileStream fd =new FileStream(domUserLog,FileMode.OpenOrCreate,FileAccess.ReadWrite); 
+				FileStream fd =new FileStream(domUserLog,FileMode.Create,FileAccess.ReadWrite); 
 				StreamWriter createStrWriter=new StreamWriter(fd);
 				createStrWriter.Write(strLog.ToString()); 
 				createStrWriter.Close();  

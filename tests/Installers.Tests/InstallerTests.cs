@@ -179,12 +179,14 @@ namespace Installers.Tests
 		public void Install006_NoGroupCanBeGranted_WarnsAndSetupSucceeds()
 		{
 			string server = StartStandIn("--database", "fenmetec_Solutions");
+			File.WriteAllText(app + "DomainUserlog.txt", new string('.', 2000) + "stale log of an earlier setup");
 			string output = Run("DashBoardCuctomAction.dll", "install", Params006(server));
 
 			Assert.Equal(2, Regex.Matches(StopStandIn(), "error 15401").Count);
 			Assert.Equal(1, Boxes(output, "fenmetec Solutions Dashboard"));
 			Assert.Contains("[runner] install done", output);
 			Assert.Contains(@"TESTDOM\DOMÄNEN-BENUTZERdoesn't exist in the database.", File.ReadAllText(app + "DomainUserlog.txt"));
+			Assert.DoesNotContain("stale log", File.ReadAllText(app + "DomainUserlog.txt"));
 		}
 
 		// ---- 007: fenmetec.EmailEnhancementPack.config --------------------------------------------------
