@@ -149,7 +149,7 @@ namespace DevExpress.Web.ASPxGrid {
 			object[] expandedState = null;
 			if(childControlsCreated && !childControlsRestored) {
 				if(firstVisibleIndex >= 0)
-					restoredFirstVisible = CreateWritableRow(rows[firstVisibleIndex]);
+					restoredFirstVisible = CreateWritableRow(!Utils.IsInsertMode(DataMode) || firstVisibleIndex != focusedIndex || restoredSampleRow == null ? rows[firstVisibleIndex] : restoredSampleRow);
 				else 
 					restoredFirstVisible = null;
 				if(restoredExpandedRows == null)

@@ -229,7 +229,7 @@ namespace DevExpress.Web.ASPxGrid {
 				}
 				if(Utils.IsInsertMode(DataMode) && !inDoNewRow)
 					InsertNewRowToList(restoredSampleRow != null ? 
-						GetRowByKeyValue(restoredSampleRow.Level, restoredSampleRow.KeyValue, sampleRowRestoredFromInput): null, sampleRow, DataMode == DataMode.Insert);
+						GetRowByKeyValue(restoredSampleRow.Level, restoredSampleRow.KeyValue, sampleRowRestoredFromInput): null, sampleRow, DataMode == DataMode.Append);
 				CompleteTotalSummary();
 				if(focusedIndex == -1 && restoredFocusedRow != null)
 					cantFindFocusedRow = true;

@@ -238,6 +238,17 @@ public class GridTests {
 		Assert.Equal(4, host.Table.Rows.Count);
 	}
 
+	// Server mode: the page a row was inserted at the top of comes back with it, so cancelling it posts nothing.
+	[Fact]
+	public void CancellingARowInsertedAtThePageTopKeepsThePage() {
+		GridHost host = CreateHost(12, 5);
+		host.Post("NEXTPAGE#BB#-1#gridButtonBar0~5");
+		host.Post("INSERT#BB#-1#gridButtonBar0~7");
+		host.Post("CANCELEDIT#BB#-1#gridButtonBar0~12");
+		Assert.Equal("6,7,8,9,10", host.Rows(0));
+		Assert.Equal(12, host.Table.Rows.Count);
+	}
+
 	[Fact]
 	public void ClientModeDeletedRowsPostedBackLeaveTheTable() {
 		GridHost host = new GridHost(CreateOrders(6));
