@@ -79,7 +79,7 @@ function _aspxFindName(text, names) {
 			best = i;
 	return best < 0 ? null : { index: best, length: names[best].length };
 }
-// Returns the Date read from text by the pattern, or null when the text does not match it.
+// Returns the Date read from text by the pattern, or null when the text does not match it (digits counted as DateTime.ParseExact counts them).
 function aspxParseDate(text, pattern) {
 	var info = aspxGetDateFormatInfo();
 	var tokens = _aspxTokenizeDatePattern(_aspxExpandDatePattern(pattern, info), info);
@@ -106,7 +106,7 @@ function aspxParseDate(text, pattern) {
 			pos += found.length;
 			continue;
 		}
-		var digits = /^\d+/.exec(text.substring(pos));
+		var digits = new RegExp("^\\d{" + (n == 1 && c != "f" ? "1,2" : n) + "}").exec(text.substring(pos));
 		if(digits == null) return null;
 		var value = parseInt(digits[0], 10);
 		pos += digits[0].length;
