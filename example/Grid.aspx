@@ -68,8 +68,8 @@
 			<dxg:TemplateColumn VisibleIndex="6" Width="120px" HeaderText="Template">
 				<ItemTemplate><i>order #<%# DataBinder.Eval(Container, "DataItem.ID") %></i></ItemTemplate>
 			</dxg:TemplateColumn>
-			<dxg:RowBtnColumn VisibleIndex="7" HeaderPanelButton="Append" RowButton="Edit" />
-			<dxg:RowBtnColumn VisibleIndex="8" />
+			<dxg:RowBtnColumn VisibleIndex="7" FixedPosition="Right" HeaderPanelButton="Append" RowButton="Edit" />
+			<dxg:RowBtnColumn VisibleIndex="8" FixedPosition="Right" />
 		</Columns>
 		<GroupSummary>
 			<dxg:SummaryItem SummaryType="Sum" FieldName="Price" DisplayFormat="price sum {0}" />

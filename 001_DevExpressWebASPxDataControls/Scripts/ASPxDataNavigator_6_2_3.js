@@ -60,8 +60,8 @@ ASPxClientDataNavigator.prototype.OnNavigatableChanged = function(grid) {
 		if(_isExists(button) && item.visible) button.parentNode.style.display = grid.IsEditing() ? "" : "none";
 		var editor = _isExists(item) ? _aspxGetElementById(this.name + item.id + i + "Edt") : null;
 		if(!_isExists(editor) || editor.tagName != "INPUT") continue;
-		if(item.buttonType == "ChangePageSize") editor.value = grid.pageSize;
-		else if(item.buttonType == "GoToPage") editor.value = grid.pageIndex + 1;
+		if(item.buttonType == "ChangePageSize") editor.value = editor.defaultValue = grid.pageSize;
+		else if(item.buttonType == "GoToPage") editor.value = editor.defaultValue = grid.pageIndex + 1;
 	}
 };
 // The page index buttons, as the server renders them: the hidden button of the item is their pattern; each

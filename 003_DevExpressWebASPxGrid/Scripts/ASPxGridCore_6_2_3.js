@@ -514,6 +514,13 @@ ASPxClientGridCore.prototype.GetBarEditorValue = function(barName, kind, itemInd
 };
 ASPxClientGridCore.prototype.GetBarCommandArgs = function(button, barName, itemIndex, argument) {
 	var value = this.GetBarEditorValue(barName, button.kind, itemIndex);
+	// The page number and page size boxes give the server an Int32; other text puts the box back to the
+	// current value (its default value) and gives no arguments, so no command is done.
+	if((button.kind == "NGTPB" || button.kind == "NCPSB") && !(Math.abs(parseInt(value, 10)) < 2147483647)) {
+		var editor = document.getElementById(barName + button.kind + itemIndex + "Edt");
+		if(editor != null) editor.value = editor.defaultValue;
+		return null;
+	}
 	switch(button.kind) {
 		case "NPIB": return argument;
 		case "NGTPB": return parseInt(value, 10) - 1;
@@ -530,5 +537,6 @@ ASPxClientGridCore.prototype.DoBarCommand = function(barName, itemIndex, argumen
 	var button = this.GetBarButtonCommand(barName, itemIndex);
 	if(button == null || !this.enabled) return;
 	var args = this.GetBarCommandArgs(button, barName, itemIndex, argument);
+	if(args == null) return;
 	this.Post(button.command, button.kind == "NPIB" ? "PI" : "BB", args, barName + idDlmtr + itemIndex, null);
 };

@@ -588,6 +588,7 @@ ASPxClientGrid.prototype.DoBarCommand = function(barName, itemIndex, argument) {
 	var button = this.GetBarButtonCommand(barName, itemIndex);
 	if(button == null || !this.enabled) return;
 	var args = this.GetBarCommandArgs(button, barName, itemIndex, argument);
+	if(args == null) return;
 	switch(button.command) {
 		case "FIRST": this.MoveFirst(); break;
 		case "PREVPAGE": this.MovePrevPage(); break;
