@@ -1672,6 +1672,9 @@ namespace DevExpress.Web.ASPxDataControls {
 				CheckDataBound();
 				CheckKeyField();
 				if(CheckBrowseMode()) {
+					// posting may have rebound the rows: the row is the one with its key now
+					if(row != null)
+						row = GetRowByKeyValue(row.KeyValue);
 					if(row != null && BeforeStartEdit(row)) {
 						FocusedRow = row;
 						DoStartEdit();
@@ -1758,7 +1761,8 @@ namespace DevExpress.Web.ASPxDataControls {
 				CheckDataBound();
 				CheckKeyField();
 				if(CheckBrowseMode()) {
-					if(BeforeDeleteRow(!cantFindFocusedRow || row != FocusedRow ? row : null, false) && !cantFindFocusedRow) {
+					row = GetRowByKeyValue(row.KeyValue);
+					if(row != null && BeforeDeleteRow(!cantFindFocusedRow || row != FocusedRow ? row : null, false) && !cantFindFocusedRow) {
 						RemoveRowInternal(row, false);
 						DoDeleteRow(row, false);
 					}

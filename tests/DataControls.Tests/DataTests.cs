@@ -138,6 +138,26 @@ namespace DataControls.Tests {
 			Assert.Equal("Syrup", Browser.Attribute(browser.Tag("Name"), "value"));
 		}
 
+		// Delete or Edit pressed while a new row is pending posts it first (the post rebinds the rows, its key being
+		// auto-incremented), then deletes it or edits it.
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void Job7_DeleteOrEditWhileInsertingActsOnThePostedRow(bool clientSideMode) {
+			PageHost.Instance.Invoke(typeof(DataPage), "Reset", "table");
+			Browser browser = new Browser(typeof(DataPage));
+			browser.Get(clientSideMode ? "client=1" : "");
+			browser.Post("Navigator", "CLICK#4");
+			browser.Post("Navigator", "CLICK#6", "Name", "Tofu");
+			Assert.Equal("new item;PostNewRow;key 4;DeleteRow;source 1 Chai 10 01-01, 2 Chang 11 01-02, 3 Syrup 12 01-03, ;", browser.Log);
+			browser.Post("Navigator", "CLICK#4");
+			browser.Post("Navigator", "CLICK#5", "Name", "Tofu");
+			Assert.Equal("new item;PostNewRow;key 4;StartEditRow;source 1 Chai 10 01-01, 2 Chang 11 01-02, 3 Syrup 12 01-03, 4 Tofu  , ;", browser.Log);
+			Assert.Equal("Tofu", Browser.Attribute(browser.Tag("Name"), "value"));
+			browser.Post("Navigator", "CLICK#8", "Name", "Tofu II");
+			Assert.Equal("PostEditRow;source 1 Chai 10 01-01, 2 Chang 11 01-02, 3 Syrup 12 01-03, 4 Tofu II  , ;", browser.Log);
+		}
+
 		// The commands with their events write back to each kind of source; values given as text are parsed by the culture.
 		[Theory]
 		[InlineData("table", "en-US")]
