@@ -521,10 +521,10 @@ ASPxClientGrid.prototype.Search = function(columnIndex, text, e) {
 	for(var i = 0; i < this.rows.length; i++)
 		if(!this.rows[i].isGroup) data.push(this.rows[i]);
 	if(!this.searchForward) data.reverse();
-	var start = 0;
+	var start = this.searchForward ? 0 : data.length - 1;
 	if(!(this.startFromFirst && !keep)) {
 		for(var i = 0; i < data.length; i++)
-			if(data[i].key == this.focusedKey) start = keep ? i : i + 1;
+			if(data[i].key == this.focusedKey) start = keep ? i + 1 : i;
 	}
 	var found = null, needle = this.ignoreCase ? text.toLowerCase() : text;
 	for(var n = 0; n < data.length && found == null; n++) {

@@ -361,6 +361,7 @@ namespace DevExpress.Web.ASPxGrid {
 											AfterSearchEventArgs args2 = new AfterSearchEventArgs(column, this.searchString, finded);
 											OnAfterSearch(ref args2);
 											if(finded != null) FocusedRow = finded;
+											ResetControlsCreated();
 										}
 									}
 								}

@@ -270,6 +270,17 @@ public class GridTests {
 		Assert.Contains("value=\"grid~DR~0~7\"", host.Html);
 	}
 
+	[Fact]
+	public void SearchBoxKeepsTheTextWhenTheFocusedRowStays() {
+		GridHost host = new GridHost(CreateOrders(8));
+		host.Setup = delegate(ASPxGrid grid) { grid.AppearanceOptions.ShowSearchItem = true; };
+		host.Get();
+		host.Post("SEARCH#SB#1~Customer 1#");
+		Assert.Matches("<input id=\"grid~SE~1\"[^>]* value=\"Customer 1\"", host.Html);
+		host.Post("SEARCH#SB#1~zzz#");
+		Assert.Matches("<input id=\"grid~SE~1\"[^>]* value=\"zzz\"", host.Html);
+	}
+
 	class TextTemplate : ITemplate {
 		public void InstantiateIn(Control container) {
 			System.Web.UI.WebControls.Literal text = new System.Web.UI.WebControls.Literal();
