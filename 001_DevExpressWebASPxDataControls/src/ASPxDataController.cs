@@ -1741,10 +1741,9 @@ namespace DevExpress.Web.ASPxDataControls {
 					FocusedRow = r;
 				}
 			}
-			int oldIndex = GetRowOriginalIndex(row); 
 			RemoveRowFromList(row);
 			if(AutoDataSourceChanging && resolvedDataSource is IList && row.DataSourceItem != null)
-				(resolvedDataSource as IList).RemoveAt(oldIndex);
+				(resolvedDataSource as IList).Remove(row.DataSourceItem);
 		}
 		private bool DoDeleteRow(DataControllerRow row, bool batchUpdate) {
 			return DoDeleteInternal(row, batchUpdate);

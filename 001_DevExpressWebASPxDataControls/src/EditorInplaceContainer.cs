@@ -215,12 +215,10 @@ namespace DevExpress.Web.ASPxDataControls {
 			return EditValueInternal;
 		}
 		protected internal void SetEditValue(object value){
-			if(!editValueGotten || !IsDataBinding()){
-				EditValueInternal = value;
-				editValueGotten = true;
-				if(!IsDataBinding())
-					editValueSet = true;
-			}
+			EditValueInternal = value;
+			editValueGotten = true;
+			if(!IsDataBinding())
+				editValueSet = true;
 		}
 		protected virtual object GetCompareValue(object value) {
 			ASPxEditorBase patternEditor = GetPatternControl();

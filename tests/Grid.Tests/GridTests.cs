@@ -249,6 +249,21 @@ public class GridTests {
 		Assert.Equal(12, host.Table.Rows.Count);
 	}
 
+	// Server mode: Delete or Edit pressed on a row while a new row is inserted posts the new row first, which (its key not
+	// auto-incremented) stays where it was inserted while the table has it last; the pressed row is deleted, or edited with its values.
+	[Fact]
+	public void DeleteOrEditPressedWhileInsertingActsOnThePressedRow() {
+		GridHost host = CreateHost(4, 10);
+		host.Post("INSERT#BB#-1#gridButtonBar0~7");
+		host.Post("DELETE#RB#grid~DR~0~2#", "gridColumn0Editor=9", "gridColumn1Editor=New");
+		Assert.Null(host.Table.Rows.Find(2));
+		Assert.Equal("Customer 3", host.Table.Rows.Find(3)["Customer"]);
+		Assert.Equal("New", host.Table.Rows.Find(9)["Customer"]);
+		host.Post("INSERT#BB#-1#gridButtonBar0~7");
+		host.Post("STARTEDIT#RB#grid~DR~0~3;-1#", "gridColumn0Editor=10", "gridColumn1Editor=Newer");
+		Assert.Matches("name=\"gridColumn1Editor\"[^>]* value=\"Customer 3\"", host.Html);
+	}
+
 	[Fact]
 	public void ClientModeDeletedRowsPostedBackLeaveTheTable() {
 		GridHost host = new GridHost(CreateOrders(6));
