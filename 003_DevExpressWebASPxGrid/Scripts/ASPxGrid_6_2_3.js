@@ -253,11 +253,18 @@ ASPxClientGrid.prototype.GetRowKey = function(trId) {
 	return parts[2] + idDlmtr + parts.slice(3).join(idDlmtr).replace(/~preview$/, "");
 };
 ASPxClientGrid.prototype.SaveState = function() {
-	var columns = [];
+	var columns = [], dataColumns = this.GetDataColumns();
 	for(var i = 0; i < this.columns.length; i++) {
 		var column = this.columns[i];
-		var props = ["GroupIndex:" + column.groupIndex];
-		if(column.groupIndex < 0 && column.moved) props.push("VisibleIndex:" + column.visibleIndex);
+		var props = ["GroupIndex:" + column.groupIndex], position = dataColumns.indexOf(column);
+		if(position >= 0 && column.moved) {
+			// The server moves each column to its posted VisibleIndex in turn, in the columns' order, so each is posted
+			// at its place among the columns before it in that order and the row-button columns (fixed at an edge).
+			var visibleIndex = 0;
+			for(var j = 0; j < position; j++)
+				if(dataColumns[j].index < column.index || dataColumns[j].type == "RowBtnColumn") visibleIndex++;
+			props.push("VisibleIndex:" + visibleIndex);
+		}
 		props.push("SortingOrder:" + column.sortingOrder);
 		if(column.resized) props.push("Width:" + column.width + "px");
 		columns.push(props.join(idDlmtr));

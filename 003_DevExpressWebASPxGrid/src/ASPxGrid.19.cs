@@ -211,7 +211,7 @@ namespace DevExpress.Web.ASPxGrid {
 							Column ungroupColumn = columns[Utils.ParseInt(args)];
 							int ungroupIndex = Utils.ParseInt(extra);
 							if(BehaviorOptions.HideGroupedColumns) {
-								if(ungroupIndex > ungroupColumn.SavedVisibleIndex) ungroupIndex ++;
+								// ungroupIndex counts the shown columns without this one, as the move below does (it takes the column out first)
 							}
 							else {
 								if(ungroupIndex == -1) ungroupIndex = ungroupColumn.VisibleIndex;

@@ -173,6 +173,7 @@ namespace DevExpress.Web.ASPxGrid {
 					if(obj is BoundColumn) Owner.TotalSummary.InternalAdd((obj as BoundColumn).SummaryItem);
 					else Owner.TotalSummary.InternalAdd(null);
 				}
+				Owner.CorrectCollumnArrays();
 			}
 		}
 		protected override object SaveViewState() {

@@ -277,6 +277,22 @@ public class GridTests {
 		Assert.DoesNotContain("Customer 5", host.Html);
 	}
 
+	// The browser posts a client-mode move in the Columns field, each column at its place among the ones before it (Amount
+	// first); an ungrouped column's index counts the shown columns (ID between Customer and Region).
+	[Fact]
+	public void ColumnsMovedOrUngroupedStandWhereTheyWereDropped() {
+		GridHost host = new GridHost(CreateOrders(3));
+		host.Mode = ProcessingMode.Client;
+		host.Get();
+		host.Post("REFRESH#BB#-1#gridButtonBar0~10", "gridColumns=GroupIndex:-1~VisibleIndex:0~SortingOrder:None;" +
+			"GroupIndex:-1~VisibleIndex:1~SortingOrder:None;GroupIndex:-1~VisibleIndex:2~SortingOrder:None;GroupIndex:-1~VisibleIndex:0~SortingOrder:None");
+		host.Post("GROUP#HD#0#-1");
+		host.Post("UNGROUP#HD#0#2");
+		string order = "";
+		foreach(Column column in host.Grid.Columns) order += column.VisibleIndex + ";";
+		Assert.Equal("2;1;3;0;", order);
+	}
+
 	[Fact]
 	public void SearchFocusesTheFoundRow() {
 		GridHost host = CreateHost(8, 5);
