@@ -325,6 +325,10 @@ namespace DevExpress.Web.ASPxGrid {
 			bool oldKeepExistingRows = SetKeepExistingRows(true);
 			try {
 				if (!ReadOnly && BehaviorOptions.AllowEdit && CheckBrowseMode()) {
+					// posting may have rebound the data controller's rows: the grid's rows are made anew from them
+					SetKeepExistingRows(oldKeepExistingRows);
+					CheckRowListCreated();
+					SetKeepExistingRows(true);
 					if (row == null) SendEmptyStartEditEvent();
 					else {
 						if (columnIndex >= 0) SetFocusedColumnIndex(columnIndex);
@@ -460,7 +464,10 @@ namespace DevExpress.Web.ASPxGrid {
             bool oldKeepExistingRows = SetKeepExistingRows(true);
             try {
 				if (BehaviorOptions.AllowDelete && CheckBrowseMode()){
+					// posting may have rebound the data controller's rows: the grid's rows are made anew from them
+					SetKeepExistingRows(oldKeepExistingRows);
 					CheckRowListCreated();
+					SetKeepExistingRows(true);
 					if (row == null) SendEmptyDeleteEvent();
 					else {
 						if (row.Level == GroupColumns.Count) DataController.DeleteRow(row.DataControllerRow);

@@ -265,6 +265,23 @@ public class GridTests {
 	}
 
 	[Fact]
+	public void DeleteOrEditPressedWhileInsertingWithAnAutoIncrementedKeyActsOnThePressedRow() {
+		GridHost host = new GridHost(CreateOrders(4));
+		host.Setup = delegate(ASPxGrid grid) { grid.BehaviorOptions.AutoIncrementKeyField = true; };
+		host.Get();
+		host.Post("INSERT#BB#-1#gridButtonBar0~7");
+		host.Post("DELETE#RB#grid~DR~0~2#", "gridColumn1Editor=New");
+		Assert.Null(host.Table.Rows.Find(2));
+		Assert.Equal("New", host.Table.Rows.Find(5)["Customer"]);
+		host.Post("INSERT#BB#-1#gridButtonBar0~7");
+		host.Post("STARTEDIT#RB#grid~DR~0~3;-1#", "gridColumn1Editor=Newer");
+		Assert.Equal("Newer", host.Table.Rows.Find(6)["Customer"]);
+		Assert.Matches("name=\"gridColumn1Editor\"[^>]* value=\"Customer 3\"", host.Html);
+		host.Post("POSTEDIT#RB#-1#", "gridColumn1Editor=Edited");
+		Assert.Equal("Edited", host.Table.Rows.Find(3)["Customer"]);
+	}
+
+	[Fact]
 	public void ClientModeDeletedRowsPostedBackLeaveTheTable() {
 		GridHost host = new GridHost(CreateOrders(6));
 		host.Mode = ProcessingMode.Client;
