@@ -344,6 +344,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		private int RetrieveColumns() {
 			int prevColumnCount = Columns.Count;
 			PropertyDescriptorCollection properties;
+			firstItem = null;
 			if(resolvedDataSource is ITypedList)
 				properties = (resolvedDataSource as ITypedList).GetItemProperties(new PropertyDescriptor[]{});
 			else
@@ -508,7 +509,8 @@ namespace DevExpress.Web.ASPxDataControls {
 				long i = 0;
 				IEnumerator enumerator = resolvedDataSource.GetEnumerator();
 				if(dataSource is IDataReader) { 
-					AddRow(firstItem, i++);
+					if(firstItem != null)
+						AddRow(firstItem, i++);
 				} else {
 					enumerator.Reset();
 				}
@@ -732,10 +734,15 @@ namespace DevExpress.Web.ASPxDataControls {
 			return GetCachedValueKeyPrefix(column) + Utils.ToString(row.KeyValue);
 		}
 		private void CleanupCachedValues(DataControllerColumn column) {
-			for(int i = GetPage().Application.Count - 1; i >= 0; i--) {
-				string key = GetPage().Application.Keys[i];
-				if(key.IndexOf(GetCachedValueKeyPrefix(column)) > -1) 
-					GetPage().Application.Remove(key);
+			GetPage().Application.Lock();
+			try {
+				for(int i = GetPage().Application.Count - 1; i >= 0; i--) {
+					string key = GetPage().Application.Keys[i];
+					if(key.IndexOf(GetCachedValueKeyPrefix(column)) > -1) 
+						GetPage().Application.Remove(key);
+				}
+			} finally {
+				GetPage().Application.UnLock();
 			}
 		}
 		private void CreateCachedValues(DataControllerColumn column) {
@@ -1538,7 +1545,7 @@ namespace DevExpress.Web.ASPxDataControls {
 				if(autoIncCurrent == 0) { 
 					int idx = column.Index;
 					for(int i = 0; i < rows.Count; i++) {
-						int val = rows[i][idx] != null ? (int)rows[i][idx] : 0;
+						int val = rows[i][idx] != null ? Convert.ToInt32(rows[i][idx], GetCurrentCulture()) : 0;
 						if(autoIncCurrent < val)
 							autoIncCurrent = val;
 					}
@@ -1547,7 +1554,7 @@ namespace DevExpress.Web.ASPxDataControls {
 				while(CheckColumnValueExists(column, row, autoIncCurrent))
 					autoIncCurrent++;
 				column.SetAutoIncCurrent(autoIncCurrent);
-				return autoIncCurrent;
+				return Convert.ChangeType(autoIncCurrent, column.DataType, GetCurrentCulture());
 			}
 		}
 		private void FillDataSourceItem(DataControllerRow row, bool checkAutoInc) {
@@ -1853,6 +1860,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		#endregion Containts
 		#region IEnumerable members
 		IEnumerator IEnumerable.GetEnumerator() {
+			enumeratorIndex = -1;
 			return this;
 		}
 		#endregion IEnumerable members

@@ -948,6 +948,7 @@ namespace DevExpress.Web.ASPxDataControls {
 				return null;
 
 			PropertyDescriptorCollection propDescs = null;
+			firstItem = null;
 
 			if(resolvedDataSource is ITypedList)
 				propDescs = ((ITypedList)resolvedDataSource).GetItemProperties(new PropertyDescriptor[] {});
@@ -1126,8 +1127,8 @@ namespace DevExpress.Web.ASPxDataControls {
 				IEnumerator source = resolvedDataSource.GetEnumerator();
 				if(dataSource is IDataReader)
 				{
-					AddRow(firstItem, index, keys);
-					index++;
+					if(firstItem != null)
+						AddRow(firstItem, index++, keys);
 				}
 				else
 					source.Reset();
@@ -2799,6 +2800,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		// IEnumerator implementation
 		IEnumerator IEnumerable.GetEnumerator()
 		{
+			enumeratorIndex = -1;
 			return this;
 		}
 		object IEnumerator.Current

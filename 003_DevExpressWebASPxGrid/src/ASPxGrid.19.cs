@@ -446,7 +446,7 @@ namespace DevExpress.Web.ASPxGrid {
 		#endregion
 	
 		#region IEnumerable and IEnumerator Members
-		IEnumerator IEnumerable.GetEnumerator( ) { return this; }
+		IEnumerator IEnumerable.GetEnumerator( ) { ((IEnumerator)DataController).Reset(); return this; }
 		object IEnumerator.Current { get { return ((IEnumerator)DataController).Current; } }
 		bool IEnumerator.MoveNext() { return ((IEnumerator)DataController).MoveNext(); }
 		void IEnumerator.Reset() { ((IEnumerator)DataController).Reset(); }

@@ -643,6 +643,7 @@ namespace DevExpress.Web.ASPxGrid {
         #region IEnumerable
 
         IEnumerator IEnumerable.GetEnumerator() {
+            ((IEnumerator)DataController).Reset();
             return this;
         }
 
