@@ -867,7 +867,7 @@ namespace DevExpress.Web.ASPxDataControls {
 				UnitType fixedPartType = Width.Type;
 				for(int i = 0; i < BarItems.Count; i++)
 					if(BarItems[i].GetVisible()) 
-						if(BarItems[i].GetWidth().IsEmpty) 
+						if(!BarItems[i].GetWidth().IsEmpty) 
 							if((BarItems[i].GetWidth().Type != UnitType.Percentage) && (BarItems[i].GetWidth().Type != fixedPartType))  {
 								result = false;
 								break;
