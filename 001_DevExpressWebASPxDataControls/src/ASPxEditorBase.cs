@@ -490,12 +490,12 @@ namespace DevExpress.Web.ASPxDataControls {
 
 		private void BaseDataBind(bool lockValue) {
 			LockRebindingNeeded();
-			bool savedLockValue = lockValue;
-			lockValue = lockValue || true;
+			bool savedLockValue = this.lockValue;
+			this.lockValue = this.lockValue || lockValue;
 			try {
 				base.DataBind();
 			} finally {
-				lockValue = savedLockValue;
+				this.lockValue = savedLockValue;
 				UnlockRebindingNeeded();
 			}
 		}
