@@ -279,7 +279,7 @@ namespace DevExpress.Web.ASPxDataControls {
 			base.PreRenderInternal(editMode, isPattern);
 			Page page = GetPage();
 			if (page != null) {
-				page.Application.Add(GetCachedValueKey(), Content);
+				page.Application[GetCachedValueKey()] = Content;
 			}
 		}
 
@@ -292,7 +292,7 @@ namespace DevExpress.Web.ASPxDataControls {
 			if (!DesignTime && page != null && Parent != null) {
 				string url = page.Request.Url.AbsoluteUri;
 				string append = (url.IndexOf("?") > -1)? "&": "?";
-				return url + append + RenderID + "=" + GetCachedValueKey();
+				return url + append + RenderID + "=" + System.Web.HttpUtility.UrlEncode(GetCachedValueKey());
 			}
 			return base.GetImageURL();
 		}
