@@ -127,7 +127,7 @@ namespace DevExpress.Web.ASPxDataControls {
 				EditorListItem item = new EditorListItem();
 				item.Text = ASPxListEditBase.UnboundText;
 				item.ImageUrl = GetImageFullName("1x1.gif", "1x1.gif");
-				item.Value = 0;
+				item.Value = -1;
 				collection.Add(item);
 			}
 			return collection;

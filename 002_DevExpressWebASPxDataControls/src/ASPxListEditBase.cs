@@ -399,7 +399,7 @@ namespace DevExpress.Web.ASPxDataControls
 				EditorListItem item = new EditorListItem();
 				item.Text = UnboundText;
 				item.ImageUrl = GetImageFullName("1x1.gif", "1x1.gif", false);
-				item.Value = 0;
+				item.Value = -1;
 				items.Add(item);
 			}
 			return items;
