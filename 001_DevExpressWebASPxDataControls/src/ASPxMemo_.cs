@@ -105,7 +105,7 @@ namespace DevExpress.Web.ASPxDataControls {
 			if(!ToolTip.Equals(""))
 				writer.AddAttribute(HtmlTextWriterAttribute.Title, ToolTip);
 			writer.RenderBeginTag(HtmlTextWriterTag.Textarea);
-			writer.Write(DisplayEditText);
+			writer.WriteEncodedText(DisplayEditText);
 			writer.RenderEndTag();
 		}
 
