@@ -42,7 +42,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		#endregion
 		#region IEnumerable Members
 		IEnumerator IEnumerable.GetEnumerator() {
-			return this;
+			return new AutoFormatManager();
 		}
 		#endregion
 	}
