@@ -48,7 +48,7 @@ namespace DevExpress.Web.ASPxDataControls
 		public override void ClearAll()
 		{
 			this.SetBooleanProperty("PostBackOnEnteringEditMode", false, false);
-			this.SetBooleanProperty("PostBackOnPostingDataChanges", false, false);
+			this.SetBooleanProperty("PostbackOnPostingDataChanges", false, false);
 			this.OptionChanged();
 		}
 
@@ -58,7 +58,7 @@ namespace DevExpress.Web.ASPxDataControls
 			if (clientSideModeOptions != null)
 			{
 				this.SetBooleanProperty("PostBackOnEnteringEditMode", false, clientSideModeOptions.PostBackOnEnteringEditMode);
-				this.SetBooleanProperty("PostBackOnPostingDataChanges", false, clientSideModeOptions.PostBackOnPostingDataChanges);
+				this.SetBooleanProperty("PostbackOnPostingDataChanges", false, clientSideModeOptions.PostBackOnPostingDataChanges);
 				this.OptionChanged();
 			}
 		}
