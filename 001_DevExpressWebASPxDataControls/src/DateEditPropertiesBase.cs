@@ -484,6 +484,7 @@ namespace DevExpress.Web.ASPxDataControls {
 				this.ShowTodayButton = datePropertiesBase.ShowTodayButton;
 				this.ShowDayHeader = datePropertiesBase.ShowDayHeader;
 				this.ShowSeparator = datePropertiesBase.ShowSeparator;
+				this.SeparatorColor = datePropertiesBase.SeparatorColor;
 				this.TitleFormat = datePropertiesBase.TitleFormat;
 				this.TodayButtonText = datePropertiesBase.TodayButtonText;
 				this.CalendarStyle.Assign(datePropertiesBase.CalendarStyle);
