@@ -24,10 +24,11 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 			return base.ConvertFrom(context, culture, value);
 		}
 		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType) {
-			if(destinationType == value.GetType()) return value;
+			if(value != null && destinationType == value.GetType()) return value;
 			if(destinationType == typeof(string)) {
 				ClientSideEventHandler cevh = value as ClientSideEventHandler;
-				return cevh.ClientFunction;
+				if(cevh != null)
+					return cevh.ClientFunction;
 			}
 			return base.ConvertTo(context, culture, value, destinationType);
 		}
