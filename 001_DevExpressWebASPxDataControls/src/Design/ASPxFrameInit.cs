@@ -47,7 +47,8 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 		/// site.
 		/// </summary>
 		object IServiceProvider.GetService(Type serviceType) {
-			return DesignerHost.GetService(serviceType);
+			IDesignerHost host = DesignerHost;
+			return host == null ? null : host.GetService(serviceType);
 		}
 
 		#endregion
@@ -55,7 +56,7 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 		#region ITypeDescriptorContext Members
 
 		IContainer ITypeDescriptorContext.Container {
-			get { return EditingObjectSite.Container; }
+			get { return EditingObjectSite == null ? null : EditingObjectSite.Container; }
 		}
 
 		object ITypeDescriptorContext.Instance {
