@@ -135,7 +135,7 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 			return null;
 		}
 		public static bool IsFileSystemProject(string fullPath) {
-			return !fullPath.StartsWith("http://");
+			return !(fullPath.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || fullPath.StartsWith("https://", StringComparison.OrdinalIgnoreCase));
 		}
 		public static bool IsLocalProject(ISite site) {
 			return IsFileSystemProject(GetProjectFullName(site));
