@@ -91,14 +91,14 @@ namespace DevExpress.Web.ASPxDataControls.Design{
 			fileDlg.Filter = "XML files (*.xml)|*.xml|All files|*.*";
 			fileDlg.Title = "Restore Layout";
 			if (fileDlg.ShowDialog() == DialogResult.OK) {
-				// Any exception from LoadLayout is caught and dropped, so a failed restore shows
-				// no message.
+				// Any exception from LoadLayout is caught and its message is shown to the user.
 				try {
 					ASPxWebControlBase control = EditingComponent as ASPxWebControlBase;
 					if (control != null) {
 						control.LoadLayout( fileDlg.FileName );
 					}
-				} catch {
+				} catch (Exception ex) {
+					MessageBox.Show( ex.Message, "Restore Layout", MessageBoxButtons.OK, MessageBoxIcon.Error );
 				}
 			}
 		}
