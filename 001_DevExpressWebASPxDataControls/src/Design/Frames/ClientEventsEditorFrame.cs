@@ -352,7 +352,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
             this.tbEventEditor.TabIndex = 3;
             this.tbEventEditor.Text = "";
             this.tbEventEditor.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnUIControlKeyPress);
-            this.tbEventEditor.Validating += new System.ComponentModel.CancelEventHandler(this.rtbEventHandlerBody_Validating);
+            this.tbEventEditor.Validating += new System.ComponentModel.CancelEventHandler(this.tbEventHandlerName_Validating);
             this.tbEventEditor.TextChanged += new System.EventHandler(this.tbEventHandlerName_TextChanged);
             // 
             // bvlClientSideEvents
