@@ -438,7 +438,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames
         {
             if (enableSelectedIndexChangedEvent)
             {
-                pgMain.SelectedObject = Collection.GetItem(this.lbCollection.SelectedIndex);
+                pgMain.SelectedObject = this.SelectedCollectionItem;
             }
         }
 
