@@ -208,6 +208,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 
                         if(enabled) { Canvas.DrawString(text, font, brush, rect, format); }
                         else { ControlPaint.DrawStringDisabled(Canvas, text, font, SystemColors.Control, rect, format); }
+                        format.Dispose();
                 }
                 /// <summary>
                 /// The outline is drawn one pixel smaller in each direction because DrawRectangle
