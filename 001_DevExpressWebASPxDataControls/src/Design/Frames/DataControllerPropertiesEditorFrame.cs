@@ -179,7 +179,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 			// 
 			// cbAutoEdit
 			// 
-			this.cbAutoEdit.Location = new System.Drawing.Point(288, 117);
+			this.cbAutoEdit.Location = new System.Drawing.Point(345, 90);
 			this.cbAutoEdit.Name = "cbAutoEdit";
 			this.cbAutoEdit.Size = new System.Drawing.Size(96, 24);
 			this.cbAutoEdit.TabIndex = 3;
