@@ -346,7 +346,9 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 		/// substrings maps to null.
 		/// </summary>
 		private string GetAppropriateFunction(string styleName) {
-			if(styleName.IndexOf("ButtonStyle") != -1)
+			if(styleName.IndexOf("ScrollBarButtonStyle") != -1)
+				return "GetActualScrollBarButtonStyle";
+			else if(styleName.IndexOf("ButtonStyle") != -1)
 				return "GetActualButtonStyle";
 			else if(styleName.IndexOf("LabelStyle") != -1)
 				return "GetActualLabelStyle";
@@ -354,8 +356,6 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 				return "GetActualEditorStyle";
 			else if(styleName.IndexOf("PopupStyle") != -1)
 				return "GetActualPopupStyle";
-			else if(styleName.IndexOf("ScrollBarButtonStyle") != -1)
-				return "GetActualScrollBarButtonStyle";
 			return null;
 		}
 
