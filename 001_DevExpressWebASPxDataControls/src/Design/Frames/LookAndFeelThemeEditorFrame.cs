@@ -242,7 +242,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames
 			System.Reflection.AssemblyName asmName = new System.Reflection.AssemblyName();
 			asmName.Name = PreviewManager.ActiveControlSet.Assembly;
 			Assembly assembly = tr.GetAssembly(asmName, false);
-			if(assembly.GlobalAssemblyCache) {
+			if(assembly != null && assembly.GlobalAssemblyCache) {
 				result = string.Format(registerStrongPattern, PreviewManager.ActiveControlSet.TagPrefix, PreviewManager.ActiveControlSet.Namespace,
 					PreviewManager.ActiveControlSet.Assembly, PreviewManager.ActiveControlSet.Version);
 			}
