@@ -43,6 +43,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 		/// </summary>
 		private UIControlsEditingObjectCollaboratorManager CollaborationManager {
 			get {
+				ArrayList managers = CollaborationManagers;
 				if (currentCollaborationManagerIndex == -1)
 					AddDefaultCollaborationManager();
 				return CollaborationManagers[currentCollaborationManagerIndex] as UIControlsEditingObjectCollaboratorManager;
@@ -128,10 +129,11 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 		/// add collaborators to it.
 		/// </summary>
 		protected UIControlsEditingObjectCollaboratorManager AddCollaborationManager(string managerName, object propertiesOwnerObject) {
+			ArrayList managers = CollaborationManagers;
 			currentCollaborationManagerIndex++;
 			UIControlsEditingObjectCollaboratorManager manager = null;
 			manager = new UIControlsEditingObjectCollaboratorManager(managerName, propertiesOwnerObject, toolTips);
-			CollaborationManagers.Add(manager);
+			managers.Add(manager);
 			InitCollaborationManager();
 			return manager;
 		}
