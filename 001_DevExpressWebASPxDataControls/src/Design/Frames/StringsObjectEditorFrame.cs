@@ -101,9 +101,10 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 		protected override void FlushBuffer() {
             PropertyInfo[] properties = GetEditingObject().GetType().GetProperties();
 
-			for(int i = 0; i < Buffer.Count; i++) {
+			int index = 0;
+			for(int i = 0; i < properties.Length && index < Buffer.Count; i++) {
 				if(properties[i].PropertyType == typeof(string)) {
-                    DesignUtils.SetObjectPropertyValue(GetEditingObject(), properties[i].Name, Buffer[i]);
+                    DesignUtils.SetObjectPropertyValue(GetEditingObject(), properties[i].Name, Buffer[index++]);
 				}
 			}
 		}
