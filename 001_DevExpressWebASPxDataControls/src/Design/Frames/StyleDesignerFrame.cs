@@ -275,14 +275,17 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 		private void CustomTextDraw(Graphics gr, bool isItemFocused, bool isItemSelected, int itemIndex ,Rectangle rect) {
 			Color textCol = isItemSelected ? SystemColors.HighlightText : SystemColors.WindowText;
 			Color fillCol = isItemSelected ? SystemColors.Highlight : SystemColors.Window;
-			gr.FillRectangle(new SolidBrush(fillCol), rect);
+			using(Brush fillBrush = new SolidBrush(fillCol))
+				gr.FillRectangle(fillBrush, rect);
 			if(isItemFocused)
 				ControlPaint.DrawFocusRectangle(gr, rect);
 
 			// After FillStylesListBox, item 0 is ControlStyle, so it is drawn in bold.
 			Font itemFont = (itemIndex == 0) ? new Font(pgMain.Font, FontStyle.Bold) : pgMain.Font;
-			Brush brush = new SolidBrush(textCol);
-			gr.DrawString(lbStyles.Items[itemIndex].ToString(), itemFont, brush, rect);
+			using(Brush brush = new SolidBrush(textCol))
+				gr.DrawString(lbStyles.Items[itemIndex].ToString(), itemFont, brush, rect);
+			if(itemIndex == 0)
+				itemFont.Dispose();
 		}
 
 		#endregion
