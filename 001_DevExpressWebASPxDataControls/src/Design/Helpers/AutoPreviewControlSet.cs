@@ -107,7 +107,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Helpers {
 			get { return "DevExpress.Web.ASPxDataControls"; }
 		}
 		public void AddControl(ASPxWebControlBase ctrl) {
-			InnerList.Add(ctrl);
+			InnerList.Add(new AutoPreviewASPxWebControl(ctrl));
 		}
 		protected override void CreateControls() {}
 	}
