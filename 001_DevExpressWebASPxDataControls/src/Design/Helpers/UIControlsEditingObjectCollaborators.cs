@@ -75,7 +75,8 @@ namespace DevExpress.Web.ASPxDataControls.Design.Helpers {
 		}
 		public bool IsChanged {
 			get {
-				string newValue = GetTypedValue().ToString();
+				object typedValue = GetTypedValue();
+				string newValue = typedValue != null ? typedValue.ToString() : null;
 				bool result = Comparer.Default.Compare(oldValue, newValue) != 0;
 				return result;
 			}
@@ -186,7 +187,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Helpers {
 				if(isToUIControls)
 					SendDataToUIControl(Collaborators[i]);
 				else
-					result = result || SendDataToProperty(Collaborators[i]);
+					result = SendDataToProperty(Collaborators[i]) || result;
 			}
 			return result;
 		}
