@@ -46,9 +46,11 @@ namespace DevExpress.Web.ASPxDataControls.Design
 			[In, MarshalAs(UnmanagedType.Bool)] bool fCreation,
 			[In, MarshalAs(UnmanagedType.U4)] int dwReserved);
 
+		[PreserveSig()]		
+		[return: MarshalAs(UnmanagedType.I4)]
 		int GetClipboardData(
 			[In, MarshalAs(UnmanagedType.U4)] int dwReserved,
-			out object data);
+			[MarshalAs(UnmanagedType.Interface)] out object data);
 
 		[PreserveSig()]		
 		[return: MarshalAs(UnmanagedType.I4)]
