@@ -118,6 +118,10 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 			foreach (LookAndFeelKind value in Enum.GetValues(typeof(LookAndFeelKind))) {
 				this.cbKind.Items.Add(value);
 			}
+			// Shows the kind set before the items existed; the owner already knows it, so no KindChanged.
+			this.cbKind.SelectedIndexChanged -= new System.EventHandler(this.cbKind_SelectedIndexChanged);
+			SetKind(kind);
+			this.cbKind.SelectedIndexChanged += new System.EventHandler(this.cbKind_SelectedIndexChanged);
 		}
 
 		private void cbKind_SelectedIndexChanged(object sender, System.EventArgs e) {
