@@ -19,12 +19,12 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Skins {
         int top, right, left, bottom;
         public SkinPaddingEdges() { }
         /// <summary>
-        /// Stores the value only in top, so left, right and bottom stay 0, and IsEmpty and Equals
+        /// Stores the value in all four fields, as the All setter does, since IsEmpty and Equals
         /// read those fields directly.
         /// </summary>
         public SkinPaddingEdges(int all) {
             this.all = true;
-            this.top = all;
+            this.top = this.left = this.right = this.bottom = all;
         }
         public SkinPaddingEdges(int left, int top, int right, int bottom) {
             this.all = false;
