@@ -55,6 +55,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.About
 		{
 			AboutSN aboutSN = new AboutSN(title + " " + GetVersion(t), "free");
 			aboutSN.ShowDialog();
+			aboutSN.Dispose();
 		}
 		static string GetVersion(Type t)
 		{
@@ -97,6 +98,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.About
 		{
 			AboutSN aboutSN = new AboutSN(title + " " + GetVersion(t), sn);
 			aboutSN.ShowDialog();
+			aboutSN.Dispose();
 		}
 		public AboutSN(string productInfo, string sn) : this(productInfo, sn, DateTime.Now.Year)
 		{
@@ -170,6 +172,15 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.About
 			if(disposing && components != null)
 			{
 				components.Dispose();
+			}
+			if(disposing)
+			{
+				textBrush.Dispose();
+				if(backBrush != null) backBrush.Dispose();
+				if(buttonBrush != null) buttonBrush.Dispose();
+				if(font1 != null) font1.Dispose();
+				if(font2 != null) font2.Dispose();
+				if(backgroundImage != null) backgroundImage.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -346,7 +357,8 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.About
 			if(backBrush == null)
 				backBrush = new LinearGradientBrush(this.ClientRectangle, colors[3], colors[0], 90);
 			e.Graphics.FillRectangle(backBrush, this.ClientRectangle);
-			e.Graphics.DrawImageUnscaled(backgroundImage, 5, 5);
+			if(backgroundImage != null)
+				e.Graphics.DrawImageUnscaled(backgroundImage, 5, 5);
 			e.Graphics.FillRectangle(buttonBrush, btnOk.Bounds);
 			// Without a title font, only the background, logo and button gradient are drawn.
 			if(font1 == null) return;
@@ -359,7 +371,11 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.About
 			// below 8; text that is still too wide is cut off with an ellipsis. Because fontSize
 			// and font1 are fields, the reduced size carries over to later repaints.
 			while(e.Graphics.MeasureString(text, font1).Width > w && fontSize > 8)
+			{
+				Font oldFont = font1;
 				font1 = SetFont(--fontSize);
+				oldFont.Dispose();
+			}
 			// A white copy drawn one pixel right and down gives the coloured text a shadow.
 			e.Graphics.DrawString(text, font1, Brushes.White, new Rectangle(x + 1, 11, w + 1, 41), format);
 			e.Graphics.DrawString(text, font1, textBrush, new Rectangle(x, 10, w, 40), format);
@@ -374,6 +390,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.About
 					label1.Top, w, label1.Height), format);
 				e.Graphics.DrawRectangle(Pens.Black, x, label1.Top, w, label1.Height);
 			}
+			format.Dispose();
 		}
 		/// <summary>
 		/// Hovering makes the link brighter and bold, and MouseLeave restores plain blue and normal
@@ -415,6 +432,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.About
 			p.StartInfo.Verb = "Open";
 			p.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
 			p.Start();
+			p.Dispose();
 		}
 
 		private void linkLabel1_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
