@@ -24,7 +24,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.Design {
             int IComparer.Compare(object a, object b) {
                 ViewStyle xa = a as ViewStyle;
                 ViewStyle xb = b as ViewStyle;
-                if(xa == xb) return 1;
+                if(xa == xb) return 0;
                 return Comparer.Default.Compare(xa.StyleName, xb.StyleName);
             }
         }
