@@ -356,9 +356,10 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.Drawing {
 		bool isInternalGraphics;
 
         /// <summary>
-        /// One screen graphics, made from window handle zero, is shared by all instances and
-        /// threads and is never disposed here. In contrast, defaultInfo exists once per thread.
+        /// One screen graphics, made from window handle zero, is shared by all instances on a
+        /// thread and is never disposed here. Like defaultInfo, it exists once per thread.
         /// </summary>
+        [ThreadStatic]
         static Graphics sharedGraphics = null;
         static Graphics SharedGraphics {
             get {
