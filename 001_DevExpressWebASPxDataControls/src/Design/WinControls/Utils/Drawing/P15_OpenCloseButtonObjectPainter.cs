@@ -28,7 +28,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.Drawing {
         public override void DrawObject(ObjectInfoArgs e) {
 			OpenCloseButtonInfoArgs ee = e as OpenCloseButtonInfoArgs;
             ButtonPainter.DrawObject(e);
-			Brush b = ee.Appearance == null ? SystemBrushes.Control : e.Cache.GetSolidBrush(ee.Appearance.ForeColor);
+			Brush b = ee.Appearance == null ? SystemBrushes.ControlText : e.Cache.GetSolidBrush(ee.Appearance.ForeColor);
 			Rectangle r = ButtonPainter.GetObjectClientRectangle(e), r1;
 			r1 = r;
 			r1.Y = r.Y + r.Height / 2;
