@@ -75,6 +75,8 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils
 		}
 		protected override void Dispose(bool disposing) {
 			if(disposing) {
+				initialTimer.Dispose();
+				autoPopTimer.Dispose();
 				if(toolWindow != null) {
 					((Control)toolWindow).Paint -= new PaintEventHandler(OnToolWindowPaint);
 					((Component)toolWindow).Dispose();
@@ -164,7 +166,9 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils
 			ShowHint();
 		}
 		protected virtual void OnAutoPopTimerTick(object sender, EventArgs e) {
-			if(((Control)toolWindow).Visible) ((Control)toolWindow).Visible = false;
+			AutoPopTimer.Stop();
+			currentShowArgs = null;
+			if(toolWindow != null && ((Control)toolWindow).Visible) ((Control)toolWindow).Visible = false;
 		}
 		#endregion
 		#region Rendering
@@ -682,12 +686,12 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils
 			if(workingArea.Contains(r)) return r.Location;
 			eShow.ToolTipLocation = ToolTipLocation.BottomCenter;
 			eShow.ShowBeak = false;
-			r = GetToolTipRectangle(eShow.ToolTipLocation, eShow.ShowBeak, new Point(workingArea.Width / 2, pt.Y), cursorSize, windowSize);
+			r = GetToolTipRectangle(eShow.ToolTipLocation, eShow.ShowBeak, new Point(workingArea.X + workingArea.Width / 2, pt.Y), cursorSize, windowSize);
 			if(workingArea.Contains(r)) return r.Location;
 			eShow.ToolTipLocation = ToolTipLocation.TopCenter;
-			r = GetToolTipRectangle(eShow.ToolTipLocation, eShow.ShowBeak, new Point(workingArea.Width / 2, pt.Y), cursorSize, windowSize);
+			r = GetToolTipRectangle(eShow.ToolTipLocation, eShow.ShowBeak, new Point(workingArea.X + workingArea.Width / 2, pt.Y), cursorSize, windowSize);
 			if(workingArea.Contains(r)) return r.Location;
-			return new Point((workingArea.Width - windowSize.Width) / 2, (workingArea.Height - windowSize.Height) / 2);
+			return new Point(workingArea.X + (workingArea.Width - windowSize.Width) / 2, workingArea.Y + (workingArea.Height - windowSize.Height) / 2);
 		}
 		private ToolTipLocation ReverseToolTipLocation(ToolTipLocation location) {
 			ToolTipLocation[] locations = new ToolTipLocation[]{
