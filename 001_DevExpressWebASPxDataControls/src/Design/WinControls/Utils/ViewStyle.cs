@@ -341,11 +341,11 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils {
 		}
 
 		public virtual void FillRectangle(GraphicsCache cache, Rectangle rect) {
-			cache.Paint.FillRectangle(cache.Graphics, BackBrush, rect);
+			cache.Paint.FillRectangle(cache.Graphics, (backBrush != null) ? backBrush : cache.GetSolidBrush(this.BackColor), rect);
 		}
 		
 		public virtual Brush GetBackBrush(GraphicsCache cache, Rectangle rect) { 
-			return BackBrush;
+			return (backBrush == null && cache != null) ? cache.GetSolidBrush(this.BackColor) : BackBrush;
 		}
 
 		public void BeginUpdate() { this.lockUpdate ++; }
@@ -357,15 +357,30 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils {
 		public override string ToString() { return this.StyleName; }
 
 		public virtual void DrawRectangle(Graphics g, Rectangle r) {
-			Paint.XPaint.Graphics.DrawRectangle(g, BackPen, r);
+			Pen pen = BackPen;
+			try {
+				Paint.XPaint.Graphics.DrawRectangle(g, pen, r);
+			} finally {
+				if(pen != backPen) pen.Dispose();
+			}
 		}
 
 		public virtual void FillRectangle(Graphics g, Rectangle r) {
-			Paint.XPaint.Graphics.FillRectangle(g, BackBrush, r);
+			Brush brush = BackBrush;
+			try {
+				Paint.XPaint.Graphics.FillRectangle(g, brush, r);
+			} finally {
+				if(brush != backBrush) brush.Dispose();
+			}
 		}
 
 		public virtual void DrawString(Graphics g, string s, Rectangle r, StringFormat strFormat) {
-			DrawString(g, s, r, this.Font, this.ForeBrush, strFormat);
+			Brush brush = this.ForeBrush;
+			try {
+				DrawString(g, s, r, this.Font, brush, strFormat);
+			} finally {
+				if(brush != foreBrush) brush.Dispose();
+			}
 		}
 
 		public virtual void DrawString(Graphics g, string s, Rectangle r, Font font, Brush foreBrush, StringFormat strFormat) {
@@ -400,7 +415,12 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils {
 		}
 		
 		public virtual void DrawString(Graphics g, string s, Rectangle r) {
-			DrawString(g, s, r, this.ForeBrush);
+			Brush brush = this.ForeBrush;
+			try {
+				DrawString(g, s, r, brush);
+			} finally {
+				if(brush != foreBrush) brush.Dispose();
+			}
 		}
 
 		public virtual SizeF CalcTextSize(Graphics g, string s, int width) {
@@ -508,9 +528,12 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils {
 			get { return cache;	}
 			set {
 				if(Cache == value) return;
+				bool created = resCounter != 0;
+				if(created) InternalReleaseResources();
 				cache = value;
 				if(Cache != null) CreateResources();
 				else ReleaseCacheResources();
+				if(created && resCounter != 0) InternalCreateResources();
 			}
 		}
 

@@ -133,9 +133,10 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils {
 		public bool IsGradientBack { get { return BackColor2 != Color.Empty; } }
 		
 		public override void FillRectangle(Graphics g, Rectangle r) {
+			if(!IsGradientBack) { base.FillRectangle(g, r); return; }
 			Brush brush = GetBackBrush(null, r);
 			XPaint.Graphics.FillRectangle(g, brush, r);
-			if(IsGradientBack) brush.Dispose();
+			brush.Dispose();
 		}
 		public override void FillRectangle(GraphicsCache cache, Rectangle rect) {
 			cache.Paint.FillRectangle(cache.Graphics, GetBackBrush(cache, rect), rect);
