@@ -120,8 +120,13 @@ namespace DevExpress.Web.ASPxDataControls {
 		protected internal override System.Globalization.CultureInfo GetCurrentCulture() {
 			if (UseClientLocale && !DesignTime && GetRequest() != null) {
 				string[] userLanguages = GetRequest().UserLanguages;
-				if (userLanguages != null && userLanguages.Length > 0)
-					return System.Globalization.CultureInfo.CreateSpecificCulture(userLanguages[0]);
+				if (userLanguages != null && userLanguages.Length > 0) {
+					string language = userLanguages[0].Split(';')[0].Trim();
+					try {
+						return System.Globalization.CultureInfo.CreateSpecificCulture(language);
+					} catch (System.ArgumentException) {
+					}
+				}
 			}
 			return base.GetCurrentCulture();
 		}
