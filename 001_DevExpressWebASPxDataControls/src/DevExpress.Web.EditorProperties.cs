@@ -208,7 +208,7 @@ namespace DevExpress.Web.ASPxDataControls {
             return new EditorPropertiesTypeDescriptorContext(context, container);
         }
         internal IContainer GetEditorContainer() {
-            if(editor.Site != null) return editor.Site.Container;
+            if(editor != null && editor.Site != null) return editor.Site.Container;
             return null;
         }
 
