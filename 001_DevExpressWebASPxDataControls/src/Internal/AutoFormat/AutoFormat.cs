@@ -40,11 +40,16 @@ namespace DevExpress.Web.ASPxDataControls.Internal.AutoFormat {
 		public virtual void ParseXMLResource(Assembly assembly, string resourceName) {
 			Stream stream = assembly.GetManifestResourceStream(resourceName);
 			if(stream == null) return;
-			SkinReader skinReader = new SkinReader(stream);
-			string skinName;
-			string idStr = "";
-			while((skinName = skinReader.FindNextElement(ref idStr, "")) != "")
-				AddControlAutoFormat(assembly, skinName, idStr, resourceName); 
+			try {
+				SkinReader skinReader = new SkinReader(stream);
+				string skinName;
+				string idStr = "";
+				while((skinName = skinReader.FindNextElement(ref idStr, "")) != "")
+					AddControlAutoFormat(assembly, skinName, idStr, resourceName); 
+			}
+			finally {
+				stream.Close();
+			}
 		}
 		void AddControlAutoFormat(Assembly assembly,  string controlName, string idName, string resourceName) {
 			ControlAutoFormat controlAutoFormat = GetControlAutoFormat(controlName);
@@ -91,6 +96,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal.AutoFormat {
 		}
 		public Stream GetLookAndFeelControllerAutoFormatStream(string autoFormatName) {
 			AutoFormat autoFormat = GetAutoFormat(autoFormatName);
+			if(autoFormat == null) return null;
 			return autoFormat.GetLookAndFeelControllerAutoFormatStream();
 		}
 		public int IndexOf(string autoFormatName) {
