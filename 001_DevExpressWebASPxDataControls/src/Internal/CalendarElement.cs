@@ -146,8 +146,8 @@ namespace DevExpress.Web.ASPxDataControls.Internal
 			if(!color.IsEmpty)
 				writer.AddStyleAttribute(HtmlTextWriterStyle.BackgroundColor, System.Drawing.ColorTranslator.ToHtml(color));
 			writer.RenderBeginTag(HtmlTextWriterTag.Td);
-			writer.AddAttribute(HtmlTextWriterAttribute.Height, Height.ToString());
-			writer.AddAttribute(HtmlTextWriterAttribute.Width, Height.ToString());
+			writer.AddAttribute(HtmlTextWriterAttribute.Height, height.ToString());
+			writer.AddAttribute(HtmlTextWriterAttribute.Width, height.ToString());
 			writer.AddAttribute("src", GetImageFullName("1x1.gif", "1x1.gif", false));
 			writer.RenderBeginTag(HtmlTextWriterTag.Img);
 			writer.RenderEndTag();
