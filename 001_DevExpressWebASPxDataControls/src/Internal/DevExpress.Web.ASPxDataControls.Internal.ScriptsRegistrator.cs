@@ -172,12 +172,12 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 			RegisterLookAndFeelLabelScript(page, path);
 		}
 		public static void RegisterLookAndFeelButtonScripts(Page page, string path) {
-			// The single style file is registered here without its utils chain; on an empty page
-			// the order comes out as Unit, Collection, Style, PageInfo, Utils, LookAndFeelStyle,
+			// The style file is registered with its utils chain; on an empty page the order comes
+			// out as Unit, Collection, PageInfo, Utils, Style, LookAndFeelStyle,
 			// LookAndFeelButton.
 			RegisterUnitScripts(page, path);
 			RegisterCollectionScripts(page, path);
-			RegisterStyleScript(page, path);
+			RegisterStyleScripts(page, path);
 			RegisterLookAndFeelStyleScripts(page, path);
 			RegisterLookAndFeelButtonScript(page, path);
 		}
