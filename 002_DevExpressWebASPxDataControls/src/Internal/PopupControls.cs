@@ -406,8 +406,8 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 			return resultStyle;
 		}
 		protected virtual void RenderTextPadding(HtmlTextWriterEx writer) {
-			writer.AddStyleAttribute("padding-left", TextPadding.ToString());
-			writer.AddStyleAttribute("padding-right", TextPadding.ToString());
+			writer.AddStyleAttribute("padding-left", Unit.Pixel(TextPadding).ToString());
+			writer.AddStyleAttribute("padding-right", Unit.Pixel(TextPadding).ToString());
 		}
 		#region Overrides
 		protected override void Render(HtmlTextWriterEx writer) {
