@@ -13,8 +13,8 @@ namespace DevExpress.Web.ASPxDataControls {
         public int Count { get { return keys.Count; } }
 
         public void Add(string key, string value) {
-            keys.Add(key);
             values.Add(key, value);
+            keys.Add(key);
         }
 
         public int IndexOf(string key) {
@@ -26,6 +26,7 @@ namespace DevExpress.Web.ASPxDataControls {
         }
 
         System.Collections.IEnumerator IEnumerable.GetEnumerator() {
+            enumeratorIndex = (-1);
             return this;
         }
 

@@ -21,13 +21,14 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
         }
 
         public void Add(string key, string value) {
-            keys.Add(key);
             values.Add(key, value);
+            keys.Add(key);
         }
 
         #region IEnumerator Members
 
         IEnumerator IEnumerable.GetEnumerator() {
+            enumeratorIndex = -1;
             return (IEnumerator)this;
         }
 
