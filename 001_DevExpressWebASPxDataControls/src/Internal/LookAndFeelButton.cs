@@ -262,7 +262,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 		protected Unit GetControlWidth() {
 			if(renderStyle == LookAndFeelButtonRenderStyle.TdWithMargin) {
 				if(!Width.IsEmpty && Width.Type == UnitType.Pixel && Margin > 0) {
-					double pixelWidth = Width.Value - 2 * Margin;
+					double pixelWidth = Width.Value - MarginLeft - MarginRight;
 					if(pixelWidth < 0)
 						pixelWidth = 0;
 					return new Unit(pixelWidth, UnitType.Pixel);
@@ -274,7 +274,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 			if(renderStyle == LookAndFeelButtonRenderStyle.TdWithMargin) {
 				if(!Height.IsEmpty && 
 					Height.Type == UnitType.Pixel && (MarginTop > 0 || MarginBottom > 0)) {
-					double pixelControlHeight = Height.Value - 2 * Margin;
+					double pixelControlHeight = Height.Value - MarginTop - MarginBottom;
 					if(pixelControlHeight < 0)
 						pixelControlHeight = 0;
 					return new Unit(pixelControlHeight, UnitType.Pixel);
