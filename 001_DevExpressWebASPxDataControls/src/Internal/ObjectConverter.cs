@@ -20,9 +20,17 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 				string[] ss = ((string)value).Trim().Split(new char[] { ':' }, 2);
 				if (ss.Length != 2) return null;
 				System.Type propertyType = System.Type.GetType(ss[0]); 
+				if (propertyType == null) propertyType = ResolveType(ss[0]);
 				return TypeDescriptor.GetConverter(propertyType).ConvertFrom(context, culture, ss[1]);
 			}
 			else return base.ConvertFrom (context, culture, value);
+		}
+		private static System.Type ResolveType(string typeName) {
+			foreach (System.Reflection.Assembly asm in AppDomain.CurrentDomain.GetAssemblies()) {
+				System.Type t = asm.GetType(typeName);
+				if (t != null) return t;
+			}
+			return null;
 		}
 		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, System.Type destinationType) {
 			if (destinationType == typeof(string)) {
