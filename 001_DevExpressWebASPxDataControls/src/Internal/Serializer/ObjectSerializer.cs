@@ -151,6 +151,9 @@ namespace DevExpress.Web.ASPxDataControls.Internal.Serializer {
             Restore(reader); 
             return Obj;
         }
+        protected override void SaveCore(SkinWriter writer, string id) {
+            SaveCore(writer);
+        }
         protected override void SaveCore(SkinWriter writer) {            
             writer.WriteStartObjectRoot(Obj.GetType().FullName, "", "", "");
             writer.WriteString(SerializerHelper.GetStringByValue(Obj));
