@@ -59,7 +59,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal.Serializer {
             if(attr == null)
                 return false;
             if(attr.Value == null) {
-                if(propertyValue != null)
+                if(val != null)
                     return false;
                 return true;
             }
@@ -152,7 +152,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal.Serializer {
             return GetPropertyArray().Length == 0;
         }
         public override void RestoreDefaultCore() {
-            Array defaultValue = CreateNewArray(GetElementType(), 0);
+            Array defaultValue = Array.CreateInstance(GetElementType(), 0);
             SerializerHelper.SetPropertyValue(PropertyDescriptor, Obj, defaultValue);
         }
 
@@ -177,7 +177,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal.Serializer {
                 object item = GetValueByString(strItem, PropertyDescriptor.PropertyType.GetElementType());
                 items.Add(item);
             }
-            Array res = CreateNewArray(GetElementType(), items.Count);
+            Array res = Array.CreateInstance(GetElementType(), items.Count);
             items.ToArray(GetElementType()).CopyTo(res, 0);
             return res;
         }
