@@ -453,7 +453,7 @@ namespace DevExpress.Web.ASPxDataControls
 		/// Raises the change notifications.
 		/// </summary>
 		protected void OnChange() {
-			if(this.lookAndFeel != null) {
+			if(this.updateLock == 0 && this.lookAndFeel != null) {
 				lookAndFeel.OnChanged();;
 			}
 		}
