@@ -447,6 +447,10 @@ namespace DevExpress.Web.ASPxDataControls {
 				(ForeColor == style.ForeColor) && (EndEllipsis == style.EndEllipsis) &&
 				(FixedWidth == style.FixedWidth) && (FixedHeight == style.FixedHeight) &&
 				(HorizontalAlign == style.HorizontalAlign) && (VerticalAlign == style.VerticalAlign) &&
+				(Font.Bold == style.Font.Bold) && (Font.Italic == style.Font.Italic) &&
+				(Font.Overline == style.Font.Overline) && (Font.Strikeout == style.Font.Strikeout) &&
+				(Font.Underline == style.Font.Underline) && (Font.Size == style.Font.Size) &&
+				(string.Join(",", Font.Names) == string.Join(",", style.Font.Names)) &&
 				(Wrap == style.Wrap);
 		}
 		public override void CopyFrom(Style s) {
