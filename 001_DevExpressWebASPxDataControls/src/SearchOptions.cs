@@ -123,7 +123,7 @@ namespace DevExpress.Web.ASPxDataControls
 				this.SetBooleanProperty("KeepSearching", true, searchOptions.KeepSearching);
 				this.SetBooleanProperty("CycleSearching", true, searchOptions.CycleSearching);
 				this.SetBooleanProperty("IgnoreCase", true, searchOptions.IgnoreCase);
-				this.SetBooleanProperty("IncrementalSearch", true, searchOptions.IncrementalSearch);
+				this.SetBooleanProperty("IncrementalSearch", false, searchOptions.IncrementalSearch);
                 this.SetEnumProperty("PartialSearch", PartialSearchMode.BeginsWith, searchOptions.PartialSearch);
 				this.OptionChanged();
 			}
