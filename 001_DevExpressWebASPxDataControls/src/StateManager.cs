@@ -124,7 +124,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		
 		protected override void LoadViewState(object savedState) {
 			base.LoadViewState(savedState);
-			events = (Hashtable)ViewState["events"];
+			events = (Hashtable)ViewState["events"] ?? events;
 		}
 		protected override object SaveViewState() {
 			ViewState["events"] = events;
