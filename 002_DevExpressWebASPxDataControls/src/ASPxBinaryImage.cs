@@ -68,7 +68,9 @@ namespace DevExpress.Web.ASPxDataControls {
 					string key = page.Request.QueryString[RenderID];
 					if(key != null && key.StartsWith(GetCachedValueKeyPrefix(page), StringComparison.Ordinal)) {
 						page.Response.ContentType = contentTypeString[(int)EditorProperties.ContentType];
-						page.Response.BinaryWrite((byte[])page.Application[key]);
+						byte[] data = page.Application[key] as byte[];
+						if(data != null)
+							page.Response.BinaryWrite(data);
 						if(key == GetCachedValueKey())
 							page.Application.Remove(key);
 						page.Response.End();
@@ -81,7 +83,7 @@ namespace DevExpress.Web.ASPxDataControls {
 			base.PreRenderInternal(editMode, isPattern);
 			Page page = GetPage();
 			if(page != null) {
-				page.Application.Add(GetCachedValueKey(), Content);
+				page.Application[GetCachedValueKey()] = Content;
 			}
 		}
 
@@ -93,7 +95,7 @@ namespace DevExpress.Web.ASPxDataControls {
 			if(!DesignTime && page != null && Parent != null) {
 				string path = page.Request.Url.AbsoluteUri;
 				string separator = path.IndexOf("?") > -1 ? "&" : "?";
-				return path + separator + RenderID + "=" + GetCachedValueKey();
+				return path + separator + RenderID + "=" + System.Web.HttpUtility.UrlEncode(GetCachedValueKey());
 			}
 			return base.GetImageURL();
 		}
