@@ -1449,26 +1449,26 @@ namespace DevExpress.Web.ASPxDataControls {
 		public void MoveFirst() {
 			CheckDataBound();
 			if(CheckBrowseMode())
-				if(Count > 0 && FocusedRow != rows[0])
-					FocusedRow = rows[0];
+				if(Count > 0 && FocusedRow != this[0])
+					FocusedRow = this[0];
 		}
 		public void MovePrev() {
 			CheckDataBound();
 			if(CheckBrowseMode())
-				if(Count > 0 && FocusedRow != rows[0])
+				if(Count > 0 && FocusedRow != this[0])
 					FocusedRow = GetPrevRow();
 		}
 		public void MoveNext() {
 			CheckDataBound();
 			if(CheckBrowseMode())
-				if(Count > 0 && FocusedRow != rows[Count - 1])
+				if(Count > 0 && FocusedRow != this[Count - 1])
 					FocusedRow = GetNextRow();
 		}
 		public void MoveLast() {
 			CheckDataBound();
 			if(CheckBrowseMode())
-				if(Count > 0 && FocusedRow != rows[Count - 1])
-					FocusedRow = rows[Count - 1];
+				if(Count > 0 && FocusedRow != this[Count - 1])
+					FocusedRow = this[Count - 1];
 		}
 		private bool CheckBrowseMode() {
 			if(DataMode != DataMode.Browse) {
@@ -1717,7 +1717,7 @@ namespace DevExpress.Web.ASPxDataControls {
 				Bound = false;
 		}
 		public void NewRow(DataControllerRow beforeRow, bool append) {
-			if(!ReadOnly && AllowEdit) {
+			if(!ReadOnly && (append ? AllowAppend : AllowInsert)) {
 				CheckDataBound();
 				CheckKeyField();
 				if(CheckBrowseMode()) {

@@ -1109,6 +1109,8 @@ namespace DevExpress.Web.ASPxDataControls {
 		private void CheckColumnDataFields()
 		{
 			PropertyDescriptorCollection propDescsCollection = GeneratePropertyDescriptorCollection();
+			if(propDescsCollection == null)
+				return;
 			foreach(DataControllerColumn column in Columns)
 				if(propDescsCollection.Find(column.DataField, true) != null)
 					AssignColumnProperties(column);
@@ -1409,7 +1411,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		private void CleanupCachedValues(DataControllerColumn column)
 		{
 			// remove previous column cached values
-			for(int i = 0; i < GetPage().Application.Count; i++)
+			for(int i = GetPage().Application.Count - 1; i >= 0; i--)
 			{
 				string key = GetPage().Application.Keys[i];
 				if(key.IndexOf(GetCachedValueKeyPrefix(column)) > -1)
@@ -1596,7 +1598,7 @@ namespace DevExpress.Web.ASPxDataControls {
 				if(ClientSideModeOptions.PostBackOnEnteringEditMode) sb.Append(localVarName + ".postBackOnEnteringEditMode=true;\n");
 				if(ClientSideModeOptions.PostBackOnPostingDataChanges) sb.Append(localVarName + ".postBackOnPostingDataChanges=true;\n");
 				if(DataMode != DataMode.Browse) sb.Append(localVarName + ".SetDataModeInternal(\"" + DataMode.ToString() + "\");\n");
-				if(StatusText != "Ok") sb.Append(localVarName + ".statusText=\"" + StatusText + "\";\n");
+				if(StatusText != "Ok") sb.Append(localVarName + ".statusText=\"" + EscapeScriptString(StatusText) + "\";\n");
 				CreateAddRecordsScript(sb, localVarName);
 				sb.Append(ClientSideEvents.GetStartupScript(localVarName));
 				sb.Append(localVarName + ".SetFocusedIndexInternal(" + GetScriptFocusedIndex().ToString() + ");\n");
@@ -2211,27 +2213,27 @@ namespace DevExpress.Web.ASPxDataControls {
 		public void MoveFirst()
 		{
 			CheckDataBound();
-			if(CheckBrowseMode() && Count > 0 && FocusedRow != rows[0])
-				FocusedRow = rows[0];
+			if(CheckBrowseMode() && Count > 0 && FocusedRow != this[0])
+				FocusedRow = this[0];
 		}
 		public void MovePrev()
 		{
 			CheckDataBound();
-			if(CheckBrowseMode() && Count > 0 && FocusedRow != rows[0])
+			if(CheckBrowseMode() && Count > 0 && FocusedRow != this[0])
 				FocusedRow = GetPrevRow();
 		}
 		public void MoveNext()
 		{
 			CheckDataBound();
 			// check browse mode to in order to not loose inserted or modified row with row index incrementing
-			if(CheckBrowseMode() && Count > 0 && FocusedRow != rows[Count - 1])
+			if(CheckBrowseMode() && Count > 0 && FocusedRow != this[Count - 1])
 				FocusedRow = GetNextRow();
 		}
 		public void MoveLast()
 		{
 			CheckDataBound();
-			if(CheckBrowseMode() && Count > 0 && FocusedRow != rows[Count - 1])
-				FocusedRow = rows[Count - 1];
+			if(CheckBrowseMode() && Count > 0 && FocusedRow != this[Count - 1])
+				FocusedRow = this[Count - 1];
 		}
 		protected internal void OnColumnInsert(DataControllerColumn column)
 		{
@@ -2553,7 +2555,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 		public void NewRow(DataControllerRow beforeRow, bool append)
 		{
-			if(!ReadOnly && AllowEdit)
+			if(!ReadOnly && (append ? AllowAppend : AllowInsert))
 			{
 				CheckDataBound();
 				CheckKeyField();

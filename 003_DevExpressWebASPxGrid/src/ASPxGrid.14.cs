@@ -270,7 +270,7 @@ namespace DevExpress.Web.ASPxGrid {
 					if(PageIndexButtonCount != 10)
 						sb.Append(localVarName + ".pageIndexButtonCount=" + PageIndexButtonCount.ToString() + ";\n");
 					if(StatusText != DefaultStatusText)
-						sb.Append(localVarName + ".statusText=\"" + StatusText + "\";\n");
+						sb.Append(localVarName + ".statusText=\"" + EncodeScriptString(StatusText) + "\";\n");
 					if(FirstVisibleRow != null) {
 						if(!Utils.IsInsertMode(DataMode) || FirstVisibleRow != FocusedRow || !IsServerSideMode())
 							sb.Append(localVarName + ".firstVisibleRowId=\"" + CreateRowID(FirstVisibleRow, "JS") + "\";\n");

@@ -226,7 +226,7 @@ namespace DevExpress.Web.ASPxGrid {
 
 					if (PageIndexButtonCount != 10)
 						sb.Append(localVarName + ".pageIndexButtonCount=" + PageIndexButtonCount + ";\n");
-					if (StatusText != "Ok") sb.Append(localVarName + ".statusText=\"" + StatusText + "\";\n");
+					if (StatusText != "Ok") sb.Append(localVarName + ".statusText=\"" + System.Web.HttpUtility.JavaScriptStringEncode(StatusText) + "\";\n");
 					if (FirstVisibleRow != null) 
 						if (!Utils.IsInsertMode(DataMode) || FirstVisibleRow != FocusedRow)
 							sb.Append(localVarName + ".firstVisibleRowId=\"" + FirstVisibleRow.RowID + "\";\n");
