@@ -458,15 +458,17 @@ namespace DevExpress.Web.ASPxDataControls {
 			if(!ConfirmDelete)
 				stBuilder.Append(localVarName + ".confirmDelete = false;\n");
 			else if(ConfirmDeleteMessage != DefaultConfirmDeleteMessage)
-				stBuilder.Append(localVarName + ".confirmDeleteMessage=\"" + ConfirmDeleteMessage + "\";\n");
+				stBuilder.Append(localVarName + ".confirmDeleteMessage=\"" + EscapeScriptString(ConfirmDeleteMessage) + "\";\n");
 			if(this.IsClientSideMode() && Navigatable.CanIncrementalSearch())
 				stBuilder.Append(localVarName + ".incrementalSearch = true;\n");
 			if(IsClientSideRender()) {
 				stBuilder.Append(localVarName + ".AddItems([");
+				bool firstItem = true;
 				for(int i = 0; i < BarItems.Count; i++) {
 					if(BarItems[i].GetVisible()) {
+						if(!firstItem) stBuilder.Append(",");
+						firstItem = false;
 						BarItems[i].GetCreateItemStartupScript(stBuilder, localVarName);
-						if(i < BarItems.Count - 1) stBuilder.Append(",");
 					}
 				}
 				stBuilder.Append("]);\n");				
@@ -644,7 +646,7 @@ namespace DevExpress.Web.ASPxDataControls {
 			if(result) {
 				UnitType destType = Width.Type;
 				for(int i = 0; i < BarItems.Count; i++) {
-					if(BarItems[i].GetVisible() && BarItems[i].GetWidth().IsEmpty) {
+					if(BarItems[i].GetVisible() && !BarItems[i].GetWidth().IsEmpty) {
 						if(BarItems[i].GetWidth().Type != UnitType.Percentage && BarItems[i].GetWidth().Type != destType) {
 							result = false;
 						    break;

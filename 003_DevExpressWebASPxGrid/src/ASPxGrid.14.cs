@@ -67,7 +67,7 @@ namespace DevExpress.Web.ASPxGrid {
 				if(!BehaviorOptions.ConfirmDelete)
 					sb.Append(localVarName + ".confirmDelete=false;\n");
 				else if(ConfirmDeleteMessage != DefaultConfirmDeleteMessage)
-					sb.Append(localVarName + ".confirmDeleteMessage=\"" + ConfirmDeleteMessage + "\";\n");
+					sb.Append(localVarName + ".confirmDeleteMessage=\"" + EncodeScriptString(ConfirmDeleteMessage) + "\";\n");
 				if(!Enabled)
 					sb.Append(localVarName + ".enabled=false;\n");
 				if(!EnableKeyboardProcessing)

@@ -51,7 +51,7 @@ namespace DevExpress.Web.ASPxGrid {
 					sb.Append(localVarName + ".confirmDelete=false;\n");
 				else {
 					if (ConfirmDeleteMessage != confirmDeleteMessage)
-						sb.Append(localVarName + ".confirmDeleteMessage=\"" + ConfirmDeleteMessage + "\";\n");
+						sb.Append(localVarName + ".confirmDeleteMessage=\"" + System.Web.HttpUtility.JavaScriptStringEncode(ConfirmDeleteMessage) + "\";\n");
 				}
 				if (!Enabled) sb.Append(localVarName + ".enabled=false;\n");
 				if (DataMode != DataMode.RunTime && !IsClientSideMode())
