@@ -178,7 +178,7 @@ namespace DevExpress.Web.ASPxDataControls
                     writer.AddAttribute(HtmlTextWriterAttribute.Title, this.ToolTip);
                 }
                 writer.RenderBeginTag(HtmlTextWriterTag.Textarea);
-                writer.Write(this.DisplayEditText);
+                writer.Write(System.Web.HttpUtility.HtmlEncode(this.DisplayEditText));
                 writer.RenderEndTag();
             }
         }
