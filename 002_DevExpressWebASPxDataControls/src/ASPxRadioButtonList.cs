@@ -177,9 +177,7 @@ namespace DevExpress.Web.ASPxDataControls {
 			}
 			else if(HasUnboundItem()) {
 				writer.RenderBeginTag(HtmlTextWriterTag.Tr);
-				writer.RenderBeginTag(HtmlTextWriterTag.Td);
 				RenderItem(writer, "-1", UnboundText, "", false);
-				writer.RenderEndTag();
 				writer.RenderEndTag();
 			}
 			writer.RenderEndTag();
