@@ -455,7 +455,7 @@ namespace DevExpress.Web.ASPxDataControls
 					offset = Utils.ParseDecimal(Utils.PrepareValueToConvert(eventArgs[1], typeof(decimal), GetCurrentCulture()), GetCurrentCulture());
 					SpinEditButtonClickEventArgs e1 = new SpinEditButtonClickEventArgs("ButtonClick", offset);
 					OnButtonClick(ref e1);
-					Number += e1.Offset;
+					Number = IsValueNull() ? e1.Offset : Number + e1.Offset;
 					OnNumberChanged(new ExtendedEventArgs("NumberChanged"));
 					break;
 			}

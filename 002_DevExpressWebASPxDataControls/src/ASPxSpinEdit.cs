@@ -412,7 +412,7 @@ namespace DevExpress.Web.ASPxDataControls {
 					decimal offset = Utils.ParseDecimal(Utils.PrepareValueToConvert(eventInfo[1], typeof(decimal), GetCurrentCulture()), GetCurrentCulture());
 					SpinEditButtonClickEventArgs e = new SpinEditButtonClickEventArgs ("ButtonClick", offset);
 					OnButtonClick(ref e);
-					Number += e.Offset;
+					Number = IsValueNull() ? e.Offset : Number + e.Offset;
 					OnNumberChanged(new ExtendedEventArgs("NumberChanged"));
 					break;
 			}
