@@ -165,8 +165,12 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 
 		protected internal override System.Globalization.CultureInfo GetCurrentCulture() {
-			if(UseClientLocale && !DesignTime && GetRequest() != null)
-				return System.Globalization.CultureInfo.CreateSpecificCulture(GetRequest().UserLanguages[0]);
+			if(UseClientLocale && !DesignTime && GetRequest() != null && GetRequest().UserLanguages != null && GetRequest().UserLanguages.Length > 0) {
+				try {
+					return System.Globalization.CultureInfo.CreateSpecificCulture(GetRequest().UserLanguages[0].Split(';')[0].Trim());
+				} catch(System.ArgumentException) {
+				}
+			}
 			return base.GetCurrentCulture();
 		}
 
