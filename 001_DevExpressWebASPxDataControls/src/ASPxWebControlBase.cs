@@ -143,7 +143,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 
 		public void LoadLayout(string fileName) {
-			System.IO.FileStream stream = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
+			System.IO.FileStream stream = new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 			try {
 				LoadLayout(stream);
 				stream.Flush();

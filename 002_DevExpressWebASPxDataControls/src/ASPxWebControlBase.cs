@@ -62,7 +62,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 
 		public void LoadLayout(string fileName) {
-			FileStream stream = new FileStream(fileName, FileMode.Open);
+			FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 			try {
 				LoadLayout(stream);
 				stream.Flush();
