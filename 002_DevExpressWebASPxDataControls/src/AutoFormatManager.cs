@@ -66,7 +66,7 @@ namespace DevExpress.Web.ASPxDataControls
 
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			return this;
+			return new AutoFormatManager();
 
 		}
 
