@@ -338,7 +338,7 @@ namespace DevExpress.Web.ASPxDataControls {
 					editor.Text = DisplayEditText;
 					editor.ToolTip = ToolTip;
 					editor.PrepareControlHierarchy();
-					for (int i = 0; i < EditorProperties.Buttons.Count; i++) {
+					for (int i = 0; i < EditorProperties.Buttons.Count && i < buttons.Count; i++) {
 						LookAndFeelButton button = (LookAndFeelButton)buttons[i];
 						button.RenderID = RenderID + "Button" + i.ToString();
 						button.RegisterID = RenderID + "Btn";

@@ -310,7 +310,7 @@ namespace DevExpress.Web.ASPxDataControls {
             editor.ToolTip = ToolTip;
             editor.PrepareControlHierarchy();
 
-            for(int i = 0; i < EditorProperties.Buttons.Count; i ++) {
+            for(int i = 0; i < EditorProperties.Buttons.Count && i < buttons.Count; i ++) {
                 LookAndFeelButton button = (LookAndFeelButton)buttons[i];
                 button.RenderID = RenderID + "Button" + i.ToString();
                 button.RegisterID = RenderID + "Btn";
