@@ -436,6 +436,7 @@ namespace DevExpress.Web.ASPxDataControls {
 				NextYearImageUrl = properties.NextYearImageUrl;
 				PrevYearText = properties.PrevYearText;
 				PrevYearImageUrl = properties.PrevYearImageUrl;
+				SeparatorColor = properties.SeparatorColor;
 
 				HeaderHeight = properties.HeaderHeight;
 				FooterHeight = properties.FooterHeight;
