@@ -315,12 +315,12 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 
 		public override object ConvertTo(ITypeDescriptorContext context, 
 			System.Globalization.CultureInfo culture, object value, Type destinationType) {
-			if(destinationType == value.GetType())
+			if(value != null && destinationType == value.GetType())
 				return value;
 
 			if(destinationType == typeof(string)) {
 				ClientSideEventHandler events = value as ClientSideEventHandler;
-				return events.ClientFunction;
+				return events != null ? events.ClientFunction : string.Empty;
 			}
 
 			return base.ConvertTo(context, culture, value, destinationType);
