@@ -490,6 +490,7 @@ namespace DevExpress.Web.ASPxDataControls.Design {
     public class ASPxHyperLinkNavigateURLFieldConverter : ASPxDataControlDataFieldConverter {
         protected override ASPxWebDataControl GetWebDataControl(ITypeDescriptorContext context) {
             EditorProperties properties = context.Instance as EditorProperties;
+            if(properties == null) return base.GetWebDataControl(context);
             return properties.Editor;
         }
         protected override System.Web.UI.Control GetFieldNameProvider(ITypeDescriptorContext context) {

@@ -767,6 +767,7 @@ using DevExpress.Web.ASPxEditors;
 	public class ASPxHyperLinkNavigateURLFieldConverter : ASPxDataControlDataFieldConverter{
 		protected override ASPxWebDataControl GetWebDataControl(ITypeDescriptorContext context) {
 			EditorProperties editorProperties = context.Instance as EditorProperties;
+			if (editorProperties == null) return base.GetWebDataControl(context);
 			return editorProperties.Editor;
 		}
 		protected override Control GetFieldNameProvider(ITypeDescriptorContext context) {
