@@ -209,9 +209,9 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 
 		public static bool IsFileSystemProject(string fullPath)
 		{
-            // Case-sensitive prefix test. The empty name returned when no project is found counts
+            // Case-insensitive prefix test for web schemes. The empty name returned when no project is found counts
             // as file system, so IsLocalProject returns true.
-            return !fullPath.StartsWith("http://");
+            return !(fullPath.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || fullPath.StartsWith("https://", StringComparison.OrdinalIgnoreCase));
 		}
 		
 		public static bool IsLocalProject(ISite site)
