@@ -108,6 +108,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 			sf.Alignment = hAlign;
 			if(enabled) Canvas.DrawString(text, font, brush, rect, sf);
 			else ControlPaint.DrawStringDisabled(Canvas, text, font, SystemColors.Control, rect, sf);
+			sf.Dispose();
 		}
 		protected void DrawFilledRectangle(Rectangle rect, Pen pen, Brush brush) {
 			if(rect.Width <= 0 || rect.Height <= 0) return;
