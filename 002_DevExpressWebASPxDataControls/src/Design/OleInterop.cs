@@ -53,6 +53,8 @@ namespace DevExpress.Web.ASPxDataControls.Design {
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: MarshalAs(UnmanagedType.I4)]
         int InitFromData([In] [MarshalAs(UnmanagedType.Interface)] object pDataObject, [In] [MarshalAs(UnmanagedType.Bool)] bool fCreation, [In] [MarshalAs(UnmanagedType.U4)] int dwReserved);
+        [MethodImpl(MethodImplOptions.PreserveSig)]
+        [return: MarshalAs(UnmanagedType.I4)]
         int GetClipboardData([In] [MarshalAs(UnmanagedType.U4)] int dwReserved, out object data);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: MarshalAs(UnmanagedType.I4)]
