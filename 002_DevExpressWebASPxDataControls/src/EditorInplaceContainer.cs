@@ -233,7 +233,7 @@ namespace DevExpress.Web.ASPxDataControls {
 				bool raiseValueChangedEvent = true;
 				UpdateEditValue(editor, ref raiseValueChangedEvent);
 				editValueGotten = true;
-				if(raiseValueChangedEvent && UseEditValue())
+				if(raiseValueChangedEvent && UseEditValue() && editor != null)
 					editor.RaiseEditValueChangedEvent();
 			}
 			return EditValueInternal;
