@@ -177,8 +177,8 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 			if(!color.IsEmpty)
 				writer.AddStyleAttribute(HtmlTextWriterStyle.BackgroundColor, ColorTranslator.ToHtml(color));
 			writer.RenderBeginTag(HtmlTextWriterTag.Td);
-			writer.AddAttribute(HtmlTextWriterAttribute.Height, Height.ToString());
-			writer.AddAttribute(HtmlTextWriterAttribute.Width, Height.ToString());
+			writer.AddAttribute(HtmlTextWriterAttribute.Height, height.ToString());
+			writer.AddAttribute(HtmlTextWriterAttribute.Width, height.ToString());
 			writer.AddAttribute(HtmlTextWriterAttribute.Src, GetImageFullName("1x1.gif", "1x1.gif", false));
 			writer.RenderBeginTag(HtmlTextWriterTag.Img);
 			writer.RenderEndTag();
