@@ -52,14 +52,16 @@ namespace DevExpress.Web.ASPxDataControls.Internal.AutoFormat
         }
 		public virtual void ParseXMLResource(Assembly assembly, string resourceName)
 		{
-			Stream skinStream = assembly.GetManifestResourceStream(resourceName);
-			if (skinStream == null) return;
-			SkinReader skinReader = new SkinReader(skinStream);
-			string controlName;
-			string idName = "";
-			while((controlName = skinReader.FindNextElement(ref idName, "")) != "")
+			using (Stream skinStream = assembly.GetManifestResourceStream(resourceName))
 			{
-				AddControlAutoFormat(assembly, controlName, idName, resourceName);
+				if (skinStream == null) return;
+				SkinReader skinReader = new SkinReader(skinStream);
+				string controlName;
+				string idName = "";
+				while((controlName = skinReader.FindNextElement(ref idName, "")) != "")
+				{
+					AddControlAutoFormat(assembly, controlName, idName, resourceName);
+				}
 			}
 		}
 		void AddControlAutoFormat(Assembly assembly, string controlName, string idName, string resourceName)
