@@ -36,6 +36,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal.AutoFormat
 		public Stream GetLookAndFeelControllerAutoFormatStream(string autoFormatName)
 		{
 			AutoFormat autoFormat = GetAutoFormat(autoFormatName);
+			if (autoFormat == null) return null;
 			return autoFormat.GetLookAndFeelControllerAutoFormatStream();
 		}
 		public int IndexOf(string autoFormatName)
