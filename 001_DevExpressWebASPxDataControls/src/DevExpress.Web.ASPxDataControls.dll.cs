@@ -80,7 +80,8 @@ namespace DevExpress.Web.ASPxDataControls {
 				LoadAutoFormatDifferences(manager, "Default", true);
 				System.IO.Stream stream = manager.GetLookAndFeelControllerAutoFormatStream(autoFormatName);
 				if (stream != null)
-					serializer.RestoreProperty(lookAndFeelOwner, "LookAndFeel", stream);
+					using (stream)
+						serializer.RestoreProperty(lookAndFeelOwner, "LookAndFeel", stream);
 				LoadAutoFormatDifferences(manager, autoFormatName, false);
 			} finally {
 				EndPropertyChanged();

@@ -116,7 +116,8 @@ namespace DevExpress.Web.ASPxDataControls {
 				LoadAutoFormatDifferences(manager, "Default", true);
 				Stream lafStream = manager.GetLookAndFeelControllerAutoFormatStream(autoFormatName);
 				if(lafStream != null) {
-					serializer.RestoreProperty(lookUpControllerOwner, "LookAndFeel", lafStream);
+					using(lafStream)
+						serializer.RestoreProperty(lookUpControllerOwner, "LookAndFeel", lafStream);
 				}
 				LoadAutoFormatDifferences(manager, autoFormatName, false);
 			}

@@ -39,7 +39,10 @@ namespace DevExpress.Web.ASPxDataControls.Internal.AutoFormat
 		{
 			LayoutSerializer serializer = new LayoutSerializer(SerializerType.Themes);
 			serializer.IsNeedRestoreDefault = isNeedRestoreDefault;
-			serializer.Restore(control, Stream, "");
+			using(Stream stream = Stream)
+			{
+				serializer.Restore(control, stream, "");
+			}
 		}
 	}
 }
