@@ -374,7 +374,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 					if (!BackgroundColor.IsEmpty)
 						writer.AddStyleAttribute(HtmlTextWriterStyle.BackgroundColor, ColorTranslator.ToHtml(BackgroundColor));
 					if (!Width.IsEmpty && orientation == LookAndFeelScrollBarOrientation.Vertical) writer.AddStyleAttribute(HtmlTextWriterStyle.Width, Width.ToString());
-					if (!Height.IsEmpty && orientation == LookAndFeelScrollBarOrientation.Horizontal) writer.AddStyleAttribute(HtmlTextWriterStyle.Width, Height.ToString());
+					if (!Height.IsEmpty && orientation == LookAndFeelScrollBarOrientation.Horizontal) writer.AddStyleAttribute(HtmlTextWriterStyle.Height, Height.ToString());
 					writer.RenderBeginTag(HtmlTextWriterTag.Td);
 				}
 
