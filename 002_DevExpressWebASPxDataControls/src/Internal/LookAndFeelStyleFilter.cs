@@ -372,7 +372,7 @@ namespace DevExpress.Web.ASPxDataControls
 			if (Style != LookAndFeelStyleFilterAlphaStyle.Uniform)
 				ps = String.Format("{0}, FinishOpacity={1}", ps, FinishOpacity);
 			if (Style == LookAndFeelStyleFilterAlphaStyle.Linear)
-				ps = String.Format("{0}, StartX={1}, StartY={2}, FinishX={3} FinishY={4}", ps, StartX, StartY, FinishX, FinishY);
+				ps = String.Format("{0}, StartX={1}, StartY={2}, FinishX={3}, FinishY={4}", ps, StartX, StartY, FinishX, FinishY);
 			return String.Format("progid:DXImageTransform.Microsoft.Alpha({0})", ps);
 		}
 
