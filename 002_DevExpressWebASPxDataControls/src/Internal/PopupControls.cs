@@ -293,6 +293,11 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 				HiddenEditorID = ListBox.InputID;
 				HiddenEditorName = ListBox.InputName;
 				HiddenEditorValue = ListBox.SelectedIndex.ToString();
+				if (HiddenEditor != null) {
+					if (HiddenEditorID != "") HiddenEditor.Attributes["id"] = HiddenEditorID;
+					if (HiddenEditorName != "") HiddenEditor.Attributes["name"] = HiddenEditorName;
+					HiddenEditor.Attributes["value"] = HiddenEditorValue;
+				}
 			}
 		}
 		#endregion
