@@ -174,10 +174,11 @@ namespace DevExpress.Web.ASPxDataControls.Internal.Serializer
 			tagPrefixReader.ReadToEnd();
 			tagPrefixReader.BaseStream.Position = 0;
 			string line = tagPrefixReader.ReadLine();
-			while(LineIsTagPrefixRegister(line))
+			while(line != null && LineIsTagPrefixRegister(line))
 			{
 				prefixRegistrator.AddAssemblyFromString(line);
-				streamPosition += line.Length + 1;
+				streamPosition += Encoding.UTF8.GetByteCount(line);
+				streamPosition += LineTerminatorLength(streamPosition);
 				line = tagPrefixReader.ReadLine();
 			}
 			RestoreStreamPosition();
@@ -185,6 +186,16 @@ namespace DevExpress.Web.ASPxDataControls.Internal.Serializer
 		void RestoreStreamPosition()
 		{
 			SetStreamPosition(streamPosition);
+		}
+		private long LineTerminatorLength(long position)
+		{
+			long saved = stream.Position;
+			stream.Position = position;
+			int first = stream.ReadByte();
+			int second = stream.ReadByte();
+			stream.Position = saved;
+			if (first == '\r' && second == '\n') return 2;
+			return 1;
 		}
 		void SetStreamPosition(long streamPosition)
 		{
