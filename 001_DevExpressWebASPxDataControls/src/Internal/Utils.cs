@@ -679,7 +679,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 			return "";
 		}
 		static public string GetUnitScript(Unit unit) {
-			return "new " + UnitClientScriptObjectClass + "(" + ToString(unit.Value) + ", \"" +
+			return "new " + UnitClientScriptObjectClass + "(" + ToString(unit.Value, CultureInfo.InvariantCulture) + ", \"" +
 				(unit.IsEmpty ? "" : UnitTypeToHtmlString(unit.Type)) + "\")";
 		}
 		static public Unit CheckUnitPercentage(Unit unit) {

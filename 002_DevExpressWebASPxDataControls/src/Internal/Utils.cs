@@ -761,7 +761,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal
 		}
 		public static string GetUnitScript(Unit unit)
 		{
-			return "new " + UnitClientScriptObjectClass + "(" + ToString(unit.Value) + ", \"" + 
+			return "new " + UnitClientScriptObjectClass + "(" + FormatDecimal(unit.Value, CultureInfo.InvariantCulture) + ", \"" + 
 				(!unit.IsEmpty ? UnitTypeToHtmlString(unit.Type) : "") + "\")";
 		}
 		public static Unit CheckUnitPercentage(Unit unit)
