@@ -643,8 +643,11 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 		public LookAndFeelStyle GetActualStatusSectionClientSideStyle(WebControl control) {
 			LookAndFeelStyle style = new LookAndFeelStyle();
+			if(UseParentLookAndFeel())
+				style.CopyFrom(this.Parent.LabelStyle);
 			if(this.Owner != null && control != null)
 				this.Owner.ApplyControlStyleToActualStyle(LookAndFeelStyle.GetStyleByControlStyle(control.ControlStyle), style, LookAndFeelStyleKind.StatusSection);
+			style.CopyFrom(LabelStyle);
 			return style;
 		}
 		public LookAndFeelKind GetActualKind() {

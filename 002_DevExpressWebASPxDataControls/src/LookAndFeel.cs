@@ -599,8 +599,10 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 		public LookAndFeelStyle GetActualStatusSectionClientSideStyle(System.Web.UI.WebControls.WebControl control) {
 			LookAndFeelStyle actualStatusSectionStyle = new LookAndFeelStyle();
+			if(UseParentLookAndFeel()) actualStatusSectionStyle.CopyFrom(Parent.LabelStyle);
 			if((Owner != null) && (control != null))
 				Owner.ApplyControlStyleToActualStyle(LookAndFeelStyle.GetStyleByControlStyle(control.ControlStyle), actualStatusSectionStyle, LookAndFeelStyleKind.StatusSection);
+			actualStatusSectionStyle.CopyFrom(LabelStyle);
 			return actualStatusSectionStyle;
 		}
 		#endregion
