@@ -271,7 +271,10 @@ namespace DevExpress.Web.ASPxDataControls {
 				BorderBottom.Compare(style.BorderBottom) && Filters.Compare(style.Filters) &&
 				ForeColor == style.ForeColor && EndEllipsis == style.EndEllipsis && FixedWidth == style.FixedWidth &&
 				FixedHeight == style.FixedHeight && HorizontalAlign == style.HorizontalAlign &&
-				VerticalAlign == style.VerticalAlign && Wrap == style.Wrap;
+				VerticalAlign == style.VerticalAlign && Wrap == style.Wrap &&
+				string.Join(",", Font.Names) == string.Join(",", style.Font.Names) && Font.Size == style.Font.Size &&
+				Font.Bold == style.Font.Bold && Font.Italic == style.Font.Italic && Font.Underline == style.Font.Underline &&
+				Font.Overline == style.Font.Overline && Font.Strikeout == style.Font.Strikeout;
 		}
 		public override void CopyFrom(Style s) {
 			BeginUpdate();
