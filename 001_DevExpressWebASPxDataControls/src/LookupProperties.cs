@@ -293,7 +293,7 @@ namespace DevExpress.Web.ASPxDataControls {
 						if(alist.IndexOf(valueValue) < 0) {
 							alist.Add(valueValue);
 							EditorListItem li = new EditorListItem();
-							li.Text = ListFormatString != "" ? string.Format(ListFormatString, displayValue) : displayValue;
+							li.Text = ListFormatString != "" ? string.Format(ListFormatString, listPropDescsCollection[ListField].GetValue(item)) : displayValue;
 							li.Value = valueValue;
 							li.ImageUrl = imageUrlValue;
 							Items.Add(li);

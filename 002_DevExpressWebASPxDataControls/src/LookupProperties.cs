@@ -357,8 +357,8 @@ namespace DevExpress.Web.ASPxDataControls {
 		/// Text comes from ListField, value from KeyField and image from ImageUrlField, empty when
 		/// that field is absent. For rows (1,"b"), (2,"a"), (1,"c") the third is dropped as a
 		/// repeated key, giving b/1 and a/2, which sorting turns into a, b. ListFormatString
-		/// "[{0}]" turns "a" into "[a]"; the text is already a string, so numeric format specifiers
-		/// have no effect.
+		/// "[{0}]" turns "a" into "[a]"; the pattern is applied to the field value, so numeric and
+		/// date format specifiers take effect.
 		/// </summary>
 		void PopulateListItems() {
 			Items.Clear();
@@ -383,7 +383,7 @@ namespace DevExpress.Web.ASPxDataControls {
 						if(indices.IndexOf(keyObject) < 0) {
 							indices.Add(keyObject);
 							EditorListItem listItem = new EditorListItem();
-							listItem.Text = ListFormatString != "" ? string.Format(ListFormatString, displayText) : displayText;
+							listItem.Text = ListFormatString != "" ? string.Format(ListFormatString, displayObject) : displayText;
 							listItem.Value = keyObject;
 							listItem.ImageUrl = imageUrl;
 							Items.Add(listItem);
@@ -404,6 +404,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		/// </summary>
 		private PropertyDescriptorCollection CreateDescriptorCollection() {
 			PropertyDescriptorCollection res;
+			_thisBinding = false;
 			ITypedList typedList = resolvedListDataSource as ITypedList;
 			if(typedList != null)
 				res = typedList.GetItemProperties(new PropertyDescriptor[0]);
