@@ -298,6 +298,7 @@ namespace DevExpress.Web.ASPxDataControls {
 				NumberOnError = src.NumberOnError;
 				IsFloatValue = src.IsFloatValue;
 				TextModeInput = src.TextModeInput;
+				ButtonWidth = src.ButtonWidth;
 				DecButtonImageUrl = src.DecButtonImageUrl;
 				DecButtonHotTrackImageUrl = src.DecButtonHotTrackImageUrl;
 				DecButtonPressedImageUrl = src.DecButtonPressedImageUrl;
