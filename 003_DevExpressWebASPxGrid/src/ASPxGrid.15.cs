@@ -283,33 +283,33 @@ namespace DevExpress.Web.ASPxGrid
 				if(showRightBorder == ShowBorder.Remove) coll.Add("border-right-style", "none");
 				else coll.Add("border-right-color", ColorTranslator.ToHtml(((Style)lookAndFeelStyle).BackColor));
 			} else {
-				if(lookAndFeelStyle.GetBorderLeftStyle() != BorderStyle.NotSet)
+				if(lookAndFeelStyle.GetBorderRightStyle() != BorderStyle.NotSet)
 					coll.Add("border-right-style", lookAndFeelStyle.GetBorderRightStyle().ToString());
-				if(!lookAndFeelStyle.GetBorderLeftWidth().IsEmpty)
+				if(!lookAndFeelStyle.GetBorderRightWidth().IsEmpty)
 					coll.Add("border-right-width", lookAndFeelStyle.GetBorderRightWidth().ToString());
-				if(!lookAndFeelStyle.GetBorderLeftColor().IsEmpty)
+				if(!lookAndFeelStyle.GetBorderRightColor().IsEmpty)
 					coll.Add("border-right-color", ColorTranslator.ToHtml(lookAndFeelStyle.GetBorderRightColor()));
 			}
 			if(showTopBorder != ShowBorder.Show && LayoutOptions.CorrectGroupItemBorders) {
 				if(showTopBorder == ShowBorder.Remove) coll.Add("border-top-style", "none");
 				else coll.Add("border-top-color", ColorTranslator.ToHtml(((Style)lookAndFeelStyle).BackColor));
 			} else {
-				if(lookAndFeelStyle.GetBorderLeftStyle() != BorderStyle.NotSet)
+				if(lookAndFeelStyle.GetBorderTopStyle() != BorderStyle.NotSet)
 					coll.Add("border-top-style", lookAndFeelStyle.GetBorderTopStyle().ToString());
-				if(!lookAndFeelStyle.GetBorderLeftWidth().IsEmpty)
+				if(!lookAndFeelStyle.GetBorderTopWidth().IsEmpty)
 					coll.Add("border-top-width", lookAndFeelStyle.GetBorderTopWidth().ToString());
-				if(!lookAndFeelStyle.GetBorderLeftColor().IsEmpty)
+				if(!lookAndFeelStyle.GetBorderTopColor().IsEmpty)
 					coll.Add("border-top-color", ColorTranslator.ToHtml(lookAndFeelStyle.GetBorderTopColor()));
 			}
 			if(showBottomBorder != ShowBorder.Show && LayoutOptions.CorrectGroupItemBorders) {
 				if(showBottomBorder == ShowBorder.Remove) coll.Add("border-bottom-style", "none");
 				else coll.Add("border-bottom-color", ColorTranslator.ToHtml(((Style)lookAndFeelStyle).BackColor));
 			} else {
-				if(lookAndFeelStyle.GetBorderLeftStyle() != BorderStyle.NotSet)
+				if(lookAndFeelStyle.GetBorderBottomStyle() != BorderStyle.NotSet)
 					coll.Add("border-bottom-style", lookAndFeelStyle.GetBorderBottomStyle().ToString());
-				if(!lookAndFeelStyle.GetBorderLeftWidth().IsEmpty)
+				if(!lookAndFeelStyle.GetBorderBottomWidth().IsEmpty)
 					coll.Add("border-bottom-width", lookAndFeelStyle.GetBorderBottomWidth().ToString());
-				if(!lookAndFeelStyle.GetBorderLeftColor().IsEmpty)
+				if(!lookAndFeelStyle.GetBorderBottomColor().IsEmpty)
 					coll.Add("border-bottom-color", ColorTranslator.ToHtml(lookAndFeelStyle.GetBorderBottomColor()));
 			}
 			if(!GroupRowIndent.IsEmpty) { 
