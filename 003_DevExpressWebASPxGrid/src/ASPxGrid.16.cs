@@ -99,10 +99,15 @@ namespace DevExpress.Web.ASPxGrid {
 		private string CreateExtendedGroupRowKeyValue(object[] groupValuesList, int currentLevel, object currentGroupValue){
 			string groupKey = "";
 			for(int i = 0; i < currentLevel; i++){
-				groupKey += Utils.ToString(groupValuesList[i]);
+				groupKey += GetExtendedGroupRowKeyPart(groupValuesList[i]);
 			}
-			groupKey += Utils.ToString(currentGroupValue);
+			groupKey += GetExtendedGroupRowKeyPart(currentGroupValue);
 			return groupKey;
+		}
+		private static string GetExtendedGroupRowKeyPart(object groupValue) {
+			string text = Utils.ToString(groupValue);
+			if(text == null) text = "";
+			return text.Length.ToString(System.Globalization.CultureInfo.InvariantCulture) + ":" + text;
 		}
 		private void CreateRowList() {
 			if(inCreateRowList) return;
