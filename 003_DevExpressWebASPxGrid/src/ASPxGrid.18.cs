@@ -90,7 +90,7 @@ namespace DevExpress.Web.ASPxGrid {
 			}
 		}
 		public void MovePrev() {
-			MovePrev(true, -1);
+			MovePrev(false, -1);
 		}
 		private void MovePrev(bool isInternalCall, int columnIndex) {
 			if (CheckBrowseMode()) {
@@ -463,7 +463,7 @@ namespace DevExpress.Web.ASPxGrid {
             CheckRowListCreated();
             bool oldKeepExistingRows = SetKeepExistingRows(true);
             try {
-				if (BehaviorOptions.AllowDelete && CheckBrowseMode()){
+				if (!ReadOnly && BehaviorOptions.AllowDelete && CheckBrowseMode()){
 					// posting may have rebound the data controller's rows: the grid's rows are made anew from them
 					SetKeepExistingRows(oldKeepExistingRows);
 					CheckRowListCreated();
@@ -565,7 +565,7 @@ namespace DevExpress.Web.ASPxGrid {
 		}
 		public Row SearchRow(Column column, object val, Row startRow, bool convertToString, PartialSearchMode partialSearch, bool ignoreCase,
 			bool searchForward, bool findNext, bool cycle) {
-			if (column != null && column is BoundColumn) CheckRowListCreated();
+			if (column != null && column is BoundColumn) CheckRowListCreated(); else return null;
 			if (startRow == null && rows != null && rows.Count > 0) startRow = rows[0];
 			DataControllerRow row = DataController.SearchRow(column.DataControllerColumn, val, startRow != null ? startRow.DataControllerRow : null, convertToString,
 					partialSearch, ignoreCase, searchForward, findNext, cycle, (column as BoundColumn).DataFormatString);

@@ -1406,7 +1406,7 @@ namespace DevExpress.Web.ASPxGrid
 
 		public void MovePrev() 
 		{ 
-			MovePrev(true, -1);
+			MovePrev(false, -1);
 		}
 		#endregion
 	}

@@ -608,7 +608,7 @@ namespace DevExpress.Web.ASPxGrid
 			CheckRowListCreated();
 			bool oldKeepExistingRows = SetKeepExistingRows(true);
 			try {
-				if(!this.BehaviorOptions.AllowDelete || !CheckBrowseMode()) return;
+				if(ReadOnly || !this.BehaviorOptions.AllowDelete || !CheckBrowseMode()) return;
 				CheckRowListCreated();
 				if(row == null) {  
 					SendEmptyDeleteEvent();

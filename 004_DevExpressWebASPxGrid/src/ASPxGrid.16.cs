@@ -19,7 +19,7 @@ namespace DevExpress.Web.ASPxGrid {
                              bool convertToString, PartialSearchMode partialSearch, bool ignoreCase, bool searchForward, bool findNext, bool cycle) {
             if (column != null && column is BoundColumn) {
                 CheckRowListCreated();
-            }
+            } else return null;
             if (startRow == null && rows != null && rows.Count > 0) {
                 startRow = rows[0];
             }
