@@ -235,17 +235,6 @@ namespace DevExpress.Web.ASPxGrid {
 					indexes.Add(rows[i].DataControllerRow.Index);
 				}
 
-			for(int i = 0; i < rows.Count; i++) {
-				if((PageSize > 0) && (firstVisibleIndex > -1)) {
-					if(rows[i].Visible) {
-						if((firstVisibleIndex <= i) && (i < firstVisibleIndex + PageSize))
-							indexes.Add(rows[i].DataControllerRow.Index);
-					}
-				}
-				else
-					indexes.Add(rows[i].DataControllerRow.Index);
-			}
-
 			int[] retValues = new int[indexes.Count];
 			indexes.CopyTo(retValues);
 			return retValues;
