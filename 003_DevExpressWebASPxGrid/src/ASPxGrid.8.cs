@@ -44,7 +44,7 @@ namespace DevExpress.Web.ASPxGrid {
 						for(int i = 0; i < this.autoGenColumnsArray.Count; i ++)
 							this.internalColumns.Add(this.autoGenColumnsArray[i]);
 					this.firstColumnIndex = -1;
-					if(focusedColumnIndex < 0 || focusedColumnIndex > internalColumns.Count)
+					if(focusedColumnIndex < 0 || focusedColumnIndex >= internalColumns.Count)
 						if(this.autoGenColumnsArray.Count > 0)
 							focusedColumnIndex = (AppearanceOptions.ShowIndicator ? 1 : 0);
 						else
