@@ -455,7 +455,7 @@ namespace DevExpress.Web.ASPxGrid {
 			}
 			for (int i = 0; i < ButtonBars.Count; i++)
 				if (ButtonBars[i].VerticalPosition == VerticalPosition.Bottom)
-					CreateButtonBarItem(frameTable, ButtonBars[i], false);
+					itemCollection.Add(CreateButtonBarItem(frameTable, ButtonBars[i], false));
 			restoredFocusedEvenOdd = (EvenOdd)ViewState["_!FocusedEvenOdd"];
 			if (UseInternalDataController() && !DesignTime)
 				Controls.Add(InternalDataController);
