@@ -437,6 +437,12 @@ namespace DevExpress.Web.ASPxGrid {
 				ImgBtnSearchPressed = gridImages.ImgBtnSearchPressed;
 				ImgDraggingHeaderArrowDown = gridImages.ImgDraggingHeaderArrowDown;
 				ImgDraggingHeaderArrowUp = gridImages.ImgDraggingHeaderArrowUp;
+				ImgExpand = gridImages.ImgExpand;
+				ImgCollapse = gridImages.ImgCollapse;
+				ImgExpandHotTrack = gridImages.ImgExpandHotTrack;
+				ImgCollapseHotTrack = gridImages.ImgCollapseHotTrack;
+				ImgExpandPressed = gridImages.ImgExpandPressed;
+				ImgCollapsePressed = gridImages.ImgCollapsePressed;
 			}
 		}
 	}
