@@ -159,7 +159,7 @@ namespace DevExpress.Web.ASPxGrid {
 			} else {
 				absoluteIndex = -1;
 				level = -1;
-				keyValue = -1;
+				keyValue = null;
 				expanded = false;
 				selected = false;
 			}

@@ -146,8 +146,8 @@ namespace DevExpress.Web.ASPxGrid {
 			return null;
 		}
 		/// <summary>
-		/// Stores the row and snapshots its values; a null row resets the indexes and key to -1 and
-		/// the flags to false.
+		/// Stores the row and snapshots its values; a null row resets the indexes to -1, the key to null
+		/// and the flags to false.
 		/// </summary>
 		internal void SetDataGridRow(Row value) {
 			row = value;
@@ -161,7 +161,7 @@ namespace DevExpress.Web.ASPxGrid {
 			} else {
 				absoluteIndex = -1;
 				level = -1;
-				keyValue = -1;
+				keyValue = null;
 				expanded = false;
 				selected = false;
 			}
