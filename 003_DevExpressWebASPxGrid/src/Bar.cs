@@ -100,7 +100,7 @@ namespace DevExpress.Web.ASPxGrid {
 				fBarType = bar.BarType;
 				// A fresh style copied from the source replaces any existing one, and the setters
 				// below raise Changed where they notify.
-				style = new LookAndFeelStyle(Owner != null ? Owner.Owner : null);
+				CreateStyle();
 				style.CopyFrom(bar.Style);
 				Height = bar.Height;
 				BarItemSpacing = bar.BarItemSpacing;

@@ -275,7 +275,7 @@ namespace DevExpress.Web.ASPxGrid {
 			Bar src = source as Bar;
 			if (src != null) {
 				this.fBarType = src.BarType; 
-				this.style = new LookAndFeelStyle(Owner != null ? Owner.Owner : null);
+				CreateStyle();
 				this.Style.CopyFrom(src.Style);
 				this.Height = src.Height;
 				this.BarItemSpacing = src.BarItemSpacing;
