@@ -452,10 +452,11 @@ namespace DevExpress.Web.ASPxGrid {
 									text = Utils.FormatDataValue(valueToLoad, (isIsEditItem) ? editFormatting : formatting,
 										isIsEditItem, GetCurrentCulture());
 								} else 
-									text = valueToLoad.ToString();
+									text = valueToLoad != null ? valueToLoad.ToString() : "";
 							}
 							
 							if(Grid.LayoutOptions.TruncateRightSpaces) text = text.TrimEnd(new char[] { ' ' });
+							text = Utils.GetValueHTMLRepresentation(text, IsHtmlTagsInValuesEnabled());
 							if(sender is TableCell)
 								(sender as TableCell).Text = text;
 						}
