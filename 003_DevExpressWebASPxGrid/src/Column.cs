@@ -511,7 +511,7 @@ namespace DevExpress.Web.ASPxGrid {
 				double diff = Grid.CorrectColumnWidthChanging(this, GetWidthPxValue(Width) - GetWidthPxValue(newWidth), true);
 				if(diff != 0) {
 					if(newWidth.Type == UnitType.Percentage)
-						newWidth = Utils.UnitInc(newWidth, Math.Round(diff / Grid.Width.Value));
+						newWidth = Utils.UnitInc(newWidth, Math.Round(diff * 100 / Grid.Width.Value));
 					else newWidth = Utils.UnitInc(newWidth, diff);
 				}
 			}
