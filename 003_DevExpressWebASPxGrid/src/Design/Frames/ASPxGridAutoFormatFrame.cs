@@ -21,7 +21,7 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames
 		/// <summary>
 		/// When the grid has columns, each bound column's DataField becomes a table column once. An
 		/// empty DataField takes the name the table assigns and gets a blank header. DataKeyField
-		/// ends on the last field added, and PreviewField falls back to the first column if no
+		/// ends on the last field added, and PreviewField falls back to the first bound column if no
 		/// bound column matched it. When the grid has no columns, four fixed columns are added and
 		/// the grid auto-generates its columns.
 		/// </summary>
@@ -47,8 +47,8 @@ column.HeaderText = "" "";
 }
 " + PreviewCtrl.ID + @".DataKeyField = column.DataField;
 }}
-if(!hasPreviewField)
-" + PreviewCtrl.ID + @".PreviewField = (" + PreviewCtrl.ID + @".Columns[0] as DevExpress.Web.ASPxGrid.BoundColumn).DataField;
+if(!hasPreviewField && dataSet.Tables[0].Columns.Count > 0)
+" + PreviewCtrl.ID + @".PreviewField = dataSet.Tables[0].Columns[0].ColumnName;
 }
 else {
 dataSet.Tables[0].Columns.Add(""Column1"");
