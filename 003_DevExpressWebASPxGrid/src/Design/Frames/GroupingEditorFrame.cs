@@ -32,7 +32,7 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 		private Button btnDown;
 		/// <summary>
 		/// Snapshot of every column's GroupIndex, indexed by Column.Index, where -1 means not
-		/// grouped; it is allocated on the first FillBuffer and reused after that.
+		/// grouped; it is allocated on the first FillBuffer and reallocated when the column count changes.
 		/// </summary>
 		private int[] bufferGrouping = null;
 		private DevExpress.Web.ASPxDataControls.Design.UIControls.Bevel bvlGrouppedColumns;
@@ -63,8 +63,8 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 			bufferEnable = GridControl.BehaviorOptions.EnableGrouping;
 			bufferEnableButtons = GridControl.BehaviorOptions.EnableGroupingButtons;
 			bufferShowPanel = GridControl.AppearanceOptions.ShowGroupPanel;
-			// The array's length is taken from the column count only when it is first allocated.
-			if (bufferGrouping == null)
+			// The array's length follows the column count, so it is reallocated when that count changes.
+			if (bufferGrouping == null || bufferGrouping.Length != GridControl.Columns.Count)
 				bufferGrouping = new int[GridControl.Columns.Count];
 			foreach (Column column in GridControl.Columns)
 				bufferGrouping[column.Index] = column.GroupIndex;
@@ -86,13 +86,14 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 		protected override void CopyDataFromComponent() {
 			base.CopyDataFromComponent();
 			
+			lbGroupped.Items.Clear();
 			FillAvailableColumns();
+			FillGrouppedColumns();
 			EnableButtons();
 			
 			chbEnable.Checked = GridControl.BehaviorOptions.EnableGrouping;
 			chbEnableButtons.Checked = GridControl.BehaviorOptions.EnableGroupingButtons;
 			chbShowPanel.Checked = GridControl.AppearanceOptions.ShowGroupPanel;
-			FillGrouppedColumns();
 		}
 		ASPxGrid GridControl {
 			get { return (this.InitInfo.EditingObject as ASPxGrid); }
