@@ -837,7 +837,7 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
             this.AddCollaborator(tbGroupPanelText, "GroupPanelText");
             this.AddCollaborator(tbItemHeight, "ItemHeight");
             this.AddCollaborator(tbEditItemHeight, "EditItemHeight");
-            this.AddCollaborator(tbRowBtnWidth, "EditItemHeight");
+            this.AddCollaborator(tbRowBtnWidth, "RowBtnWidth");
             this.AddCollaborator(tbExpandBtnHeight, "ExpandBtnHeight");
             this.AddCollaborator(tbGroupRowIndent, "GroupRowIndent");
             this.AddCollaborator(tbExpandBtnWidth, "ExpandBtnWidth");
