@@ -124,10 +124,9 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 		private void InitializeLisBox() {
 			for(int i = 0; i < OptionObjects.Length; i++) {
 				string name = OptionObjects[i].GetType().Name;
-				if(name.IndexOf("ASPxGrid") > -1) {
-					// TrimStart removes any run of leading characters that occur in "ASPxGrid",
-					// not the exact prefix.
-					name = name.TrimStart("ASPxGrid".ToCharArray());
+				if(name.StartsWith("ASPxGrid")) {
+					// Removes the exact "ASPxGrid" prefix.
+					name = name.Substring("ASPxGrid".Length);
 				}
 				lbOptionObjects.Items.Add(name);
 			}
