@@ -202,6 +202,14 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 		/// </summary>
 		protected virtual ISupportDataBindingsFrame DataBindingsComponent { get { return InitInfo.EditingObjectDesigner as ISupportDataBindingsFrame; } }
 
+		protected override void FillBuffer() {
+			base.FillBuffer();
+			this.bufferShowPreview = this.GridControl.AppearanceOptions.ShowPreview;
+			this.bufferPreviewHeight = this.GridControl.PreviewHeight;
+			this.bufferPreviewMaxLength = this.GridControl.PreviewMaxLength;
+			this.bufferPreviewField = this.GridControl.PreviewField;
+			this.bufferShowEmpty = this.GridControl.LayoutOptions.ShowEmptyPreview;
+		}
 		/// <summary>
 		/// The base flush runs first, then each buffered value overwrites the live grid property.
 		/// </summary>
@@ -267,9 +275,16 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 		/// enables saving, even though both parse to the same height.
 		/// </summary>
 		private void OnPreviewHeightChanged(string value) {
+			System.Web.UI.WebControls.Unit height;
+			try {
+				height = new System.Web.UI.WebControls.Unit(value);
+			} catch(FormatException) {
+				tbPreviewHeight.Text = GridControl.PreviewHeight.ToString();
+				return;
+			}
 			if(bufferPreviewHeight.ToString() != value)
 				EnableSaveButton(true);
-			GridControl.PreviewHeight = new System.Web.UI.WebControls.Unit(value);
+			GridControl.PreviewHeight = height;
 			NotifyPropertyChanged();
 		}
 		private void tbPreviewHeight_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
