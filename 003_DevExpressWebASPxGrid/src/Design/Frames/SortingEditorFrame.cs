@@ -98,9 +98,9 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames
 			bufferEnableMultiSorting = this.GridControl.BehaviorOptions.EnableMultiSorting;
 			bufferAutoSorting = this.GridControl.BehaviorOptions.AutoSorting;
 
-			// Allocated only on the first call, sized to the column count at that moment; later
-			// calls reuse the same array.
-			if (bufferSorting == null){
+			// Allocated on the first call and whenever the column count changes, sized to the
+			// column count at that moment; other calls reuse the same array.
+			if ((bufferSorting == null) || (bufferSorting.Length != this.GridControl.Columns.Count)){
 				bufferSorting = new DevExpress.Web.ASPxDataControls.SortingOrder[this.GridControl.Columns.Count];
 			}
 			foreach (Column column in this.GridControl.Columns){
@@ -288,13 +288,13 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames
 			}
 		}
 		/// <summary>
-		/// The order is inverted only if the release also falls inside a sort button; otherwise the
+		/// The order is inverted only if the release also falls inside the pressed sort button; otherwise the
 		/// pressed state is just cleared, which cancels the toggle.
 		/// </summary>
 		private void lbSorted_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e) {
 			ListBox listbox = sender as ListBox;
 			if (pushedSortButtonIndex > -1){
-				if (lbSortedPainter.GetSortButtonBounds(listbox.IndexFromPoint(e.X,e.Y)).Contains(e.X,e.Y)){
+				if ((listbox.IndexFromPoint(e.X,e.Y) == pushedSortButtonIndex) && lbSortedPainter.GetSortButtonBounds(pushedSortButtonIndex).Contains(e.X,e.Y)){
 					InvertSortingOrder(this.GridControl.GetSortedColumn(this.pushedSortButtonIndex));
 					NotifyPropertyChanged();
 				}
