@@ -190,9 +190,9 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 		}
 		#endregion
 		protected override void CopyDataFromComponent() {
+			FillSummaryTypeComboBox();
 			FillAvailableColumns();
 			FillFieldNameComboBox();
-			FillSummaryTypeComboBox();
 		}
 		protected override void FillBuffer() {
 			InitBuffer();
@@ -280,6 +280,7 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 		private void FillSummaryItemControls() {
 			// The flag stops the change events raised by these assignments from writing
 			// half-loaded values back to the column.
+			if(SelectedColumn == null) return;
 			isInitializingUIControls = true;
 			tbDisplayFormat.Text = SelectedColumn.SummaryItem.DisplayFormat;
 			cbFieldName.Text = SelectedColumn.SummaryItem.FieldName;
