@@ -20,7 +20,7 @@ namespace DevExpress.Web.ASPxGrid {
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public override EditorProperties EditorProperties { get { return null; } }
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public override LookAndFeelStyle GroupItemStyle { get { return base.AlternatingItemStyle; } }
+		public override LookAndFeelStyle GroupItemStyle { get { return base.GroupItemStyle; } }
 		[DefaultValue(null), ASPxSerializationVisiblity(ASPxSerializationVisiblity.Hidden), TemplateContainer(typeof(ASPxGridCell)), 
 		PersistenceMode(PersistenceMode.InnerProperty), Browsable(false)]
 		public virtual ITemplate HeaderTemplate {
