@@ -152,8 +152,7 @@ namespace DevExpress.Web.ASPxGrid {
                 if (style != null)
                     ((IStateManager)style).TrackViewState();
             }
-            for (int i = 0; i < GroupSummary.Count; i++)
-                ((IStateManager)GroupSummary).TrackViewState();
+            ((IStateManager)GroupSummary).TrackViewState();
             ((IStateManager)ButtonBars).TrackViewState();
             ((IStateManager)StatusBars).TrackViewState();
         }
