@@ -96,8 +96,10 @@ namespace DevExpress.Web.ASPxGrid {
 		#region RowList methods 
 		private string CreateExtendedGroupRowKeyValue(object[] groupValuesList, int currentLevel, object currentGroupValue) {
 			string result = "";
-			for(int i = 0; i < currentLevel; i++)
-				result += Utils.ToString(groupValuesList[i]);
+			for(int i = 0; i < currentLevel; i++) {
+				string part = Utils.ToString(groupValuesList[i]);
+				result += (part == null ? 0 : part.Length) + ":" + part;
+			}
 			result += Utils.ToString(currentGroupValue);
 			return result;
 		}
