@@ -143,7 +143,7 @@ namespace DevExpress.Web.ASPxGrid {
                                 focusedIndex = -1;
                                 if (rowIndex >= 0) { 
                                         FocusedRow = rows[rowIndex];
-                                        CorrectEvenOdd(focusedIndex);
+                                        CorrectEvenOdd(0);
                                         if (IsMultiSelect()) FocusedRow.Selected = true;
                                 }
                                 else { 

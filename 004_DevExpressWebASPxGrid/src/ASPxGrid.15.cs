@@ -211,7 +211,7 @@ namespace DevExpress.Web.ASPxGrid
 					if(!ShiftPressed() && !CtrlPressed()) ClearSelection();
 					if(!ShiftPressed()) FocusedRow.Selected = !FocusedRow.Selected;
 					if(ShiftPressed()) {
-						bool isNextRow = FocusedRow.Index > prevFocusedRow.Index;
+						bool isNextRow = prevFocusedRow != null && FocusedRow.Index > prevFocusedRow.Index;
 						while(prevFocusedRow != null && prevFocusedRow != FocusedRow) {
 							int prevIndex = isNextRow ? GetNextVisibleIndex(prevFocusedRow.Index) : GetPrevVisibleIndex(prevFocusedRow.Index);
 							if(prevIndex >= 0) {
@@ -586,7 +586,7 @@ namespace DevExpress.Web.ASPxGrid
 				focusedIndex = -1;
 				if(newFocusedIndex >= 0) {
 					FocusedRow = rows[newFocusedIndex];
-					CorrectEvenOdd(focusedIndex);
+					CorrectEvenOdd(0);
 					if(IsMultiSelect()) FocusedRow.Selected = true;
 				} else {
 					FirstVisibleRow = null;
