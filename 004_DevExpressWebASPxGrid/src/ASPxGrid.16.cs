@@ -26,7 +26,7 @@ namespace DevExpress.Web.ASPxGrid {
             DataControllerRow searchRow = DataController.SearchRow(column.DataControllerColumn, val,
                                                              startRow != null ? startRow.DataControllerRow : null,
                                                              convertToString, partialSearch, ignoreCase, searchForward, findNext, cycle,
-                                                             (column as BoundColumn).DataFormatString);
+                                                             column is BoundColumn ? ((BoundColumn)column).DataFormatString : null);
             if (searchRow != null) {
                 return GetRowByDataControllerRow(searchRow);
             }
