@@ -270,7 +270,8 @@ namespace DevExpress.Web.ASPxGrid {
                     CreateButtonBarIndent(table, bar.VerticalIndent);
             }
             ASPxGridItem item = new ASPxGridItem(this, -1, ItemType.ButtonBar);
-            item.Attributes.Add("id", RenderID + "buttonbar");
+            int barIndex = ButtonBars.IndexOf(bar);
+            item.Attributes.Add("id", RenderID + "buttonbar" + (barIndex > 0 ? barIndex.ToString() : ""));
             item.Cells.Add(new TableCell());
             if(LayoutOptions.RenderInSingleTable)
                 item.Cells[0].ColumnSpan = internalColumns.Count;
