@@ -524,7 +524,8 @@ namespace DevExpress.Web.ASPxGrid {
 				}
 			}else
 				columnsInitialized = true;
-			internalDataController.ClientSideMode = ClientSideMode; 
+			if(UseInternalDataController())
+				InternalDataController.ClientSideMode = ClientSideMode; 
 			initialClientSideMode = (bool)ViewState["ResolvedClientSideMode"];
 			if(!external)
 				isPostBack = true;
