@@ -148,7 +148,7 @@ namespace DevExpress.Web.ASPxGrid {
 
 				if (!SelectedForeColor.IsKnownColor || SelectedForeColor.ToKnownColor() != KnownColor.HighlightText)
 					sb.Append(localVarName + ".htmlRender.selectedForeColor=\"" + ColorTranslator.ToHtml(SelectedForeColor) + "\";\n");
-				if (SelectedBackColor.IsKnownColor || SelectedBackColor.ToKnownColor() != KnownColor.Highlight)
+				if (!SelectedBackColor.IsKnownColor || SelectedBackColor.ToKnownColor() != KnownColor.Highlight)
 					sb.Append(localVarName + ".htmlRender.selectedBackColor=\"" + ColorTranslator.ToHtml(SelectedBackColor) + "\";\n");
 				if (LayoutOptions.ShowFocusedBorder) {
 					sb.Append(localVarName + ".htmlRender.showFocusedBorder=true;\n");
