@@ -654,6 +654,8 @@ namespace DevExpress.Web.ASPxGrid {
 			ImgRBPost = src.ImgRBPost;
 			ImgRBCancel = src.ImgRBCancel;
 			ImgBtnSearch = src.ImgBtnSearch;
+			ImgExpand = src.ImgExpand;
+			ImgCollapse = src.ImgCollapse;
 			ImgIndicatorHotTrack = src.ImgIndicatorHotTrack;
 			ImgRBInsertHotTrack = src.ImgRBInsertHotTrack;
 			ImgRBAppendHotTrack = src.ImgRBAppendHotTrack;
@@ -662,6 +664,8 @@ namespace DevExpress.Web.ASPxGrid {
 			ImgRBPostHotTrack = src.ImgRBPostHotTrack;
 			ImgRBCancelHotTrack = src.ImgRBCancelHotTrack;
 			ImgBtnSearchHotTrack = src.ImgBtnSearchHotTrack;
+			ImgExpandHotTrack = src.ImgExpandHotTrack;
+			ImgCollapseHotTrack = src.ImgCollapseHotTrack;
 			ImgIndicatorPressed = src.ImgIndicatorPressed;
 			ImgRBInsertPressed = src.ImgRBInsertPressed;
 			ImgRBAppendPressed = src.ImgRBAppendPressed;
@@ -670,6 +674,8 @@ namespace DevExpress.Web.ASPxGrid {
 			ImgRBPostPressed = src.ImgRBPostPressed;
 			ImgRBCancelPressed = src.ImgRBCancelPressed;
 			ImgBtnSearchPressed = src.ImgBtnSearchPressed;
+			ImgExpandPressed = src.ImgExpandPressed;
+			ImgCollapsePressed = src.ImgCollapsePressed;
 			ImgDraggingHeaderArrowDown = src.ImgDraggingHeaderArrowDown;
 			ImgDraggingHeaderArrowUp = src.ImgDraggingHeaderArrowUp;
 		}
