@@ -300,7 +300,7 @@ namespace DevExpress.Web.ASPxGrid {
 				cell.Controls.Add(srcActive);
 			} else {
 				this.CreateEmptyImage(cell);
-				(cell.Controls[0] as WebControl).Attributes.Add("id", "siEmpty");
+				(cell.Controls[0] as WebControl).Attributes.Add("id", "siEmpty" + GetRenderIndex());
 			}
 		}
 		protected override void CreateGroupCellControl(System.Web.UI.WebControls.TableCell cell, int columnIndex, ASPxGridItem item, bool dataBind) {

@@ -411,7 +411,8 @@ namespace DevExpress.Web.ASPxGrid {
 				cell.Controls.Add(li);
 			} else {
 				CreateEmptyImage(cell);
-				((cell.Controls[0] as HtmlControl)).Attributes.Add("id", "bububu");
+				HtmlControl emptyImage = cell.Controls[0] as HtmlControl;
+				if(emptyImage != null) emptyImage.Attributes.Add("id", "bububu" + GetRenderIndex());
 			}
 		}
 
@@ -546,10 +547,11 @@ namespace DevExpress.Web.ASPxGrid {
 									bool flag = item.ItemType == ItemType.EditItem;
 									text = Utils.FormatDataValue(value, flag ? editFormatting : formatting, flag, GetCurrentCulture());
 								} else {
-									text = value.ToString();
+									text = value != null ? value.ToString() : "";
 								}
 							}
 							if(ASPxGrid.LayoutOptions.TruncateRightSpaces) text = text.TrimEnd(new char[] {' '});
+							text = Utils.GetValueHTMLRepresentation(text, IsHtmlTagsInValuesEnabled());
 							if(sender is TableCell) (sender as TableCell).Text = text;
 						}
 					}
