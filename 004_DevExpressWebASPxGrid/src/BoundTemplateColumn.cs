@@ -144,7 +144,7 @@ namespace DevExpress.Web.ASPxGrid {
 		}
 		protected override string CreateStartupClientSideEventsScript(string columnVar) {
 			if(ASPxGrid.IsClientSideMode()) return base.CreateStartupClientSideEventsScript(columnVar);
-			return ClientSideEvents.GetEventStartupScript("columnVar", "CustomRenderSelection");
+			return ClientSideEvents.GetEventStartupScript(columnVar, "CustomRenderSelection");
 		}
 		protected override void LoadViewState(object savedState) {
 			if(savedState != null) {
