@@ -686,7 +686,7 @@ namespace DevExpress.Web.ASPxGrid
 					GetWidthPxValue(Width)-GetWidthPxValue(newWidth), true);
 				if(extraWidthPx != 0) {
 					if(newWidth.Type == UnitType.Percentage)
-						newWidth = Utils.UnitInc(newWidth, Math.Round(extraWidthPx/
+						newWidth = Utils.UnitInc(newWidth, Math.Round(extraWidthPx*100/
 							ASPxGrid.Width.Value));
 					else
 						newWidth = Utils.UnitInc(newWidth, extraWidthPx);
