@@ -237,6 +237,8 @@ namespace DevExpress.Web.ASPxGrid {
 			SetBooleanProperty("RenderInSingleTable", defaultRenderInSingleTable, layoutOptions.RenderInSingleTable);
 			SetBooleanProperty("ShowFocusedBorder", defaultShowFocusedBorder, layoutOptions.ShowFocusedBorder);
 			SetBooleanProperty("DirectRender", defaultDirectRender, layoutOptions.DirectRender);
+			SetBooleanProperty("FlatStyle", defaultFlatStyle, layoutOptions.GetBooleanProperty("FlatStyle", defaultFlatStyle));
+			SetBooleanProperty("HotTrack", defaultHotTrack, layoutOptions.GetBooleanProperty("HotTrack", defaultHotTrack));
 			SetBooleanProperty("ShowArrowsOnHeaderDragging", defaultShowArrowsOnHeaderDragging, layoutOptions.ShowArrowsOnHeaderDragging);
 			SetBooleanProperty("DisableSelection", defaultDisableSelection, layoutOptions.DisableSelection);
 			SetBooleanProperty("TruncateRightSpaces", defaultTruncateRightSpaces, layoutOptions.TruncateRightSpaces);

@@ -236,6 +236,8 @@ namespace DevExpress.Web.ASPxGrid {
 				SetBooleanProperty("RenderInSingleTable", false, opts.RenderInSingleTable);
 				SetBooleanProperty("ShowFocusedBorder", false, opts.ShowFocusedBorder);
 				SetBooleanProperty("DirectRender", false, opts.DirectRender);
+				SetBooleanProperty("FlatStyle", false, opts.GetBooleanProperty("FlatStyle", false));
+				SetBooleanProperty("HotTrack", false, opts.GetBooleanProperty("HotTrack", false));
 				SetBooleanProperty("ShowArrowsOnHeaderDragging", true, opts.ShowArrowsOnHeaderDragging);
 				SetBooleanProperty("DisableSelection", true, opts.DisableSelection);
 				SetBooleanProperty("TruncateRightSpaces", false, opts.TruncateRightSpaces);
