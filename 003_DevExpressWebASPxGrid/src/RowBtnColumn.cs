@@ -41,15 +41,15 @@ namespace DevExpress.Web.ASPxGrid {
 		}
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
 		public override LookAndFeelStyle EditItemStyle {
-			get { return base.AlternatingItemStyle; }
+			get { return base.EditItemStyle; }
 		}
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
 		public override LookAndFeelStyle GroupItemStyle {
-			get { return base.AlternatingItemStyle; }
+			get { return base.GroupItemStyle; }
 		}
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
 		public override LookAndFeelStyle FooterStyle {
-			get { return base.AlternatingItemStyle; }
+			get { return base.FooterStyle; }
 		}
 		[DefaultValue(0), Browsable(false)]
 		public override int MinWidth {
