@@ -32,7 +32,7 @@ namespace DevExpress.Web.ASPxGrid {
 		[	BrowsableAttribute(false),
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public override LookAndFeelStyle GroupItemStyle {
-			get { return AlternatingItemStyle; }
+			get { return base.GroupItemStyle; }
 		}
 
 		[	BrowsableAttribute(false),
@@ -231,7 +231,7 @@ namespace DevExpress.Web.ASPxGrid {
 
 		protected override string CreateStartupClientSideEventsScript(string columnVar) {
 			if(!ASPxGrid.IsClientSideMode())
-				return ClientSideEvents.GetEventStartupScript("columnVar", "CustomRenderSelection");
+				return ClientSideEvents.GetEventStartupScript(columnVar, "CustomRenderSelection");
 			return base.CreateStartupClientSideEventsScript(columnVar);
 		}
 
