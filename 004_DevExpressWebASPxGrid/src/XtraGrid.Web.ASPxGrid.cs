@@ -268,7 +268,7 @@ namespace DevExpress.Web.ASPxGrid {
             }
             for (int i = 0; i < ButtonBars.Count; i++)
                 if (ButtonBars[i].VerticalPosition == VerticalPosition.Bottom)
-                    CreateButtonBarItem(frameTable, ButtonBars[i], false);
+                    itemCollection.Add(CreateButtonBarItem(frameTable, ButtonBars[i], false));
             restoredFocusedEvenOdd = (EvenOdd)ViewState["_!FocusedEvenOdd"];
             if (UseInternalDataController() && !DesignTime)
                 Controls.Add(InternalDataController);
@@ -303,7 +303,7 @@ namespace DevExpress.Web.ASPxGrid {
                             internalColumns.Add(autoGenColumnsArray[i]);
                     }
                     firstColumnIndex = -1;
-                    if (focusedColumnIndex < 0 || focusedColumnIndex > internalColumns.Count) {
+                    if (focusedColumnIndex < 0 || focusedColumnIndex >= internalColumns.Count) {
                         if (autoGenColumnsArray.Count > 0)
                             focusedColumnIndex = AppearanceOptions.ShowIndicator ? 1 : 0;
                         else focusedColumnIndex = -1;
