@@ -5,6 +5,7 @@ using System.Configuration.Install;
 using System.Data.SqlClient;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Data;
 using System.Xml;
@@ -201,11 +202,9 @@ namespace velroTor
 
                         strSQLSource = strSQLSource.Replace("<<PlaceHolder1>>", strDataPath + "fenmetec_Solutions_Data.MDF");
                         strSQLSource = strSQLSource.Replace("<<PlaceHolder2>>", strLogPath + "fenmetec_Solutions_Log.LDF");
-                        strSQLSource = strSQLSource.Replace("GO", System.Environment.NewLine);
 
 
-                        SqlCommand cmd1 = new SqlCommand(strSQLSource, conn);
-                        cmd1.ExecuteNonQuery();
+                        ExecuteSqlBatches(strSQLSource);
 
                         //Granting the domain users access to the database
                         string strUserID = "";
@@ -283,18 +282,14 @@ namespace velroTor
                     strSQLSource = streamReaderCreateTb.ReadToEnd();
                     streamReaderCreateTb.Close();
 
-                    strSQLSource = strSQLSource.Replace("GO", System.Environment.NewLine);
-
 
 
                     //create tables in database
                     conn.ChangeDatabase("fenmetec_Solutions");
 
-                    SqlCommand cmdCreateTb = new SqlCommand(strSQLSource, conn);
-
 
                     strDebugInfo.Append("Create table statement execution started." + "\r\n");
-                    cmdCreateTb.ExecuteNonQuery();
+                    ExecuteSqlBatches(strSQLSource);
                     strDebugInfo.Append("Create table statement execution ended." + "\r\n");
                 }
 
@@ -356,6 +351,18 @@ namespace velroTor
                 StreamWriter streamWriterLog = new StreamWriter(fileStreamLog);
                 streamWriterLog.Write(strDebugInfo.ToString());
                 streamWriterLog.Close();
+            }
+        }
+
+        private void ExecuteSqlBatches(string strSQL)
+        {
+            foreach (string strBatch in Regex.Split(strSQL, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
+            {
+                if (strBatch.Trim().Length > 0)
+                {
+                    SqlCommand cmdBatch = new SqlCommand(strBatch, conn);
+                    cmdBatch.ExecuteNonQuery();
+                }
             }
         }
 
