@@ -33,6 +33,15 @@ namespace DataControls.Tests {
 			Assert.Equal("text typed;memo one\r\ntwo;button 1 edited;", browser.Log);
 		}
 
+		// a typed text with markup characters comes back in the memo as text
+		[Fact]
+		public void Job1_MemoShowsMarkupCharactersAsText() {
+			Browser browser = new Browser(typeof(TextPage));
+			browser.Get();
+			browser.Post("", "", "Memo", "a < b & c");
+			Assert.Contains(">a &lt; b &amp; c</textarea>", browser.Html);
+		}
+
 		public class NumberDatePage : TestPage {
 			protected override void CreateControls() {
 				Culture = "de-DE";
