@@ -172,6 +172,20 @@ namespace DataControls.Tests {
 				+ "source 1 Chai tea 10 01-01, 3 Syrup 12 01-03, 4 Tofu 12.5 12-24, ;", browser.Log);
 		}
 
+		// Each foreach over the controller goes through all its rows again.
+		[Fact]
+		public void DataControllerRowsAreEnumeratedByEachForeach() {
+			DataPage.Reset("table");
+			ASPxDataController controller = new ASPxDataController();
+			controller.DataSource = DataPage.Source;
+			controller.DataBind();
+			int count = 0;
+			for(int pass = 0; pass < 2; pass++)
+				foreach(DataControllerRow row in (IEnumerable)controller)
+					count++;
+			Assert.Equal(6, count);
+		}
+
 		// The rules the editors and the controller use: display text by the culture and the format string, edit text
 		// parsed by the culture (numbers also in script notation, as the spin editor writes them).
 		[Theory]
