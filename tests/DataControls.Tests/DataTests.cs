@@ -186,6 +186,25 @@ namespace DataControls.Tests {
 			Assert.Equal(6, count);
 		}
 
+		// A new row in a table whose auto-increment key is a long gets the next key.
+		[Fact]
+		public void NewRowGetsTheNextLongAutoIncrementKey() {
+			DataTable table = new DataTable("Products");
+			table.Columns.Add("ID", typeof(long));
+			table.Columns.Add("Name", typeof(string));
+			table.Rows.Add(1L, "Chai");
+			table.Rows.Add(2L, "Chang");
+			ASPxDataController controller = new ASPxDataController();
+			controller.DataKeyField = "ID";
+			controller.AutoIncrementKeyField = true;
+			controller.DataSource = table;
+			controller.DataBind();
+			controller.NewRow(true);
+			controller.FocusedRow["Name"] = "Tofu";
+			controller.PostChanges();
+			Assert.Equal(3L, table.Rows[2]["ID"]);
+		}
+
 		// The rules the editors and the controller use: display text by the culture and the format string, edit text
 		// parsed by the culture (numbers also in script notation, as the spin editor writes them).
 		[Theory]
