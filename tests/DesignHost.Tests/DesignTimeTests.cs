@@ -228,6 +228,25 @@ namespace DesignHost.Tests
 			Assert.Equal("Saved", button.Text);
 		}
 
+		// The Client-Side Events frame on a handler given by name: the user types a new name and leaves the box, then OK.
+		[Fact]
+		public void ClientEventsFrameKeepsAnEditedHandlerName()
+		{
+			ASPxButton button = new ASPxButton();
+			Page(button, "ASPxButton1");
+			button.ClientSideEvents.Click.ClientFunction = "OnClick";
+			Modal(() => ShowDesignerForm(button, "Client-Side Events"), form =>
+			{
+				Find<ListBox>(form, l => l.Name == "lbEvents").SelectedItem = "Click";
+				TextBox name = Find<TextBox>(form, t => t.Name == "tbEventEditor");
+				name.Focus();
+				name.Text = "OnButtonClick";
+				Find<ListBox>(form, l => l.Name == "lbEvents").Focus();
+				Press(form, "OK");
+			});
+			Assert.Equal("OnButtonClick", button.ClientSideEvents.Click.ClientFunction);
+		}
+
 		[Fact]
 		public void DataSourceConverterListsTheDataSourcesOnThePage()
 		{
