@@ -72,6 +72,14 @@ namespace DataControls.Tests {
 			browser.Post("Spin", "CLICK#-1");
 			Assert.Equal("spin 1.25;", browser.Log);
 		}
+		[Fact]
+		public void Job2_SpinButtonOnAnEmptySpinEditorGivesTheButtonsStep() {
+			Browser browser = new Browser(typeof(NumberDatePage));
+			browser.Get();
+			browser.Post("", "", "Spin", "");
+			browser.Post("Spin", "CLICK#1");
+			Assert.Equal("spin 1;", browser.Log);
+		}
 
 		public class ListPage : TestPage {
 			protected override void CreateControls() {
