@@ -119,6 +119,28 @@ namespace DataControls.Tests {
 			Assert.Equal("List Green=2;Drop Red=1;Radio Green=2;Lookup Oslo=9;", browser.Log);
 		}
 
+		public class FormattedLookupPage : TestPage {
+			protected override void CreateControls() {
+				DataTable prices = new DataTable();
+				prices.Columns.Add("ID", typeof(int));
+				prices.Columns.Add("Price", typeof(int));
+				prices.Rows.Add(7, 5);
+				ASPxLookup lookup = Add(new ASPxLookup(), "Lookup");
+				lookup.EditorProperties.ListDataSource = prices;
+				lookup.EditorProperties.ListField = "Price";
+				lookup.EditorProperties.KeyField = "ID";
+				lookup.EditorProperties.ListFormatString = "{0:000}";
+				lookup.Value = 7;
+				PreRenderComplete += delegate { Log(lookup.SelectedItem.Text); };
+			}
+		}
+		[Fact]
+		public void Job3_LookupFormatsTheListFieldsValue() {
+			Browser browser = new Browser(typeof(FormattedLookupPage));
+			browser.Get();
+			Assert.Equal("005;", browser.Log);
+		}
+
 		public class CheckPage : TestPage {
 			protected override void CreateControls() {
 				ASPxCheckBox box = Add(new ASPxCheckBox(), "Box");
