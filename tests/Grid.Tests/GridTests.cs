@@ -294,6 +294,15 @@ public class GridTests {
 		Assert.DoesNotContain("Customer 5", host.Html);
 	}
 
+	// The question asked before a delete goes into the grid's startup script (and its bar's) as a script string, its quotes escaped.
+	[Fact]
+	public void ConfirmDeleteMessageWithQuotesStaysOneScriptString() {
+		GridHost host = new GridHost(CreateOrders(3));
+		host.Setup = delegate(ASPxGrid grid) { grid.ConfirmDeleteMessage = "Delete \"this\" order?"; };
+		host.Get();
+		Assert.DoesNotContain("=\"Delete \"this\" order?\"", host.Html);
+	}
+
 	// The browser posts a client-mode move in the Columns field, each column at its place among the ones before it (Amount
 	// first); an ungrouped column's index counts the shown columns (ID between Customer and Region).
 	[Fact]
