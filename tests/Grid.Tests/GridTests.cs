@@ -1,9 +1,11 @@
 using System;
 using System.Data;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Text;
+using System.Threading;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
@@ -409,5 +411,19 @@ public class GridTests {
 		list.LoadLayout(new MemoryStream(listLayout.ToArray()));
 		Assert.Equal("Amount", ((BoundColumn)grid.Columns[0]).DataField);
 		Assert.Equal("one", list.EditorProperties.Items[0].Text);
+	}
+
+	// A fractional width reaches the grid's client script with a point, also on a page whose culture writes a comma.
+	[Fact]
+	public void FractionalWidthIsWrittenToTheClientScriptWithAPoint() {
+		CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+		Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+		try {
+			GridHost host = new GridHost(CreateOrders(3));
+			host.Setup = delegate(ASPxGrid grid) { grid.Width = System.Web.UI.WebControls.Unit.Percentage(50.5); };
+			Assert.Contains(".width=new ASPxClientUnit(50.5, \"%\");", host.Get());
+		} finally {
+			Thread.CurrentThread.CurrentCulture = culture;
+		}
 	}
 }
