@@ -105,5 +105,14 @@ namespace DataControls.Tests {
 				File.Delete(file);
 			}
 		}
+
+		// An empty layout holds nothing to load: the control keeps its properties.
+		[Fact]
+		public void EmptyLayoutLoadsNothing() {
+			ASPxTextBox box = new ASPxTextBox();
+			box.Text = "typed";
+			box.LoadLayout(new MemoryStream());
+			Assert.Equal("typed", box.Text);
+		}
 	}
 }
