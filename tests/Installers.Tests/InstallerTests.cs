@@ -125,6 +125,15 @@ namespace Installers.Tests
 		}
 
 		[Fact]
+		public void Install005_DataFolderNameWithGO_CreatesTheDatabaseThere()
+		{
+			string server = StartStandIn("--group", @"TESTDOM\domain users");
+			Run("velroTor.dll", "install", Params005(server).Select(p => p.StartsWith("DATAPATH=") ? @"DATAPATH=\\DBHOST\D$\CHICAGO\Data\" : p).ToArray());
+
+			Assert.Contains(@"state: database fenmetec_Solutions data=D:\CHICAGO\Data\fenmetec_Solutions_Data.MDF", StopStandIn());
+		}
+
+		[Fact]
 		public void Install005_WithoutIsvConfig_WritesTheOneFromItsResources()
 		{
 			File.Delete(web + "_Resources/isv.config");
