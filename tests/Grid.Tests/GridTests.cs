@@ -426,4 +426,16 @@ public class GridTests {
 			Thread.CurrentThread.CurrentCulture = culture;
 		}
 	}
+
+	// Direct render writes the values as cell text, encoded as the editors and group rows encode them.
+	[Fact]
+	public void DirectRenderEncodesCellText() {
+		DataTable table = CreateOrders(2);
+		table.Rows[0]["Customer"] = "Smith & Sons";
+		GridHost host = new GridHost(table);
+		host.Setup = delegate(ASPxGrid grid) { grid.LayoutOptions.DirectRender = true; };
+		host.Get();
+		Assert.Contains(">Smith &amp; Sons<", host.Html);
+		Assert.DoesNotContain("Smith & Sons", host.Html);
+	}
 }
