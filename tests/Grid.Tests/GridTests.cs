@@ -438,4 +438,24 @@ public class GridTests {
 		Assert.Contains(">Smith &amp; Sons<", host.Html);
 		Assert.DoesNotContain("Smith & Sons", host.Html);
 	}
+
+	// Extended keys of nested group rows keep apart values that join to the same text ("ab" + "c", "a" + "bc").
+	[Fact]
+	public void ExtendedGroupRowKeysOfNestedGroupsDiffer() {
+		DataTable table = CreateOrders(2);
+		table.Rows[0]["Customer"] = "ab";
+		table.Rows[0]["Region"] = "c";
+		table.Rows[1]["Customer"] = "a";
+		table.Rows[1]["Region"] = "bc";
+		GridHost host = new GridHost(table);
+		host.Setup = delegate(ASPxGrid grid) { grid.BehaviorOptions.UseExtendedGroupRowKeys = true; };
+		host.Get();
+		host.Post("GROUP#HD#1#-1");
+		host.Post("GROUP#HD#2#-1");
+		System.Collections.Generic.List<object> keys = new System.Collections.Generic.List<object>();
+		for(int i = 0; i < host.Grid.Rows.Count; i++)
+			if(host.Grid.Rows[i].Level == 1) keys.Add(host.Grid.Rows[i].KeyValue);
+		Assert.Equal(2, keys.Count);
+		Assert.NotEqual(keys[0], keys[1]);
+	}
 }
