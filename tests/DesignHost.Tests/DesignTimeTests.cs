@@ -193,6 +193,24 @@ namespace DesignHost.Tests
 			Assert.Equal(VerticalPosition.Bottom, grid.SearchItemPosition);
 		}
 
+		// The Preview frame buffers its values as well: Cancel puts back the grid's own preview height and length.
+		[Fact]
+		public void GridPreviewFrameCancelRestoresThePreviewSettings()
+		{
+			ASPxGrid grid = new ASPxGrid();
+			Page(grid, "ASPxGrid1");
+			grid.PreviewHeight = System.Web.UI.WebControls.Unit.Pixel(40);
+			grid.PreviewMaxLength = 30;
+			Modal(() => ShowDesignerForm(grid, "Preview"), form =>
+			{
+				CheckBox box = Find<CheckBox>(form, c => c.Text == "Show Preview Section");
+				box.Checked = !box.Checked;
+				Press(form, "Cancel");
+			});
+			Assert.Equal(System.Web.UI.WebControls.Unit.Pixel(40), grid.PreviewHeight);
+			Assert.Equal(30, grid.PreviewMaxLength);
+		}
+
 		// The Designer form's Layout group: Save Layout writes the button's layout to the file chosen in the save dialog,
 		// Restore Layout reads it back.
 		static void LayoutCommand(ASPxButton button, string command, string file)
