@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using DevExpress.Web.ASPxDataControls;
 using DevExpress.Web.ASPxDataControls.Design;
+using DevExpress.Web.ASPxDataControls.Design.Helpers;
 using DevExpress.Web.ASPxGrid;
 using DevExpress.Web.ASPxGrid.Design;
 using DesignHost;
@@ -275,6 +276,20 @@ namespace DesignHost.Tests
 			PropertyContext context = new PropertyContext(host, controller, controller, TypeDescriptor.GetProperties(controller)["DataSource"]);
 			ICollection values = new ASPxDataControllerDataSourceConverter().GetStandardValues(context);
 			Assert.Equal(new object[] { null, "dataSet1" }, values.Cast<object>().ToArray());
+		}
+
+		// The Auto Format frame's preview of one control: its designer's control set holds the control and writes its markup.
+		[Fact]
+		public void AutoFormatPreviewSetWritesTheControlsDeclaration()
+		{
+			ASPxButton button = new ASPxButton();
+			Host host = Page(button, "ASPxButton1");
+			AutoPreviewControlSet set = ((IAutoPreviewSupport)host.GetDesigner(button)).GetControlSets()[0];
+			set.TagPrefix = "dx";
+			System.IO.StringWriter writer = new System.IO.StringWriter();
+			set.GenerateAspxDeclaration(writer);
+			Assert.Same(button, set[0].Control);
+			Assert.Contains("<dx:ASPxButton runat=\"server\" ID=\"ASPxButton\"", writer.ToString());
 		}
 	}
 }
