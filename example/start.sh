@@ -7,15 +7,15 @@ ROOT=$(dirname "$SITE")
 PORT=${1:-8080}
 FCGI=$((PORT + 1))
 mkdir -p "$SITE/bin"
-DLL="$ROOT/001_DevExpressWebASPxDataControls/bin/Debug/net48/DevExpress.Web.ASPxDataControls.dll"
+DLL="$ROOT/DevExpress.Web.ASPxDataControls/bin/Debug/net48/DevExpress.Web.ASPxDataControls.dll"
 [ -f "$DLL" ] || { echo "$DLL is missing: run dotnet build CrmAddOn.sln first" >&2; exit 1; }
 cp "$DLL" "$SITE/bin/"
-for f in "$ROOT"/003_DevExpressWebASPxGrid/bin/Debug/net48/DevExpress.Web.ASPxGrid.dll; do [ -f "$f" ] && cp "$f" "$SITE/bin/"; done
+for f in "$ROOT"/DevExpress.Web.ASPxGrid/bin/Debug/net48/DevExpress.Web.ASPxGrid.dll; do [ -f "$f" ] && cp "$f" "$SITE/bin/"; done
 TMP=$(mktemp -d)
 # The grid looks for its scripts and images, and the shared data-controls ones, under /ASPxGrid_v6_2/.
 mkdir -p "$TMP/ASPxGrid_v6_2/Scripts" "$TMP/ASPxGrid_v6_2/Images"
-ln -s "$ROOT"/001_DevExpressWebASPxDataControls/Scripts/*.js "$ROOT"/003_DevExpressWebASPxGrid/Scripts/*.js "$TMP/ASPxGrid_v6_2/Scripts/"
-ln -s "$SITE"/Images/*.gif "$ROOT"/003_DevExpressWebASPxGrid/Images/*.gif "$TMP/ASPxGrid_v6_2/Images/"
+ln -s "$ROOT"/DevExpress.Web.ASPxDataControls/Scripts/*.js "$ROOT"/DevExpress.Web.ASPxGrid/Scripts/*.js "$TMP/ASPxGrid_v6_2/Scripts/"
+ln -s "$SITE"/Images/*.gif "$ROOT"/DevExpress.Web.ASPxGrid/Images/*.gif "$TMP/ASPxGrid_v6_2/Images/"
 USER_LINE=""
 [ "$(id -u)" = 0 ] && USER_LINE="user root root;"
 cat > "$TMP/nginx.conf" <<CONF
@@ -38,7 +38,7 @@ http {
 		root $SITE;
 		index Default.aspx;
 		location /dxWebControls/Scripts/ {
-			alias $ROOT/001_DevExpressWebASPxDataControls/Scripts/;
+			alias $ROOT/DevExpress.Web.ASPxDataControls/Scripts/;
 		}
 		location /dxWebControls/Images/ {
 			alias $SITE/Images/;

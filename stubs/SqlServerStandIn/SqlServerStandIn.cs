@@ -1,4 +1,4 @@
-// Stands in for Microsoft SQL Server, which the installer custom actions (005, 006) talk to through
+// Stands in for Microsoft SQL Server, which the installer custom actions (velroTor, DashBoardCuctomAction) talk to through
 // System.Data.SqlClient. It speaks the TDS 7.4 that Mono's SqlClient sends (PRELOGIN, LOGIN7, SQL batches,
 // RPC sp_executesql), on 127.0.0.1 only, with no TLS, and keeps real state in memory: databases with their
 // file names, logins, users, role members and tables. It answers with SQL Server's error numbers

@@ -36,19 +36,19 @@ namespace Installers.Tests
 			Directory.Delete(dir, true);
 		}
 
-		// ---- 005: database, grants, tables, config files ------------------------------------------------
+		// ---- velroTor: database, grants, tables, config files ------------------------------------------------
 
-		string[] Params005(string server, string fresh = "true")
+		string[] ParamsVelroTor(string server, string fresh = "true")
 		{
 			return new[] { "INSTALDIR=" + app, "IISROOTDIR=" + web + "Custom/", "DBSERVER=" + server, "DBUSER=sa", "DBPASSWORD=pw",
 				"WindowsAuthentication=0", @"DATAPATH=\\DBHOST\D$\MSSQL\Data\", @"LOGPATH=\\DBHOST\E$\MSSQL\Log\", "DomainName=TESTDOM", "FRESH=" + fresh };
 		}
 
 		[Fact]
-		public void Install005_Fresh_CreatesDatabaseGrantsDomainUsersCreatesTablesAndWritesConfigs()
+		public void InstallVelroTor_Fresh_CreatesDatabaseGrantsDomainUsersCreatesTablesAndWritesConfigs()
 		{
 			string server = StartStandIn("--group", @"TESTDOM\domain users");
-			string output = Run("velroTor.dll", "install", Params005(server));
+			string output = Run("velroTor.dll", "install", ParamsVelroTor(server));
 
 			string log = StopStandIn();
 			Assert.Contains(@"state: database fenmetec_Solutions data=D:\MSSQL\Data\fenmetec_Solutions_Data.MDF log=E:\MSSQL\Log\fenmetec_Solutions_Log.LDF", log);
@@ -70,7 +70,7 @@ namespace Installers.Tests
 		[Theory]
 		[InlineData("rollback")]
 		[InlineData("uninstall")]
-		public void Remove005_TakesTheRelationshipsItemsOutOfIsvConfig(string action)
+		public void RemoveVelroTor_TakesTheRelationshipsItemsOutOfIsvConfig(string action)
 		{
 			File.WriteAllText(web + "_Resources/isv.config", "<configuration><Entities>"
 				+ "<account><NavBar><NavBarItem Id=\"Other\" /><NavBarItem Id=\"RelationshipsAccount\" /></NavBar></account>"
@@ -84,10 +84,10 @@ namespace Installers.Tests
 		}
 
 		[Fact]
-		public void Install005_NotFresh_LeavesDatabaseAndConfigsAlone()
+		public void InstallVelroTor_NotFresh_LeavesDatabaseAndConfigsAlone()
 		{
 			string isv = File.ReadAllText(web + "_Resources/isv.config");
-			string output = Run("velroTor.dll", "install", Params005("127.0.0.1,1", "false"));	// nothing listens there
+			string output = Run("velroTor.dll", "install", ParamsVelroTor("127.0.0.1,1", "false"));	// nothing listens there
 
 			Assert.Equal(0, Boxes(output, "fenmetec Relationship Chart"));
 			Assert.False(File.Exists(web + "Custom/fenmetec/config/fenmetec.config"));
@@ -97,13 +97,13 @@ namespace Installers.Tests
 		}
 
 		[Fact]
-		public void Install005_DatabaseThere_CreatesOnlyTablesAndRewritesTheConnectionString()
+		public void InstallVelroTor_DatabaseThere_CreatesOnlyTablesAndRewritesTheConnectionString()
 		{
 			File.WriteAllText(web + "Custom/fenmetec/config/fenmetec.config", "<configuration><appSettings>"
 				+ "<add key=\"DataBaseConnectionString\" value=\"SERVER=old;DATABASE=fenmetec_Solutions;Trusted_Connection=yes\" />"
 				+ "<add key=\"Language\" value=\"german\" /></appSettings></configuration>");
 			string server = StartStandIn("--database", "fenmetec_Solutions", "--group", @"TESTDOM\domain users");
-			string output = Run("velroTor.dll", "install", Params005(server));
+			string output = Run("velroTor.dll", "install", ParamsVelroTor(server));
 
 			string log = StopStandIn();
 			Assert.DoesNotContain("state: database", log);
@@ -115,30 +115,30 @@ namespace Installers.Tests
 		}
 
 		[Fact]
-		public void Install005_TwiceOnOneServer_TablesScriptRunsAgainWithoutError()
+		public void InstallVelroTor_TwiceOnOneServer_TablesScriptRunsAgainWithoutError()
 		{
 			string server = StartStandIn("--group", @"TESTDOM\domain users");
-			Run("velroTor.dll", "install", Params005(server));
-			Run("velroTor.dll", "install", Params005(server));
+			Run("velroTor.dll", "install", ParamsVelroTor(server));
+			Run("velroTor.dll", "install", ParamsVelroTor(server));
 
 			Assert.Equal(2, Regex.Matches(StopStandIn(), "table RM_").Count);
 		}
 
 		[Fact]
-		public void Install005_DataFolderNameWithGO_CreatesTheDatabaseThere()
+		public void InstallVelroTor_DataFolderNameWithGO_CreatesTheDatabaseThere()
 		{
 			string server = StartStandIn("--group", @"TESTDOM\domain users");
-			Run("velroTor.dll", "install", Params005(server).Select(p => p.StartsWith("DATAPATH=") ? @"DATAPATH=\\DBHOST\D$\CHICAGO\Data\" : p).ToArray());
+			Run("velroTor.dll", "install", ParamsVelroTor(server).Select(p => p.StartsWith("DATAPATH=") ? @"DATAPATH=\\DBHOST\D$\CHICAGO\Data\" : p).ToArray());
 
 			Assert.Contains(@"state: database fenmetec_Solutions data=D:\CHICAGO\Data\fenmetec_Solutions_Data.MDF", StopStandIn());
 		}
 
 		[Fact]
-		public void Install005_WithoutIsvConfig_WritesTheOneFromItsResources()
+		public void InstallVelroTor_WithoutIsvConfig_WritesTheOneFromItsResources()
 		{
 			File.Delete(web + "_Resources/isv.config");
 			string server = StartStandIn("--database", "fenmetec_Solutions");
-			Run("velroTor.dll", "install", Params005(server));
+			Run("velroTor.dll", "install", ParamsVelroTor(server));
 
 			Assert.Equal(new[] { "RelationshipsAccount" }, NavBarItems("account"));
 			Assert.Equal(new[] { "RelationshipsContact" }, NavBarItems("contact"));
@@ -148,9 +148,9 @@ namespace Installers.Tests
 		[Theory]
 		[InlineData("INSTALDIR")]
 		[InlineData("IISROOTDIR")]
-		public void Install005_WithoutFolder_FailsTheSetupAndRollsBack(string missing)
+		public void InstallVelroTor_WithoutFolder_FailsTheSetupAndRollsBack(string missing)
 		{
-			var parameters = Params005("127.0.0.1,1").Where(p => !p.StartsWith(missing + "=")).ToArray();
+			var parameters = ParamsVelroTor("127.0.0.1,1").Where(p => !p.StartsWith(missing + "=")).ToArray();
 			string output = Run("velroTor.dll", "install", 1, parameters);
 
 			Assert.Contains("Setup failed.", output);
@@ -161,19 +161,19 @@ namespace Installers.Tests
 			Assert.Contains("Setup Failed.", File.ReadAllText((missing == "INSTALDIR" ? dir + "/" : app) + "RClog.txt"));
 		}
 
-		// ---- 006: domain users' access to fenmetec_Solutions --------------------------------------------
+		// ---- DashBoardCuctomAction: domain users' access to fenmetec_Solutions --------------------------------------------
 
-		string[] Params006(string server)
+		string[] ParamsDashBoardCuctomAction(string server)
 		{
 			return new[] { "SERVERNAME=" + server, "DOMAINNAME=testdom", "USERNAME=sa", "PASSWORD=pw", "WindowsAuthentication=1", "FRESH=true", "INSTALDIR=" + app };
 		}
 
 		[Fact]
-		public void Install006_GrantsDomainUsers_ThenStopsQuietlyWhenAlreadyGranted()
+		public void InstallDashBoardCuctomAction_GrantsDomainUsers_ThenStopsQuietlyWhenAlreadyGranted()
 		{
 			string server = StartStandIn("--database", "fenmetec_Solutions", "--group", @"TESTDOM\domain users");
-			string first = Run("DashBoardCuctomAction.dll", "install", Params006(server));
-			string second = Run("DashBoardCuctomAction.dll", "install", Params006(server));
+			string first = Run("DashBoardCuctomAction.dll", "install", ParamsDashBoardCuctomAction(server));
+			string second = Run("DashBoardCuctomAction.dll", "install", ParamsDashBoardCuctomAction(server));
 
 			string log = StopStandIn();
 			Assert.Contains(@"state: login TESTDOM\DOMAIN USERS", log);
@@ -185,11 +185,11 @@ namespace Installers.Tests
 		}
 
 		[Fact]
-		public void Install006_NoGroupCanBeGranted_WarnsAndSetupSucceeds()
+		public void InstallDashBoardCuctomAction_NoGroupCanBeGranted_WarnsAndSetupSucceeds()
 		{
 			string server = StartStandIn("--database", "fenmetec_Solutions");
 			File.WriteAllText(app + "DomainUserlog.txt", new string('.', 2000) + "stale log of an earlier setup");
-			string output = Run("DashBoardCuctomAction.dll", "install", Params006(server));
+			string output = Run("DashBoardCuctomAction.dll", "install", ParamsDashBoardCuctomAction(server));
 
 			Assert.Equal(2, Regex.Matches(StopStandIn(), "error 15401").Count);
 			Assert.Equal(1, Boxes(output, "fenmetec Solutions Dashboard"));
@@ -198,10 +198,10 @@ namespace Installers.Tests
 			Assert.DoesNotContain("stale log", File.ReadAllText(app + "DomainUserlog.txt"));
 		}
 
-		// ---- 007: fenmetec.EmailEnhancementPack.config --------------------------------------------------
+		// ---- EmailEnhancementPack: fenmetec.EmailEnhancementPack.config --------------------------------------------------
 
 		[Fact]
-		public void Install007_WritesItsConfig_UninstallDeletesIt()
+		public void InstallEmailEnhancementPack_WritesItsConfig_UninstallDeletesIt()
 		{
 			string file = app + "fenmetec.EmailEnhancementPack.config";
 			Run("EmailEnhancementPack.dll", "install", "INSTALDIR=" + app, "IISROOTFOLDER=" + web);
@@ -246,7 +246,7 @@ namespace Installers.Tests
 			return Run(assembly, action, 0, parameters);
 		}
 
-		// Copies the custom action (and 005's scripts) into the install folder and runs it through the runner,
+		// Copies the custom action (and velroTor's scripts) into the install folder and runs it through the runner,
 		// which presses OK on its message boxes; returns the runner's output.
 		string Run(string assembly, string action, int exitCode, params string[] parameters)
 		{
