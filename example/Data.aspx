@@ -6,7 +6,7 @@
 <%@ Import Namespace="System.Drawing.Imaging" %>
 <%@ Import Namespace="DevExpress.Web.ASPxDataControls" %>
 <script runat="server">
-	// Jobs 6 and 7: a data controller over a table kept in the session, editors bound to its fields
+	// A data controller over a table kept in the session, editors bound to its fields
 	// showing the focused row, and a data navigator moving through the rows and editing, inserting,
 	// appending, deleting, posting and cancelling them (ClientSideMode off, or on with ?client=1; the commands
 	// are post-backs either way); the table below shows what reached the source.

@@ -5,7 +5,7 @@
 <%@ Import Namespace="System.Drawing.Imaging" %>
 <%@ Import Namespace="DevExpress.Web.ASPxDataControls" %>
 <script runat="server">
-	// Jobs 1, 2, 4 and 5: the editors render, the values typed, spun, picked and ticked come back
+	// The editors render, the values typed, spun, picked and ticked come back
 	// with the post-back, and the server events (click and command too) report what changed.
 	protected void Page_Init(object sender, EventArgs e) {
 		ButtonEdit.EditorProperties.Buttons.Clear();

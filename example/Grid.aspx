@@ -3,7 +3,7 @@
 <%@ Import Namespace="DevExpress.Web.ASPxDataControls" %>
 <%@ Import Namespace="DevExpress.Web.ASPxGrid" %>
 <script runat="server">
-	// Jobs 11-20: a grid over a table kept in the session (?reset starts it afresh). Client processing mode
+	// A grid over a table kept in the session (?reset starts it afresh). Client processing mode
 	// (the default) lets the browser page, sort, group, search and edit, posting the edits back; ?mode=server
 	// makes every command a post-back. The table below the grid shows what reached the source.
 	static DataTable CreateOrders() {

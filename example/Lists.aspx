@@ -3,7 +3,7 @@
 <%@ Import Namespace="System.Data" %>
 <%@ Import Namespace="DevExpress.Web.ASPxDataControls" %>
 <script runat="server">
-	// Job 3: list editors with items given in code and a lookup bound to a table; the picked item's
+	// List editors with items given in code and a lookup bound to a table; the picked item's
 	// value comes back with the post-back.
 	static DataTable CreateCities() {
 		DataTable table = new DataTable("Cities");

@@ -4,7 +4,7 @@
 <%@ Import Namespace="System.Drawing" %>
 <%@ Import Namespace="DevExpress.Web.ASPxDataControls" %>
 <script runat="server">
-	// Jobs 8 and 9: the look-and-feel controller gives the page's controls their look and styles; its
+	// The look-and-feel controller gives the page's controls their look and styles; its
 	// skin (the controller's styles) and a control's layout are saved to a file and loaded back.
 	static string SkinFile { get { return Path.Combine(Path.GetTempPath(), "aspx-example-skin.xml"); } }
 	static string LayoutFile { get { return Path.Combine(Path.GetTempPath(), "aspx-example-layout.xml"); } }

@@ -104,7 +104,7 @@ namespace DataControls.Tests {
 		[Theory]
 		[InlineData(false)]
 		[InlineData(true)]
-		public void Job6_EditorsShowTheFocusedRowAndANewRowIsPostedToTheTable(bool clientSideMode) {
+		public void EditorsShowTheFocusedRowAndANewRowIsPostedToTheTable(bool clientSideMode) {
 			PageHost.Instance.Invoke(typeof(DataPage), "Reset", "table");
 			Browser browser = new Browser(typeof(DataPage));
 			browser.Get(clientSideMode ? "client=1" : "");
@@ -123,7 +123,7 @@ namespace DataControls.Tests {
 		}
 
 		[Fact]
-		public void Job7_NavigatorButtonsDriveTheDataController() {
+		public void NavigatorButtonsDriveTheDataController() {
 			PageHost.Instance.Invoke(typeof(DataPage), "Reset", "table");
 			Browser browser = new Browser(typeof(DataPage));
 			browser.Get();
@@ -143,7 +143,7 @@ namespace DataControls.Tests {
 		[Theory]
 		[InlineData(false)]
 		[InlineData(true)]
-		public void Job7_DeleteOrEditWhileInsertingActsOnThePostedRow(bool clientSideMode) {
+		public void DeleteOrEditWhileInsertingActsOnThePostedRow(bool clientSideMode) {
 			PageHost.Instance.Invoke(typeof(DataPage), "Reset", "table");
 			Browser browser = new Browser(typeof(DataPage));
 			browser.Get(clientSideMode ? "client=1" : "");

@@ -46,7 +46,7 @@ namespace DataControls.Tests {
 
 	public class LookTests {
 		[Fact]
-		public void Job8_LookAndFeelStylesReachTheControls() {
+		public void LookAndFeelStylesReachTheControls() {
 			Browser browser = new Browser(typeof(LookPage));
 			browser.Get();
 			Assert.Contains("border-style:Solid", Browser.Attribute(browser.Tag("Save"), "style"));
@@ -59,7 +59,7 @@ namespace DataControls.Tests {
 		}
 
 		[Fact]
-		public void Job9_SkinSavedByOnePageIsLoadedByAnother() {
+		public void SkinSavedByOnePageIsLoadedByAnother() {
 			Browser browser = new Browser(typeof(LookPage));
 			browser.Get("styled=1");
 			browser.Post("Save", "CLICK");
@@ -70,7 +70,7 @@ namespace DataControls.Tests {
 		}
 
 		[Fact]
-		public void Job10_TheLicenceCheckDecidesTheTrialBanner() {
+		public void TheLicenceCheckDecidesTheTrialBanner() {
 			Browser browser = new Browser(typeof(LookPage));
 			try {
 				Assert.DoesNotContain("TRIAL", browser.Get());

@@ -6,7 +6,7 @@ using DevExpress.Web.ASPxDataControls;
 using Xunit;
 
 namespace DataControls.Tests {
-	// One test per web job (1-10): the controls in a page, rendered and posted back as the browser does.
+	// The controls in a page, rendered and posted back as the browser does.
 	public class PageTests {
 		public class TextPage : TestPage {
 			protected override void CreateControls() {
@@ -23,7 +23,7 @@ namespace DataControls.Tests {
 			}
 		}
 		[Fact]
-		public void Job1_TextEditorsPostTheTypedValues() {
+		public void TextEditorsPostTheTypedValues() {
 			Browser browser = new Browser(typeof(TextPage));
 			browser.Get();
 			Assert.Equal("hello", Browser.Attribute(browser.Tag("Text"), "value"));
@@ -35,7 +35,7 @@ namespace DataControls.Tests {
 
 		// a typed text with markup characters comes back in the memo as text
 		[Fact]
-		public void Job1_MemoShowsMarkupCharactersAsText() {
+		public void MemoShowsMarkupCharactersAsText() {
 			Browser browser = new Browser(typeof(TextPage));
 			browser.Get();
 			browser.Post("", "", "Memo", "a < b & c");
@@ -58,7 +58,7 @@ namespace DataControls.Tests {
 			}
 		}
 		[Fact]
-		public void Job2_SpinAndDateEditorsParseAndFormatByCulture() {
+		public void SpinAndDateEditorsParseAndFormatByCulture() {
 			Browser browser = new Browser(typeof(NumberDatePage));
 			browser.Get();
 			// the spin editor's text is the number in script notation; what comes back is read by the page's culture too
@@ -73,7 +73,7 @@ namespace DataControls.Tests {
 			Assert.Equal("spin 1.25;", browser.Log);
 		}
 		[Fact]
-		public void Job2_SpinButtonOnAnEmptySpinEditorGivesTheButtonsStep() {
+		public void SpinButtonOnAnEmptySpinEditorGivesTheButtonsStep() {
 			Browser browser = new Browser(typeof(NumberDatePage));
 			browser.Get();
 			browser.Post("", "", "Spin", "");
@@ -109,7 +109,7 @@ namespace DataControls.Tests {
 			}
 		}
 		[Fact]
-		public void Job3_ListEditorsRoundTripTheSelectedValue() {
+		public void ListEditorsRoundTripTheSelectedValue() {
 			Browser browser = new Browser(typeof(ListPage));
 			browser.Get();
 			Assert.Equal("List none;Drop none;Radio none;Lookup Berlin=7;", browser.Log);
@@ -135,7 +135,7 @@ namespace DataControls.Tests {
 			}
 		}
 		[Fact]
-		public void Job3_LookupFormatsTheListFieldsValue() {
+		public void LookupFormatsTheListFieldsValue() {
 			Browser browser = new Browser(typeof(FormattedLookupPage));
 			browser.Get();
 			Assert.Equal("005;", browser.Log);
@@ -148,7 +148,7 @@ namespace DataControls.Tests {
 			}
 		}
 		[Fact]
-		public void Job4_CheckBoxPostsItsCheckedState() {
+		public void CheckBoxPostsItsCheckedState() {
 			Browser browser = new Browser(typeof(CheckPage));
 			browser.Get();
 			string box = browser.Tag("BoxInput");
@@ -176,7 +176,7 @@ namespace DataControls.Tests {
 			}
 		}
 		[Fact]
-		public void Job5_ButtonRaisesClickAndCommandAndTheViewersRender() {
+		public void ButtonRaisesClickAndCommandAndTheViewersRender() {
 			Browser browser = new Browser(typeof(ButtonPage));
 			browser.Get();
 			Assert.Equal("ButtonClick(\"Button\")", Browser.Attribute(browser.Tag("Button"), "onclick"));
