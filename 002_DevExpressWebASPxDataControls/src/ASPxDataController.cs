@@ -1059,7 +1059,6 @@ namespace DevExpress.Web.ASPxDataControls {
 		{
 			return propDescsCollection.Find(name, true);
 		}
-		#region##103355
 		private void ResolveKeyField()
 		{
 			keyField = ColumnByFieldName(DataKeyField);
@@ -1073,8 +1072,6 @@ namespace DevExpress.Web.ASPxDataControls {
 			if(keyField == null)
 				throw new HttpException(string.Format("The DataKeyField property should be specified to enable data changing for the {0}.", RenderID));
 		}
-		#endregion##103355
-		#region##103254
 		private IEnumerable GetDesignTimeDataSource(IEnumerable selectedDataSource, int minimumRows)
 		{
 			DataTable dataSourceTable = designTimeDataTable;
@@ -1094,7 +1091,6 @@ namespace DevExpress.Web.ASPxDataControls {
 			}
 			return DesignTimeData.GetDesignTimeDataSource(dataSourceTable, minimumRows);
 		}
-		#endregion##103254
 			Columns.BeginUpdate();
 			Columns.CancelUpdate();
 		private void CreateColumns()
@@ -1385,7 +1381,7 @@ namespace DevExpress.Web.ASPxDataControls {
 			}
 		}
 
-		#region#102055Columns issues
+		#region Columns
 		protected internal bool IsColumnAutoIncrement(DataControllerColumn column)
 		{
 			return column.AutoIncrement || ((column == keyField) && AutoIncrementKeyField);		
@@ -1394,7 +1390,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		{
 			return column.ReadOnly || IsColumnAutoIncrement(column);
 		}
-		#endregion#102055
+		#endregion Columns
 		#region#Images
 		private bool IsColumnHasCachedValues(DataControllerColumn column)
 		{
@@ -1430,7 +1426,6 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 		#endregion#Images
 		#region Scripts
-		#region##B75625
 		public void CreateAddColumnsScript(StringBuilder stb, string localVarName)
 		{
 			for(int i = 0; i < Columns.Count; i++)
@@ -1450,7 +1445,6 @@ namespace DevExpress.Web.ASPxDataControls {
 			else
 				sb.Append(localVarName + ".AddNullColumn();\n");
 		}
-		#endregion##B75625
 
 		private void CreateAddRecordScriptString(StringBuilder stb, DataControllerRow row)
 		{
@@ -1628,12 +1622,10 @@ namespace DevExpress.Web.ASPxDataControls {
 			DataSourceChanged();
 		}
 
-		#region##118887
 		public static bool IsValidDataSourceType(object value)
 		{
 			return (value is IEnumerable || value is IListSource) && !(value is IGetDataController);
 		}
-		#endregion##18887
 		private void SetDataSourceObject(object value)
 		{
 			if (!object.Equals(value, dataSource))
@@ -1867,7 +1859,7 @@ namespace DevExpress.Web.ASPxDataControls {
 				if(!IsServerMode())
 				{
 					CheckDataBound();
-					#region#102055Columns issues
+					#region Columns
 					for(int i = 0; i < columns.Count; i++)
 					{
 						DataControllerColumn column = columns[i];
@@ -1879,7 +1871,7 @@ namespace DevExpress.Web.ASPxDataControls {
 							(column.DataType == typeof(string) && IsColumnAutoIncrement(column)))
 							ScriptsRegistrator.RegisterNumericFormattingScripts(GetPage(), GetScriptFilesPath(), GetCurrentCulture());
 					}
-					#endregion#102055
+					#endregion Columns
 				}
 				ScriptsRegistrator.RegisterStartupScript(GetPage(), GetStartupScriptKey(), GetStartupScript());
 				if(!IsServerMode())
@@ -1912,7 +1904,6 @@ namespace DevExpress.Web.ASPxDataControls {
 				writer.RenderEndTag();
 		}
 		#endregion rendering
-		#region##103354
 		public DataControllerRow GetRowByKeyValue(object keyValue)
 		{
 			return GetRowByKeyValue(keyValue, true, false);
@@ -1945,7 +1936,6 @@ namespace DevExpress.Web.ASPxDataControls {
 			return null;
 		}
 
-		#endregion
 		private bool SynchronizeInsertedRows()
 		{
 			bool hasRowsToSynchronize = false;
