@@ -44,10 +44,10 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 
 		protected override void OnChanged() {
-			ResetColumnImndexes();
+			ResetColumnIndexes();
 		}
 
-		internal void ResetColumnImndexes() {
+		internal void ResetColumnIndexes() {
 			for(int i = 0, count = Count; i < count; i++) {
 				this[i].SetIndex(i);
 			}

@@ -105,7 +105,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal.AutoFormat
 		}
 		void AddResource(Assembly assembly, string resourceName)
 		{
-			string autoFormatName = GetAutoFormarNameByResourceName(resourceName);
+			string autoFormatName = GetAutoFormatNameByResourceName(resourceName);
 			AutoFormat autoFormat = GetAutoFormat(autoFormatName);
 			if (autoFormat == null)
 			{
@@ -114,7 +114,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal.AutoFormat
 			}
 			autoFormat.ParseXMLResource(assembly,  resourceName);
 		}
-		string GetAutoFormarNameByResourceName(string resourceName)
+		string GetAutoFormatNameByResourceName(string resourceName)
 		{
 			string nameCandidate = resourceName.Remove(0, resourceName.IndexOf(AutoFormatManager.AutoFormatsForlderName) + AutoFormatManager.AutoFormatsForlderName.Length);
 			int extInded = nameCandidate.IndexOf(".");

@@ -95,7 +95,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
             get { return (EventHandlerDefinitionType) lbEventHandlerType.SelectedIndex; }
         }
 
-        private bool IsNeedGetDefifnitionType = true;
+        private bool IsNeedGetDefinitionType = true;
         private EventHandlerDefinitionType currentEventHandlerDefinitionType =
             EventHandlerDefinitionType.FunctionDefenition;
 
@@ -433,7 +433,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
         }
 
         private void lbEvents_SelectedIndexChanged(object sender, EventArgs e) {
-            IsNeedGetDefifnitionType = true;
+            IsNeedGetDefinitionType = true;
             ReInitializeUIControls();
         }
 
@@ -464,10 +464,10 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
         }
 
         private EventHandlerDefinitionType GetDefinitionType() {
-            if (!IsNeedGetDefifnitionType) {
+            if (!IsNeedGetDefinitionType) {
                 return currentEventHandlerDefinitionType;
             }
-            IsNeedGetDefifnitionType = false;
+            IsNeedGetDefinitionType = false;
             if (EventIsEmpty(SelectedEvent)) {
                 return currentEventHandlerDefinitionType;
             }

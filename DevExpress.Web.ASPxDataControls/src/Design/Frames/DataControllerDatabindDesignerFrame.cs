@@ -191,7 +191,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames
         }
         #endregion
         private void DataControllerDatabindDesignerFrame_Load(object sender,System.EventArgs e) {
-            FillDataMemeberComboBox();
+            FillDataMemberComboBox();
             FillDataKeyFieldComboBox();
         }
         /// <summary>
@@ -250,7 +250,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames
         /// The list is cleared before being refilled, so repeated calls do not create duplicate
         /// entries.
         /// </summary>
-        private void FillDataMemeberComboBox() {
+        private void FillDataMemberComboBox() {
             cbDataMember.Items.Clear();
             string[] dataMembers = DesignUtils.GetStandardValues(InitInfo,
                                         InitInfo.EditingObject, "DataMember");
@@ -268,7 +268,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames
         }
         #region CHANGED EVENTS AND METHODS
         private void cbDataSource_Leave(object sender,System.EventArgs e) {
-            FillDataMemeberComboBox();
+            FillDataMemberComboBox();
             FillDataKeyFieldComboBox();
         }
         private void cbDataMember_Leave(object sender,System.EventArgs e) {

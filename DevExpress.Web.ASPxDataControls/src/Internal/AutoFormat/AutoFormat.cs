@@ -143,7 +143,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal.AutoFormat {
 			return resourceName.IndexOf(AutoFormatManager.AutoFormatsForlderName) > 0 && resourceName.IndexOf(".xml") == (resourceName.Length-4);
 		}
 		void AddResource(Assembly assembly, string resourceName) {
-			string autoFormatName = GetAutoFormarNameByResourceName(resourceName);
+			string autoFormatName = GetAutoFormatNameByResourceName(resourceName);
 			AutoFormat autoFormat = this.GetAutoFormat(autoFormatName);
 			if(autoFormat == null) {
 				autoFormat = new AutoFormat(autoFormatName);
@@ -152,7 +152,7 @@ namespace DevExpress.Web.ASPxDataControls.Internal.AutoFormat {
 			autoFormat.ParseXMLResource(assembly, resourceName);
 		}
 		#region help methods
-		string GetAutoFormarNameByResourceName(string resourceName) {
+		string GetAutoFormatNameByResourceName(string resourceName) {
 			string result = resourceName.Remove(0, resourceName.IndexOf(AutoFormatManager.AutoFormatsForlderName) + AutoFormatManager.AutoFormatsForlderName.Length);
 			int index = result.IndexOf(".");
 			if(index > 0)
