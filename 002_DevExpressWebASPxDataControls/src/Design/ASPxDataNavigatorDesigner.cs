@@ -109,7 +109,7 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 			return "Buttons";
 		}
 
-		public object GetCollectionObject(string collectionProprtyName) {
+		public object GetCollectionObject(string collectionPropertyName) {
 			return dataNavigator.BarItems;
 		}
 

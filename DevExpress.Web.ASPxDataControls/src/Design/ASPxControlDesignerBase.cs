@@ -170,9 +170,9 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 			designerItems.Remove(di);
 		}
 		protected void AddDesignerItem(ASPxDesignerItem di) {
-			ASPxDesignerItem founded = FindDesignerItem(di);
-			if (founded != null) {
-				RemoveDesignerItem(founded);
+			ASPxDesignerItem found = FindDesignerItem(di);
+			if (found != null) {
+				RemoveDesignerItem(found);
 			}
 			designerItems.Add(di);
 		}

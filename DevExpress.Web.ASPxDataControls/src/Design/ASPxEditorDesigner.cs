@@ -606,7 +606,7 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 		public string GetNavBarItemName() {
 			return "Buttons";
 		}
-		public object GetCollectionObject(string collectionProprtyName) {
+		public object GetCollectionObject(string collectionPropertyName) {
 			return this.dataNavigator.BarItems;
 		}
 		#endregion

@@ -208,8 +208,8 @@ namespace DevExpress.Web.ASPxDataControls.Design.Helpers {
 				SetProperty(sr.PropertyName, null);
 			}
 		}
-		public void SetProperty(string propertName, object value) {
-			DesignUtils.SetObjectPropertyValue(propertiesOwner, propertName, value);
+		public void SetProperty(string propertyName, object value) {
+			DesignUtils.SetObjectPropertyValue(propertiesOwner, propertyName, value);
 		}
 		private void SetProperty(UIControlsEditingObjectCollaborator collaborator) {
 			SetProperty(collaborator.PropertyName, collaborator.GetTypedValue());

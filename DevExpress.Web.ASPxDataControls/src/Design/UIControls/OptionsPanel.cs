@@ -20,7 +20,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.UIControls {
 		private int lowColumnsCountBound = 1;
 		private int highColumnsCountBound = 4;
 		private const int RowHeight = 20;
-		private UIControlsEditingObjectCollaboratorCollection colaborators = new UIControlsEditingObjectCollaboratorCollection();
+		private UIControlsEditingObjectCollaboratorCollection collaborators = new UIControlsEditingObjectCollaboratorCollection();
 
 		public OptionsPanel() {
 			AutoScroll = true;
@@ -53,18 +53,18 @@ namespace DevExpress.Web.ASPxDataControls.Design.UIControls {
 			set { highColumnsCountBound = value; }
 		}
 		public UIControlsEditingObjectCollaboratorCollection Colaborators {
-			get { return colaborators; }
+			get { return collaborators; }
 		}
 
 		public void AssignEvent(EventHandler handler) {
-			foreach(UIControlsEditingObjectCollaborator colaborator in colaborators)
-				((CheckBox)colaborator.UIControl).CheckedChanged += handler;
+			foreach(UIControlsEditingObjectCollaborator collaborator in collaborators)
+				((CheckBox)collaborator.UIControl).CheckedChanged += handler;
 		}
 
 		private void CreateCheckBoxes() {
 			SuspendLayout();
 			Controls.Clear();
-			colaborators = new UIControlsEditingObjectCollaboratorCollection();
+			collaborators = new UIControlsEditingObjectCollaboratorCollection();
 			if(optionsObject != null) {
 				ArrayList names = GetOptionNames();
 				int columns = GetColumnsCount(names.Count);
@@ -76,7 +76,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.UIControls {
 					checkBox.Location = new Point((i % columns) * columnWidth, (i / columns) * RowHeight);
 					checkBox.Size = new Size(columnWidth - 4, RowHeight);
 					Controls.Add(checkBox);
-					colaborators.Add(new UIControlsEditingObjectCollaborator(checkBox, (string)names[i], typeof(bool)));
+					collaborators.Add(new UIControlsEditingObjectCollaborator(checkBox, (string)names[i], typeof(bool)));
 				}
 			}
 			ResumeLayout();
