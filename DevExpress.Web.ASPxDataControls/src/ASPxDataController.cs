@@ -1848,7 +1848,7 @@ namespace DevExpress.Web.ASPxDataControls {
 			return null;
 		}
 		#endregion Methods
-		#region Containts
+		#region Contains
 		private bool ContainsAutoInc() {
 			if(AutoIncrementKeyField)
 				return true;
@@ -1857,7 +1857,7 @@ namespace DevExpress.Web.ASPxDataControls {
 					return true;
 			return false;
 		}
-		#endregion Containts
+		#endregion Contains
 		#region IEnumerable members
 		IEnumerator IEnumerable.GetEnumerator() {
 			enumeratorIndex = -1;

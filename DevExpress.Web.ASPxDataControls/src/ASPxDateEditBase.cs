@@ -353,7 +353,7 @@ namespace DevExpress.Web.ASPxDataControls {
 
 		#endregion
 
-		#region PrepateControlsHierarchy
+		#region PrepareControlsHierarchy
 		
 		protected override void PrepareControlHierarchy(bool editMode) {
 			if (fControlsCreated) {
