@@ -575,9 +575,9 @@ namespace DevExpress.Web.ASPxDataControls {
 			DataControllerRow key;
 			int pivot;
 			if(((Lo + Hi) % 2) == 1)
-				pivot = (int)((Lo + Hi - 1) / 2);
+				pivot = (Lo + Hi - 1) / 2;
 			else
-				pivot = (int)((Lo + Hi) / 2);
+				pivot = (Lo + Hi) / 2;
 			key = rows[(int)sortedRows[pivot]];
 			do { 
 				while (CompareRows(rowComparer, rows[(int)sortedRows[Lo]], key) < 0) Lo++; 

@@ -40,10 +40,10 @@ namespace DevExpress.Web.ASPxDataControls {
 						return this.EditorProperties.RepeatColumns;
 				}
 				else {
-					int tmp = (int)(GetItemCount() / this.EditorProperties.RepeatColumns);
+					int tmp = GetItemCount() / this.EditorProperties.RepeatColumns;
 					if ((GetItemCount() % this.EditorProperties.RepeatColumns) > 0)
 						tmp ++;
-					int result = (int)(GetItemCount() / tmp);
+					int result = GetItemCount() / tmp;
 					if ((GetItemCount() % tmp) > 0)
 						result ++;
 					return result;
@@ -57,7 +57,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		}
 		protected int GetRowCount() {
 			if (this.EditorProperties.RepeatColumns > 0) {
-				int tmp = (int)(GetItemCount() / this.EditorProperties.RepeatColumns);
+				int tmp = GetItemCount() / this.EditorProperties.RepeatColumns;
 				if ((GetItemCount() % this.EditorProperties.RepeatColumns) > 0)
 					tmp ++;
 				return tmp;

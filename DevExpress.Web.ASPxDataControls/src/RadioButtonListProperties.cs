@@ -17,7 +17,7 @@ namespace DevExpress.Web.ASPxDataControls {
 		internal RadioButtonListProperties(EditorInplaceContainer container) : base(container) { }
 		[
 #if !SL
-DefaultValue((int)0), NotifyParentProperty(true), Description("Gets or sets the number of columns to display within the ASPxRadioButtonList. "),
+DefaultValue(0), NotifyParentProperty(true), Description("Gets or sets the number of columns to display within the ASPxRadioButtonList. "),
 ASPxSerializationVisiblity(ASPxSerializationVisiblity.LayoutVisible)
 #endif
 ]

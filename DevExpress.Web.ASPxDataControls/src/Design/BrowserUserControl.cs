@@ -245,7 +245,7 @@ namespace DevExpress.Web.ASPxDataControls.Design {
 			IHTMLElement element = doc3.getElementById("nsbanner");
 			if (element == null)
 				return;
-			IHTMLStyle style = element.GetStyle() as IHTMLStyle;
+			IHTMLStyle style = element.GetStyle();
 			DesignUtils.SetComObjectProperty(style, "display", "none");
 		}
 		/// <summary>

@@ -3,7 +3,7 @@ using System;
 namespace DevExpress.Web.ASPxDataControls.Internal {
 	public class EditorTypeManager {
 		public static Type GetEditorPropertiesByEditorType(EditorType editorType) {
-			return (Type)editorPropertiesTypes[(int)editorType];
+			return editorPropertiesTypes[(int)editorType];
 		}
 		public static Type GetEditorPropertiesByDataType(Type dataType) {
 			EditorType eType;

@@ -716,10 +716,10 @@ public class AutoFormatPreviewWorkerRequest : System.Web.Hosting.SimpleWorkerReq
     /// </summary>
     public override string GetKnownRequestHeader(int index) {
 
-        if ( index == (int)HttpWorkerRequest.HeaderUserAgent ) {
+        if ( index == HttpWorkerRequest.HeaderUserAgent ) {
             return "msie 6";
         }       
-        else if ( index == (int)HttpWorkerRequest.HeaderContentType) {
+        else if ( index == HttpWorkerRequest.HeaderContentType) {
             return "text/html; charset=utf-16";
         }
         else {
