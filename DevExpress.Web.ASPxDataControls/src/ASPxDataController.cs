@@ -353,7 +353,6 @@ namespace DevExpress.Web.ASPxDataControls {
 				Type itemType = null;
 				Type resolvedDataSourceType = resolvedDataSource.GetType();
 				PropertyInfo indexerInfo = resolvedDataSourceType.GetProperty("Item", BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance, null, null, new Type[]{ Type.GetType("System.Int32") }, null);
-				PropertyInfo[] propInfos = resolvedDataSourceType.GetProperties();
 				if(indexerInfo != null) {
 					itemType = indexerInfo.PropertyType;
 				}

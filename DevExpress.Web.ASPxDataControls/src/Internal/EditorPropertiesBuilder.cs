@@ -6,7 +6,6 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 	public class EditorPropertiesBuilder : ControlBuilder {
 		private void InitializeEditorProperties(Type type, IDictionary attribs) {
 			if(type == typeof(CheckBoxProperties) || type.IsSubclassOf(typeof(CheckBoxProperties))) {
-				ObjectConverter converter = new ObjectConverter();
 				object val = attribs["ValueChecked"];
 				if(val != null) {
 					attribs["ValueCheckedString"] = val; 

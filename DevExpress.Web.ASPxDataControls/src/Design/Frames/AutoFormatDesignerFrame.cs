@@ -479,7 +479,6 @@ void Page_Load(Object sender, EventArgs e) {{
         }
         private void ApplyAutoFormat(){
             string selectedName = lbThemes.SelectedIndex > -1 ? (string)lbThemes.Items[lbThemes.SelectedIndex] : "";
-            AutoFormatManager afManager = new AutoFormatManager();
             PreviewCtrl.LoadAutoFormat(selectedName);
         }
         /// <summary>

@@ -190,8 +190,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.Frames {
 			try {
 				lbStyles.SelectedIndex = 0;
 			}
-			catch(Exception exc) {
-				string s = exc.Message;
+			catch(Exception) {
 			}
 		}
 

@@ -24,7 +24,7 @@ namespace DevExpress.Web.ASPxDataControls.Design.WinControls.Utils.Drawing {
 		}
 		public override void DrawObject(ObjectInfoArgs e) {
 			SortedShapeObjectInfoArgs ee = e as SortedShapeObjectInfoArgs;
-			Graphics g = e.Graphics; AppearanceObject st = GetStyle(e);
+			Graphics g = e.Graphics;
 			Rectangle bounds = e.Bounds;
 			Point[] pts;
 			if(ee.Ascending) {
