@@ -184,9 +184,6 @@ namespace DevExpress.Web.ASPxDataControls.Internal.Serializer {
         protected override object GetValueByString(string value, Type destType) {
             return SerializerHelper.GetValueByString(value, destType);
         }
-        private object[] CreateNewArray(Type elementType, int capacity) {
-            return Array.CreateInstance(elementType, capacity) as object[];
-        }
         private Type GetElementType() {
             return PropertyDescriptor.PropertyType.GetElementType();
         }
