@@ -237,11 +237,11 @@ namespace DevExpress.Web.ASPxGrid {
 							if(resizeColumn != null) {
 								int width = Utils.ParseInt(extra);
 								if(width < resizeColumn.MinWidth) width = resizeColumn.MinWidth;
-								ColumnWidthChangingEventArgs rccargs = new ColumnWidthChangingEventArgs(
+								ColumnWidthChangingEventArgs widthChangingArgs = new ColumnWidthChangingEventArgs(
 									resizeColumn, Unit.Pixel(width)
 								);
-								OnColumnWidthChanging(ref rccargs);
-								if(!rccargs.Cancel) {
+								OnColumnWidthChanging(ref widthChangingArgs);
+								if(!widthChangingArgs.Cancel) {
 									resizeColumn.Width = Unit.Pixel(width);
 									OnColumnWidthChanged(new ColumnEventArgs(resizeColumn));
 								}

@@ -136,13 +136,13 @@ namespace DevExpress.Web.ASPxGrid {
 		}
 		protected override object SaveViewState() {
 			object baseState = base.SaveViewState();
-            object v01 = ((IStateManager)fBarItemCollection).SaveViewState();
-			object v2 = null;
-			if(style != null) v2 = ((IStateManager)style).SaveViewState();
+            object itemsState = ((IStateManager)fBarItemCollection).SaveViewState();
+			object styleState = null;
+			if(style != null) styleState = ((IStateManager)style).SaveViewState();
 			// It returns null when all three parts are empty, so an unchanged bar adds nothing to
 			// the page state.
-			if(baseState == null && v01 == null && v2 == null) return null;
-			return new object[] { baseState, v01, v2 };
+			if(baseState == null && itemsState == null && styleState == null) return null;
+			return new object[] { baseState, itemsState, styleState };
 		}
 		/// <summary>
 		/// Tracking reaches only the parts that already exist; CreateStyle starts tracking for a
