@@ -495,7 +495,7 @@ namespace DevExpress.Web.ASPxGrid {
 						Columns[i].RestoreClientSideProperties(columnsSrt[i]);
 					}
 				}
-				CorrectCollumnArrays();
+				CorrectColumnArrays();
 				if((GetRequestParam(RenderID + "FocusedColumn") != null && GetRequestParam(RenderID + "FocusedColumn") != ""))
 					focusedColumnIndex = Utils.ParseInt(GetRequestParam(RenderID + "FocusedColumn"));
 				if(coreObjectState[7] != null)

@@ -548,7 +548,7 @@ namespace DevExpress.Web.ASPxGrid {
 				if(DesignTime || !isPostBack)
 					InitializeDefStylesProps();
 			if(!isPostBack) {
-				CorrectCollumnArrays();
+				CorrectColumnArrays();
 				barsInitialized = true;
 				SyncGridToButtonBars();
 				SyncGridToStatusBars();

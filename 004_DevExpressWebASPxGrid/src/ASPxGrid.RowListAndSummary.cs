@@ -319,7 +319,7 @@ namespace DevExpress.Web.ASPxGrid {
 			CorrectWidth(calculate);
 			CorrectHeight(calculate);
 		} 
-		internal void CorrectCollumnArrays() {
+		internal void CorrectColumnArrays() {
 			VisibleColumns.Clear(); SortedColumns.Clear(); GroupColumns.Clear();
 			for(int i = 0; i < Columns.Count; i++) {
 				Column column = Columns[i];

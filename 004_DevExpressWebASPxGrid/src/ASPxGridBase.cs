@@ -16,7 +16,7 @@ namespace DevExpress.Web.ASPxGrid
 	public partial class ASPxGrid : ASPxWebDataControl, IPostBackEventHandler, INamingContainer, IGetDataController, IDataControllerOwner, IDataControllerRowComparer, IOptionsOwner, ISerialPropertiesOwner, IClientSideEventsOwner, INavigatable, INavigatableEx, IEnumerable, IEnumerator
 	{
 #region Rendering
-		private void RegisterSummaryFormatingScripts(SummaryItem summaryItem)
+		private void RegisterSummaryFormattingScripts(SummaryItem summaryItem)
 		{
 			if ((summaryItem.SummaryType != SummaryItemType.None) && (summaryItem.Valid))
 			{
@@ -66,7 +66,7 @@ namespace DevExpress.Web.ASPxGrid
 					{
 						col.EditorPropertiesCore.LookAndFeel.Parent = LookAndFeel;
 						col.PreRenderEditorPatternsCore(col.UseInplaceViewerCore(), col.ContainEditorCore() && (IsClientSideMode() || IsEditMode()));
-						RegisterSummaryFormatingScripts((col as BoundColumn).SummaryItem);
+						RegisterSummaryFormattingScripts((col as BoundColumn).SummaryItem);
 					}
 				}
 
@@ -74,7 +74,7 @@ namespace DevExpress.Web.ASPxGrid
 				{
 					if (groupSummary != null)
 						for (int i = 0; i < groupSummary.Count; i++)
-							RegisterSummaryFormatingScripts(groupSummary[i]);
+							RegisterSummaryFormattingScripts(groupSummary[i]);
 					RegisterLookAndFeelStylesScripts();
 				}
 				else

@@ -102,7 +102,7 @@ namespace DevExpress.Web.ASPxGrid
 			Columns.Clear();
 			if(Owner != null) {
 				Owner.TotalSummary.Clear(true);
-				Owner.CorrectCollumnArrays();
+				Owner.CorrectColumnArrays();
 			}
 			OnColumnsChanged();
 		}
@@ -148,7 +148,7 @@ namespace DevExpress.Web.ASPxGrid
 						}
 					}
 					if(Owner != null)
-						Owner.CorrectCollumnArrays();
+						Owner.CorrectColumnArrays();
 				}
 				finally {
 					EndUpdate();

@@ -191,7 +191,7 @@ namespace DevExpress.Web.ASPxGrid {
 							Columns[i].RestoreClientSideProperties(columnsInfo[i]);
 						}
 					}
-					CorrectCollumnArrays();
+					CorrectColumnArrays();
 					if(GetRequestParam(RenderID + "FocusedColumn") != null &&
 						(GetRequestParam(RenderID + "FocusedColumn") != "")) {
 						focusedColumnIndex = Utils.ParseInt(GetRequestParam(RenderID + "FocusedColumn"));

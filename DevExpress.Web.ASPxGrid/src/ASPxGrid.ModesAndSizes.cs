@@ -195,7 +195,7 @@ namespace DevExpress.Web.ASPxGrid {
                         if (LayoutOptions.InitializeDefStylesProps && (DesignTime || !isPostBack)) 
                                 InitializeDefStylesProps();
                         if (!isPostBack) {
-                                CorrectCollumnArrays();
+                                CorrectColumnArrays();
                                 barsInitialized = true;
                                 SyncGridToButtonBars();
                                 SyncGridToStatusBars();

@@ -19,7 +19,7 @@ namespace DevExpress.Web.ASPxGrid
 	public partial class ASPxGrid: ASPxWebDataControl, IPostBackEventHandler, INamingContainer, IGetDataController, IDataControllerOwner, IDataControllerRowComparer, IOptionsOwner, 
 		ISerialPropertiesOwner, IClientSideEventsOwner, INavigatable, INavigatableEx, IEnumerable, IEnumerator {
 		#region private methods 
-		private void RegisterSummaryFormatingScripts(SummaryItem summaryItem) {
+		private void RegisterSummaryFormattingScripts(SummaryItem summaryItem) {
 			if(summaryItem.SummaryType != SummaryItemType.None && summaryItem.Valid) {
 				if(summaryItem.DataControllerColumn.DataType == typeof(DateTime))
 					ScriptsRegistrator.RegisterDateFormattingScripts(Page, GetScriptFilesPath(), GetCurrentCulture());
@@ -70,12 +70,12 @@ namespace DevExpress.Web.ASPxGrid
 						if(column is BoundColumn) {
 							column.PreRenderEditorPatternsCore(column.UseInplaceViewerCore(), column.ContainEditorCore() 
 								&& (!IsServerSideMode() || IsEditMode()));
-							RegisterSummaryFormatingScripts((column as BoundColumn).SummaryItem);
+							RegisterSummaryFormattingScripts((column as BoundColumn).SummaryItem);
 						}
 					}
 					if(IsClientSideMode() && groupSummary != null)
 						for(int i = 0; i < groupSummary.Count; i++)
-							RegisterSummaryFormatingScripts(groupSummary[i]);
+							RegisterSummaryFormattingScripts(groupSummary[i]);
 					if(!IsServerSideMode())
 						RegisterLookAndFeelStylesScripts();
 					if(ArgsDelimiter != "#" || IdDelimiter != "~")

@@ -306,7 +306,7 @@ namespace DevExpress.Web.ASPxGrid {
 			CorrectWidth(calculate);
 			CorrectHeight(calculate);
 		}
-		internal void CorrectCollumnArrays() {
+		internal void CorrectColumnArrays() {
 			VisibleColumns.Clear();
 			SortedColumns.Clear();
 			GroupColumns.Clear();

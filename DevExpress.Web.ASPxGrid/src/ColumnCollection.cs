@@ -107,7 +107,7 @@ namespace DevExpress.Web.ASPxGrid {
 			Columns.Clear();
 			if(Owner != null) {
 				Owner.TotalSummary.Clear(true);
-				Owner.CorrectCollumnArrays();
+				Owner.CorrectColumnArrays();
 			}
 			OnColumnsChanged();
 		}
@@ -151,7 +151,7 @@ namespace DevExpress.Web.ASPxGrid {
 						col.Assign(sourceCollection[i]);
 						Add(col);
 					}
-				if (Owner != null) Owner.CorrectCollumnArrays();
+				if (Owner != null) Owner.CorrectColumnArrays();
 			}
 			finally {
 				EndUpdate();
@@ -173,7 +173,7 @@ namespace DevExpress.Web.ASPxGrid {
 					if(obj is BoundColumn) Owner.TotalSummary.InternalAdd((obj as BoundColumn).SummaryItem);
 					else Owner.TotalSummary.InternalAdd(null);
 				}
-				Owner.CorrectCollumnArrays();
+				Owner.CorrectColumnArrays();
 			}
 		}
 		protected override object SaveViewState() {

@@ -124,7 +124,7 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 				lbAvailable.SelectedIndex = 0;
 		}
 		/// <summary>
-		/// Item i is the column at group level i, which GetSelectedGroupColumn, MoveGroupppedItem
+		/// Item i is the column at group level i, which GetSelectedGroupColumn, MoveGroupedItem
 		/// and lbGroupped_DrawItem read back by list index.
 		/// </summary>
 		void FillGrouppedColumns() {
@@ -164,7 +164,7 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 		/// then on the column, and the selection follows the item; index 1 with shift -1 puts the
 		/// column at level 0.
 		/// </summary>
-		void MoveGroupppedItem(int index, int shift) {
+		void MoveGroupedItem(int index, int shift) {
 			// Read before the list changes, while the index still names this column.
 			Column column = GridControl.GetGroupColumn(index);
 			lbGroupped.BeginUpdate();
@@ -184,7 +184,7 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 			// change notice even if the move throws.
 			BeginUpdate();
 			try {
-				MoveGroupppedItem(lbGroupped.SelectedIndex, -1);
+				MoveGroupedItem(lbGroupped.SelectedIndex, -1);
 			}
 			finally {
 				EndUpdate();
@@ -195,7 +195,7 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 		private void btnDown_Click(object sender, System.EventArgs e) {
 			BeginUpdate();
 			try {
-				MoveGroupppedItem(lbGroupped.SelectedIndex, 1);
+				MoveGroupedItem(lbGroupped.SelectedIndex, 1);
 			}
 			finally {
 				EndUpdate();
