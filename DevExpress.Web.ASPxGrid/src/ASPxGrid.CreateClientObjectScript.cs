@@ -26,7 +26,7 @@ namespace DevExpress.Web.ASPxGrid {
 						 IClientSideEventsOwner, INavigatable, INavigatableEx,
 						 IEnumerable, IEnumerator {
 
-		#region Sctipts
+		#region Scripts
 		string GetCreateClientObjectScript(string localVarName, string dataControllerName) {
 			StringBuilder sb = new StringBuilder();
 			if(IsBound && rows != null || childControlsRestored) {

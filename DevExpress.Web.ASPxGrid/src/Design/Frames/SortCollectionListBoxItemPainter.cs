@@ -33,7 +33,7 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 				);
 		}
 
-		#region Properites		
+		#region Properties		
 		public static Icon AscendingIcon { get { return ascendingIcon; } }
 		public static Icon DescendingIcon { get { return descendingIcon; } }
 		#endregion
