@@ -612,7 +612,7 @@ namespace DevExpress.Web.ASPxGrid {
 						OnSearchButtonClick(ref eSrch); return !eSrch.Handled;
 					case "KB": KeyEventArgs eKey = new KeyEventArgs(
 						(Keys)(Utils.ParseInt((string)assistElement1) |
-						(ShiftPressed() ? 0x00010000 : 0) | (CtrlPressed() ? 0x00020000 : 0) | (AltPressed() ? 0x00040000 : 0)));
+						(ShiftPressed() ? (int)Keys.Shift : 0) | (CtrlPressed() ? (int)Keys.Control : 0) | (AltPressed() ? (int)Keys.Alt : 0)));
 						OnKeyPress(ref eKey); return !eKey.Handled;
 				}
 			}
