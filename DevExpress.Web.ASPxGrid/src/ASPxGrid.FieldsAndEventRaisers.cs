@@ -377,47 +377,47 @@ namespace DevExpress.Web.ASPxGrid {
 			if(handler != null) handler(this, e);
 		}
 		protected virtual void OnFocusedColumnChanged(ColumnEventArgs e) {
-			ColumnEventHandler handler = (ColumnEventHandler)Events[EventFocusedColumnChanged] as ColumnEventHandler;
+			ColumnEventHandler handler = (ColumnEventHandler)Events[EventFocusedColumnChanged];
 			if(handler != null) handler(this, e);
 		}
 		protected virtual void OnFocusedColumnChanging(ref ColumnCancelEventArgs e) {
-			ColumnCancelEventHandler handler = (ColumnCancelEventHandler)Events[EventFocusedColumnChanging] as ColumnCancelEventHandler;
+			ColumnCancelEventHandler handler = (ColumnCancelEventHandler)Events[EventFocusedColumnChanging];
 			if(handler != null) handler(this, e);
 		}
 		protected virtual void OnColumnSorting(ref ColumnSortingEventArgs e) {
-			ColumnSortingEventHandler handler = (ColumnSortingEventHandler)Events[EventColumnSorting] as ColumnSortingEventHandler;
+			ColumnSortingEventHandler handler = (ColumnSortingEventHandler)Events[EventColumnSorting];
 			if(handler != null) handler(this, e);
 		}
 		internal void OnColumnSortingCore(ref ColumnSortingEventArgs e) {
 			OnColumnSorting(ref e);
 		}
 		protected virtual void OnColumnSorted(ColumnEventArgs e) {
-			ColumnEventHandler handler = (ColumnEventHandler)Events[EventColumnSorted] as ColumnEventHandler;
+			ColumnEventHandler handler = (ColumnEventHandler)Events[EventColumnSorted];
 			if(handler != null) handler(this, e);
 		}
 		internal void OnColumnSortedCore(ColumnEventArgs e) {
 			OnColumnSorted(e);
 		}
 		protected virtual void OnGroupIndexChanging(ref GroupIndexEventArgs e) {
-			GroupIndexEventHandler handler = (GroupIndexEventHandler)Events[EventGroupIndexChanging] as GroupIndexEventHandler;
+			GroupIndexEventHandler handler = (GroupIndexEventHandler)Events[EventGroupIndexChanging];
 			if(handler != null) handler(this, e);
 		}
 		internal void OnGroupIndexChangingCore(ref GroupIndexEventArgs e) {
 			OnGroupIndexChanging(ref e);
 		}
 		protected virtual void OnGroupIndexChanged(ColumnEventArgs e) {
-			ColumnEventHandler handler = (ColumnEventHandler)Events[EventGroupIndexChanged] as ColumnEventHandler;
+			ColumnEventHandler handler = (ColumnEventHandler)Events[EventGroupIndexChanged];
 			if(handler != null) handler(this, e);
 		}
 		internal void OnGroupIndexChangedCore(ColumnEventArgs e) {
 			OnGroupIndexChanged(e);
 		}
 		protected virtual void OnColumnMoving(ref ColumnMovingEventArgs e) {
-			ColumnMovingEventHandler handler = (ColumnMovingEventHandler)Events[EventColumnMoving] as ColumnMovingEventHandler;
+			ColumnMovingEventHandler handler = (ColumnMovingEventHandler)Events[EventColumnMoving];
 			if(handler != null) handler(this, e);
 		}
 		protected virtual void OnColumnMoved(ColumnEventArgs e) {
-			ColumnEventHandler handler = (ColumnEventHandler)Events[EventColumnMoved] as ColumnEventHandler;
+			ColumnEventHandler handler = (ColumnEventHandler)Events[EventColumnMoved];
 			if(handler != null) handler(this, e);
 		}
 		protected internal bool IsVisibleCore() {
@@ -430,15 +430,15 @@ namespace DevExpress.Web.ASPxGrid {
 			OnColumnMoved(e);
 		}
 		protected virtual void OnColumnWidthChanging(ref ColumnWidthChangingEventArgs e) {
-			ColumnWidthChangingEventHandler handler = (ColumnWidthChangingEventHandler)Events[EventColumnWidthChanging] as ColumnWidthChangingEventHandler;
+			ColumnWidthChangingEventHandler handler = (ColumnWidthChangingEventHandler)Events[EventColumnWidthChanging];
 			if(handler != null) handler(this, e);
 		}
 		protected virtual void OnColumnWidthChanged(ColumnEventArgs e) {
-			ColumnEventHandler handler = (ColumnEventHandler)Events[EventColumnWidthChanged] as ColumnEventHandler;
+			ColumnEventHandler handler = (ColumnEventHandler)Events[EventColumnWidthChanged];
 			if(handler != null) handler(this, e);
 		}
 		protected virtual void OnPageSizeChanging(ref PageSizeEventArgs e) {
-			PageSizeEventHandler handler = (PageSizeEventHandler)Events[EventPageSizeChanging] as PageSizeEventHandler;
+			PageSizeEventHandler handler = (PageSizeEventHandler)Events[EventPageSizeChanging];
 			if(handler != null) handler(this, e);
 		}
 		protected virtual void OnPageSizeChanged(EventArgs e) {
@@ -446,11 +446,11 @@ namespace DevExpress.Web.ASPxGrid {
 			if(handler != null) handler(this, e);
 		}
 		protected virtual void OnRowExpanding(ref RowEventArgs e) {
-			RowEventHandler handler = (RowEventHandler)Events[EventRowExpanding] as RowEventHandler;
+			RowEventHandler handler = (RowEventHandler)Events[EventRowExpanding];
 			if(handler != null) handler(this, e);
 		}
 		protected virtual void OnRowExpanded(RowEventArgs e) {
-			RowEventHandler handler = (RowEventHandler)Events[EventRowExpanded] as RowEventHandler;
+			RowEventHandler handler = (RowEventHandler)Events[EventRowExpanded];
 			if(handler != null) handler(this, e);
 		}
 		internal void OnRowExpandingCore(ref RowEventArgs e) {
@@ -460,11 +460,11 @@ namespace DevExpress.Web.ASPxGrid {
 			OnRowExpanded(e);
 		}
 		protected virtual void OnRowSelectedChanging(ref RowEventArgs e) {
-			RowEventHandler handler = (RowEventHandler)Events[EventRowSelectedChanging] as RowEventHandler;
+			RowEventHandler handler = (RowEventHandler)Events[EventRowSelectedChanging];
 			if(handler != null) handler(this, e);
 		}
 		protected virtual void OnRowSelectedChanged(RowEventArgs e) {
-			RowEventHandler handler = (RowEventHandler)Events[EventRowSelectedChanged] as RowEventHandler;
+			RowEventHandler handler = (RowEventHandler)Events[EventRowSelectedChanged];
 			if(handler != null) handler(this, e);
 		}
 		internal void OnRowSelectedChangingCore(ref RowEventArgs e) {
