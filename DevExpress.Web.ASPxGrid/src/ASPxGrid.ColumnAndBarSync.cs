@@ -615,7 +615,7 @@ namespace DevExpress.Web.ASPxGrid {
 			int rowIndex = rows.IndexOf(row);
 			if(rowIndex >= 0 && rowIndex < ((INavigatableEx)this).RowCount - 1) {
 				rowIndex++;
-				Row changedRow = (Row)rows[rowIndex];
+				Row changedRow = rows[rowIndex];
 				ArrayList expandedArray = new ArrayList();
 				expandedArray.Add(row.Visible && row.Expanded);
 				while(changedRow != null && changedRow.Level > row.Level) {
@@ -634,7 +634,7 @@ namespace DevExpress.Web.ASPxGrid {
 						expandedArray[changedRow.Level - row.Level] = changedRow.Expanded && changedRow.Visible;
 					rowIndex++;
 					if(rowIndex < ((INavigatableEx)this).RowCount)
-						changedRow = (Row)rows[rowIndex];
+						changedRow = rows[rowIndex];
 					else
 						changedRow = null;
 					}
@@ -644,7 +644,7 @@ namespace DevExpress.Web.ASPxGrid {
 					else {
 						int lastVisible = GetLastVisibleIndex(firstVisibleIndex);
 						if(focusedIndex > lastVisible)
-							FocusedRow = (Row)rows[lastVisible];
+							FocusedRow = rows[lastVisible];
 					}
 				}
 				Navigators_VisibleRowCountChanged();
@@ -722,12 +722,12 @@ namespace DevExpress.Web.ASPxGrid {
 		int GetPrevVisibleIndex(int current) {
 			int i = current;
 			if (--i >= 0 && i < rows.Count) {
-				Row row = (Row)rows[i];
+				Row row = rows[i];
 				while(row != null) {
 					if(row.Visible)
 						return i;
 					if(--i >= 0)
-						row = (Row)rows[i];
+						row = rows[i];
 					else
 						row = null;
 				}
@@ -738,12 +738,12 @@ namespace DevExpress.Web.ASPxGrid {
 			int i = current;
 			if(i >= 0) {
 				if (++i < rows.Count) {
-					Row row = (Row)rows[i];
+					Row row = rows[i];
 					while(row != null) {
 						if(row.Visible)
 							return i;
 						if(++i < rows.Count)
-							row = (Row)rows[i];
+							row = rows[i];
 						else
 							row = null;
 					}

@@ -67,7 +67,7 @@ namespace DevExpress.Web.ASPxGrid {
 				}
 			}
 			if (sender is WebControls.TableCell) {
-				item = ((sender as WebControls.TableCell).Parent as Control) as ASPxGridItem;
+				item = (sender as WebControls.TableCell).Parent as ASPxGridItem;
 			}
 			if (item != null && item.DataItem != null) {
 				string text = item.DataItem.ToString();

@@ -356,7 +356,7 @@ namespace DevExpress.Web.ASPxGrid {
 		Description("Gets or sets the background color of the currently selected row within the grid control.")
 		]
 		public System.Drawing.Color SelectedBackColor {
-			get { return (System.Drawing.Color) GetColorProperty("SelBackColor", System.Drawing.Color.FromKnownColor(KnownColor.Highlight)); }
+			get { return GetColorProperty("SelBackColor", System.Drawing.Color.FromKnownColor(KnownColor.Highlight)); }
 			set { SetColorProperty("SelBackColor", System.Drawing.Color.FromKnownColor(KnownColor.Highlight), value); }
 		}
 		[
@@ -364,7 +364,7 @@ namespace DevExpress.Web.ASPxGrid {
 		Bindable(true), Category("Appearance")
 		]
 		public System.Drawing.Color SelectedForeColor {
-			get { return (System.Drawing.Color) GetColorProperty("SelForeColor", System.Drawing.Color.FromKnownColor(KnownColor.HighlightText)); }
+			get { return GetColorProperty("SelForeColor", System.Drawing.Color.FromKnownColor(KnownColor.HighlightText)); }
 			set { SetColorProperty("SelForeColor", System.Drawing.Color.FromKnownColor(KnownColor.HighlightText), value); }
 		}
 		[
@@ -380,7 +380,7 @@ namespace DevExpress.Web.ASPxGrid {
 		Category("Appearance"), Description("Gets or sets the color of the focused row border in the grid.")
 		]
 		public System.Drawing.Color FocusedBorderColor {
-			get { return (System.Drawing.Color) GetColorProperty("FocusBrdColor", System.Drawing.Color.FromKnownColor(KnownColor.Highlight)); }
+			get { return GetColorProperty("FocusBrdColor", System.Drawing.Color.FromKnownColor(KnownColor.Highlight)); }
 			set { SetColorProperty("FocusBrdColor", System.Drawing.Color.FromKnownColor(KnownColor.Highlight), value); }
 		}
 		[

@@ -462,7 +462,7 @@ namespace DevExpress.Web.ASPxGrid {
 								CorrectItemCellBorders(item, 0, 1);
 								break;
 							case ItemType.Status:
-								PrepareStatusBar(item, (StatusBar)StatusBars[statusBarIndex]);
+								PrepareStatusBar(item, StatusBars[statusBarIndex]);
 								statusBarIndex++;
 								break;
 							case ItemType.Preview:

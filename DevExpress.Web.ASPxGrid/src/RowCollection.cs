@@ -12,7 +12,7 @@ namespace DevExpress.Web.ASPxGrid {
 
 		[Description("Provides indexed access to rows by their indexes.")]
 		public Row this[int index] {
-			get { return (Row)rows[index]; }
+			get { return rows[index]; }
 		}
 		[Description("Gets the number of rows in the RowCollection.")]
 		public int Count { get { return rows.Count; } }
