@@ -512,7 +512,6 @@ namespace DevExpress.Web.ASPxGrid {
 			return DataControllerColumn.Index;
 		}
 		protected override void SetSortingOrder(SortingOrder newSortingOrder) {
-			SortingOrder oldSortingOrder = SortingOrderInternal;
 			if(Grid != null && Grid.ColumnsInitialized && Grid.CheckBrowseMode()) {
 				if(newSortingOrder == SortingOrder.None) {
 					if(SortingIndex >= 0) {

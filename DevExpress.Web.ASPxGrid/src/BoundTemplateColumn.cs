@@ -154,7 +154,6 @@ namespace DevExpress.Web.ASPxGrid {
 					base.LoadViewState(values[0]);
 				if(values[1] != null) {
 					object[] templateStates = (object[])values[1];
-					object templateControl = GetPersistedMethodTarget();
 					if(templateStates[0] != null) headerTemplate = Utils.LoadTemplateState(Grid, templateStates[0]);
 					if(templateStates[1] != null) itemTemplate = Utils.LoadTemplateState(Grid, templateStates[1]);
 					if(templateStates[2] != null) editItemTemplate = Utils.LoadTemplateState(Grid, templateStates[2]);
