@@ -65,7 +65,7 @@ namespace velroTor
             string strDBUser = "";
             string strDBPassword = "";
             string strIISRootDir = "";
-            string strQuerystring = "";
+            string strGroupName = "";
             string strWindowsAuthentication = "1";
             string strSQLSource = "";
             string strSQLFilePath = "";
@@ -73,7 +73,7 @@ namespace velroTor
             string strDataPath = "";
             string strLogPath = "";
             string strDomainName = "";
-            string strMinorUpdate = "";
+            string strMinorUpgrade = "";
             string strFresh = "";
 
             this.conn = new System.Data.SqlClient.SqlConnection();
@@ -81,9 +81,9 @@ namespace velroTor
             try
             {
 
-                ArrayList arraylist1 = new ArrayList();
-                arraylist1.Add("Domänen-Benutzer");
-                arraylist1.Add("domain users");
+                ArrayList domainGroupNames = new ArrayList();
+                domainGroupNames.Add("Domänen-Benutzer");
+                domainGroupNames.Add("domain users");
 
                 strInstallPath = base.Context.Parameters["INSTALDIR"];
                 strRClogFile = strInstallPath + "RClog.txt";
@@ -96,7 +96,7 @@ namespace velroTor
                 strDataPath = base.Context.Parameters["DATAPATH"];
                 strLogPath = base.Context.Parameters["LOGPATH"];
                 strDomainName = base.Context.Parameters["DomainName"];
-                strMinorUpdate = base.Context.Parameters["MINORUPGRADE"];
+                strMinorUpgrade = base.Context.Parameters["MINORUPGRADE"];
                 strFresh = base.Context.Parameters["FRESH"];
 
                 
@@ -109,7 +109,7 @@ namespace velroTor
                 strDebugInfo.Append("Path data Files:" + strDataPath + "\r\n");
                 strDebugInfo.Append("Path Log Files:" + strLogPath + "\r\n");
                 strDebugInfo.Append("Domain Name:" + strDomainName + "\r\n");
-                strDebugInfo.Append("Minor Upgrade:" + strMinorUpdate + "\r\n");
+                strDebugInfo.Append("Minor Upgrade:" + strMinorUpgrade + "\r\n");
                 strDebugInfo.Append("Fresh Install:" + strFresh + "\r\n");
                 
                 
@@ -214,15 +214,15 @@ namespace velroTor
                         cmd.Connection = conn;
 
 
-                        for (int i = 0; i < arraylist1.Count; i++)
+                        for (int i = 0; i < domainGroupNames.Count; i++)
                         {
 
                             try
                             {
-                                strQuerystring = arraylist1[i].ToString();
+                                strGroupName = domainGroupNames[i].ToString();
 
-                                strUserID = strDomainName + "\\" + strQuerystring;
-                                strUserName = strDomainName + "\\" + strQuerystring;
+                                strUserID = strDomainName + "\\" + strGroupName;
+                                strUserName = strDomainName + "\\" + strGroupName;
 
                                 cmd = new SqlCommand();
                                 cmd.Connection = conn;
