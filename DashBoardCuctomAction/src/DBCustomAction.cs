@@ -42,9 +42,9 @@ namespace DashBoardCuctomAction
 		{
 			base.Install (stateSaver);
 			string connectionString ="";
-			string logRoleName="" ;
-			string dbLuser="";
-			string execCmd="";
+			string groupName="" ;
+			string dbUser="";
+			string login="";
 			string execCmdArgs ="";
 			string sqlServer="";
 			string domainName="", uid="", pwd="";
@@ -119,9 +119,9 @@ namespace DashBoardCuctomAction
 					// Reset on every attempt so that only the outcome of the last name tried
 					// decides whether the warning is shown.
 					isError=false;
-					logRoleName=domainUsers[i].ToString();
-					dbLuser =  domainName + @"\" + logRoleName ;
-					execCmd = domainName + @"\"+logRoleName ;///not required for entry in the login Tab
+					groupName=domainUsers[i].ToString();
+					dbUser =  domainName + @"\" + groupName ;
+					login = domainName + @"\"+groupName ;///not required for entry in the login Tab
 				
 					SqlCommand sqlComm = new SqlCommand();
 					sqlComm.Connection = dbConnection ;
@@ -133,8 +133,8 @@ namespace DashBoardCuctomAction
 					sqlComm.CommandText = sqlComm.CommandText +  "; exec fenmetec_Solutions..sp_addrolemember N'db_datawriter', @login";
 					// The login and user names go in as parameters rather than being pasted into
 					// the SQL text.
-					sqlComm.Parameters.AddWithValue("@login", execCmd);
-					sqlComm.Parameters.AddWithValue("@dbUser", dbLuser);
+					sqlComm.Parameters.AddWithValue("@login", login);
+					sqlComm.Parameters.AddWithValue("@dbUser", dbUser);
 				
 					strLog.Append(sqlComm.CommandText);
 
@@ -151,12 +151,12 @@ namespace DashBoardCuctomAction
 					if(((SqlException)ex).Number.ToString().Equals("15024"))
 					{
 						strLog.Append("Above command executed on sql server.\n");
-						strLog.Append(execCmd + "already exist in the database.\n");
+						strLog.Append(login + "already exist in the database.\n");
 						break;
 					}
 					else if(((SqlException)ex).Number.ToString().Equals("15401")==true)
 					{
-						strLog.Append(execCmd + "doesn't exist in the database.\n");
+						strLog.Append(login + "doesn't exist in the database.\n");
 						isError=true;
 					}
 					else
