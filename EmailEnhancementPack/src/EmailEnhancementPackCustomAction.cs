@@ -53,11 +53,11 @@ namespace EmailEnhancementPack
 			try
 			{   
                 //Get the IIS virtual folder root
-                string strCMS = this.Context.Parameters["IISROOTFOLDER"];
-                string strTemplatePath = strCMS + @"Custom\fenmetec\Config\";
+                string strIISRootFolder = this.Context.Parameters["IISROOTFOLDER"];
+                string strTemplatePath = strIISRootFolder + @"Custom\fenmetec\Config\";
                 string strApplicationPath = this.Context.Parameters["INSTALDIR"];
                 string fenmetec_emailpack_file_path = strApplicationPath + "fenmetec.EmailEnhancementPack.config";
-                updateCMconfig(fenmetec_emailpack_file_path, strTemplatePath);
+                writeEmailPackConfig(fenmetec_emailpack_file_path, strTemplatePath);
 			}
 			catch (Exception ex)
 			{
@@ -68,7 +68,7 @@ namespace EmailEnhancementPack
 
         public static string iisroot ;
         
-        private void updateCMconfig(string config_file_path, string strIISPath)
+        private void writeEmailPackConfig(string config_file_path, string strIISPath)
         {
             
             XmlDocument doc = new XmlDocument();
