@@ -184,10 +184,6 @@ namespace velroTor
                                 isDBExists = true;
                                 break;
                             }
-                            else if (ds.Tables[0].Rows[nrow][0].ToString().EndsWith("_MSCRM"))
-                            {
-                                string strDBSpace = ds.Tables[0].Rows[nrow][0].ToString() ;
-                            }
                             
                         }
                     }
