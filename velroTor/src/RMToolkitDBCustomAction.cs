@@ -364,14 +364,13 @@ namespace velroTor
 
         private void Updatec360Config(String strPath, String strConnectionString)
         {
-            string strc360ConfigFile = strPath;
             XmlDocument xmlRCDoc = new XmlDocument();
             try
             {
-                if (File.Exists(strc360ConfigFile))
+                if (File.Exists(strPath))
                 {
-                    strDebugInfo.Append("\"" + strc360ConfigFile + "\"" + " exists.");
-                    xmlRCDoc.Load(strc360ConfigFile);
+                    strDebugInfo.Append("\"" + strPath + "\"" + " exists.");
+                    xmlRCDoc.Load(strPath);
 
                     XmlNode rootNode = xmlRCDoc.DocumentElement;
                     XmlNode appSettingsNode = rootNode.FirstChild;
@@ -409,23 +408,23 @@ namespace velroTor
                         xmlLang.Attributes["value"].InnerText = "english";
                     }
                     //remove attributes
-                    if (File.Exists(strc360ConfigFile) && File.GetAttributes(strc360ConfigFile) != FileAttributes.Normal)
+                    if (File.Exists(strPath) && File.GetAttributes(strPath) != FileAttributes.Normal)
                     {
-                        File.SetAttributes(strc360ConfigFile, FileAttributes.Normal);
+                        File.SetAttributes(strPath, FileAttributes.Normal);
                     }
-                    xmlRCDoc.Save(strc360ConfigFile);
+                    xmlRCDoc.Save(strPath);
                 }
                 else
                 {
-                    strDebugInfo.Append("\"" + strc360ConfigFile + "\"" + " doesn't exist.");
+                    strDebugInfo.Append("\"" + strPath + "\"" + " doesn't exist.");
                     ResourceManager Rm = new ResourceManager("isvConfig",Assembly.GetExecutingAssembly());
                     string strControlValue = Rm.GetString("fenmetec.config");
                     strControlValue = strControlValue.Replace("<<PlaceHolderConnectionString>>", strConnectionString);
-                    if (File.Exists(strc360ConfigFile) && File.GetAttributes(strc360ConfigFile) != FileAttributes.Normal)
+                    if (File.Exists(strPath) && File.GetAttributes(strPath) != FileAttributes.Normal)
                     {
-                        File.SetAttributes(strc360ConfigFile, FileAttributes.Normal);
+                        File.SetAttributes(strPath, FileAttributes.Normal);
                     }
-                    StreamWriter sw = File.CreateText(strc360ConfigFile);
+                    StreamWriter sw = File.CreateText(strPath);
                     sw.WriteLine(strControlValue);
                     sw.Flush();
                     sw.Close();
@@ -439,11 +438,10 @@ namespace velroTor
 
         private void updateWebConfig(String strPath)
         {
-            string strWebConfigPath = strPath;
             XmlDocument xmlRCDoc = new XmlDocument();
             try
             {
-                xmlRCDoc.Load(strWebConfigPath);
+                xmlRCDoc.Load(strPath);
 
                 String xmlISVIntPath = "/configuration/appSettings/add[@key=\"ISVIntegration\"]";
 
@@ -453,11 +451,11 @@ namespace velroTor
                 {
                     ISVInt.Attributes["value"].InnerText = "On";
                     //remove attributes
-                    if (File.Exists(strWebConfigPath) && File.GetAttributes(strWebConfigPath) != FileAttributes.Normal)
+                    if (File.Exists(strPath) && File.GetAttributes(strPath) != FileAttributes.Normal)
                     {
-                        File.SetAttributes(strWebConfigPath, FileAttributes.Normal);
+                        File.SetAttributes(strPath, FileAttributes.Normal);
                     }
-                    xmlRCDoc.Save(strWebConfigPath);
+                    xmlRCDoc.Save(strPath);
                 }
 
 
