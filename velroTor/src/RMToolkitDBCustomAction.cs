@@ -308,7 +308,7 @@ namespace velroTor
 
                     strDebugInfo.Append("fenmetec.config path:" + strc360ConfigFile + "\r\n");
                     strDebugInfo.Append("fenmetec.config updation started." + "\r\n");
-                    Updatec360Config((strc360ConfigFile), confString);
+                    Updatec360Config(strc360ConfigFile, confString);
                     strDebugInfo.Append("fenmetec.Config successfully updated." + "\r\n");
                     string strWebConfigFile = strIISRootDir.Substring(0, strIISRootDir.Length - 7) + "web.config";
                     strDebugInfo.Append("web.config path:"+strWebConfigFile+"\r\n");
