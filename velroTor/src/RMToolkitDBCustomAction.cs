@@ -188,7 +188,7 @@ namespace velroTor
                         }
                     }
 
-                    if (isDBExists == false) //when database does not exist
+                    if (!isDBExists) //when database does not exist
                     {
                         strSQLFilePath = strInstallPath + "fenmetec_Solutions_database.sql";
                         FileStream fsSQL = new FileStream(strSQLFilePath, FileMode.Open, FileAccess.Read);
