@@ -45,7 +45,6 @@ namespace DashBoardCuctomAction
 			string groupName="" ;
 			string dbUser="";
 			string login="";
-			string execCmdArgs ="";
 			string sqlServer="";
 			string domainName="", uid="", pwd="";
 			string windowsAuthen="",freshInstall="";
