@@ -153,7 +153,7 @@ namespace DashBoardCuctomAction
 						strLog.Append(login + "already exist in the database.\n");
 						break;
 					}
-					else if(((SqlException)ex).Number.ToString().Equals("15401")==true)
+					else if(((SqlException)ex).Number.ToString().Equals("15401"))
 					{
 						strLog.Append(login + "doesn't exist in the database.\n");
 						isError=true;
@@ -166,7 +166,7 @@ namespace DashBoardCuctomAction
 				}
 			}
 			// A failed grant only warns. Setup still completes.
-			if(isError==true)
+			if(isError)
 			{
 				string custMsg="The setup couldn't give domain users access to the fenmetec_Solutions database. Please contact your System Administrator.";
 				MessageBox.Show(custMsg,"fenmetec Solutions Dashboard",MessageBoxButtons.OK,MessageBoxIcon.Information);
