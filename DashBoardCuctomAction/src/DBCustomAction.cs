@@ -54,7 +54,7 @@ namespace DashBoardCuctomAction
 			domainUsers.Add("Domänen-Benutzer".ToUpper());//domain users in German
 			
 			sqlServer = base.Context.Parameters["SERVERNAME"];
-			domainName = (base.Context.Parameters["DOMAINNAME"]).ToUpper();
+			domainName = base.Context.Parameters["DOMAINNAME"].ToUpper();
 			uid = base.Context.Parameters["USERNAME"];
 			pwd = base.Context.Parameters["PASSWORD"];
 			windowsAuthen = base.Context.Parameters["WindowsAuthentication"];
