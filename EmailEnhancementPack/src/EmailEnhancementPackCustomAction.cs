@@ -59,7 +59,7 @@ namespace EmailEnhancementPack
                 string fenmetec_emailpack_file_path = strApplicationPath + "fenmetec.EmailEnhancementPack.config";
                 writeEmailPackConfig(fenmetec_emailpack_file_path, strTemplatePath);
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
                 
 			}
@@ -84,7 +84,7 @@ namespace EmailEnhancementPack
                 string fenmetec_emailpack_file_path = strApplicationPath + "\\fenmetec.EmailEnhancementPack.config";
 				File.Delete(fenmetec_emailpack_file_path);
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
                 
 			}
