@@ -327,9 +327,11 @@ namespace DevExpress.Web.ASPxGrid
 			}
 		}
 
+		// The properties that the client script posts back for each column.
+		private static readonly string[] clientSideProperties = { "GroupIndex", "VisibleIndex", "SortingOrder", "Width" };
 		private static bool IsRestorableProperty(PropertyInfo property) {
 			MethodInfo setter = property.GetSetMethod(true);
-			return (setter != null) && (setter.IsPublic || setter.IsAssembly);
+			return (setter != null) && (setter.IsPublic || setter.IsAssembly) && Array.IndexOf(clientSideProperties, property.Name) >= 0;
 		}
 
 		internal void SetOwner(ASPxGrid aspxGrid) {

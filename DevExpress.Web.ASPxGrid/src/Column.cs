@@ -385,12 +385,14 @@ namespace DevExpress.Web.ASPxGrid {
 			set { SetBooleanProperty("DCCReadOnly", false, value); }
 		}
 		
+		// The properties that the client script posts back for each column.
+		static readonly string[] clientSideProperties = { "GroupIndex", "VisibleIndex", "SortingOrder", "Width" };
 		protected internal void RestoreClientSideProperties(string columnProps) {
 			string[] props = columnProps.Split('~');
 			foreach(string prop in props) {
 				string[] data = prop.Split(':');
 				PropertyInfo pi = typeof(Column).GetProperty(data[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.Static);
-				if(pi != null) {
+				if(pi != null && Array.IndexOf(clientSideProperties, pi.Name) >= 0) {
 					object pValue = TypeDescriptor.GetConverter(pi.PropertyType).ConvertFrom(data[1]);
 					pi.SetValue(this, pValue, null);
 				}
