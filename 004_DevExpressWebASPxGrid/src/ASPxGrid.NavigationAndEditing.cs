@@ -736,7 +736,7 @@ namespace DevExpress.Web.ASPxGrid
 		[Obsolete("Don't use the SearchRow(Column, object, Row, bool, bool, bool, bool, bool, bool, bool) method; use the following overload instead: SearchRow(Column, object, Row, bool, PartialSearchMode, bool, bool, bool, bool)")]
 		public Row SearchRow(Column column, object val, bool convertToString, bool partial, bool ignoreCase, bool searchForward, bool restart, bool findNext, bool cycle) {
 			Row startRow = restart ? ((rows != null && rows.Count > 0)? rows[0] : null ) : FocusedRow;
-			return SearchRow(column, val, startRow, convertToString, PartialSearchMode.None, ignoreCase, searchForward, findNext, cycle);
+			return SearchRow(column, val, startRow, convertToString, partial ? PartialSearchMode.BeginsWith : PartialSearchMode.None, ignoreCase, searchForward, findNext, cycle);
 		}
 
 	}

@@ -561,7 +561,7 @@ namespace DevExpress.Web.ASPxGrid {
 		public Row SearchRow(Column column, object val, bool convertToString, 
 						 bool partial, bool ignoreCase, bool searchForward, bool restart, bool findNext, bool cycle) {
 			Row startRow = restart ? (rows != null && rows.Count > 0) ? rows[0] : null : FocusedRow;
-			return SearchRow(column, val, startRow, convertToString, PartialSearchMode.None, ignoreCase, searchForward, findNext, cycle);
+			return SearchRow(column, val, startRow, convertToString, partial ? PartialSearchMode.BeginsWith : PartialSearchMode.None, ignoreCase, searchForward, findNext, cycle);
 		}
 		public Row SearchRow(Column column, object val, Row startRow, bool convertToString, PartialSearchMode partialSearch, bool ignoreCase,
 			bool searchForward, bool findNext, bool cycle) {
