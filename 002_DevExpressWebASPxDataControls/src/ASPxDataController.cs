@@ -1128,8 +1128,6 @@ namespace DevExpress.Web.ASPxDataControls {
 					if(firstItem != null)
 						AddRow(firstItem, index++, keys);
 				}
-				else
-					source.Reset();
 				while(source.MoveNext())
 				{
 					AddRow(source.Current, index, keys);

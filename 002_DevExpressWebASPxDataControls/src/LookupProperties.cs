@@ -366,7 +366,6 @@ namespace DevExpress.Web.ASPxDataControls {
 
 			IEnumerator enumerator = resolvedListDataSource.GetEnumerator();
 			if(enumerator != null) {
-				enumerator.Reset();
 				if(enumerator.MoveNext()) {
 					do {
 						Object current = enumerator.Current;

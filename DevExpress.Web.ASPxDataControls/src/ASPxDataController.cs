@@ -510,8 +510,6 @@ namespace DevExpress.Web.ASPxDataControls {
 				if(dataSource is IDataReader) { 
 					if(firstItem != null)
 						AddRow(firstItem, i++);
-				} else {
-					enumerator.Reset();
 				}
 				while(enumerator.MoveNext()) {
 					AddRow(enumerator.Current, i++);

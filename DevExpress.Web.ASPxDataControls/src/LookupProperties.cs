@@ -282,7 +282,6 @@ namespace DevExpress.Web.ASPxDataControls {
 			ArrayList alist = new ArrayList();
 			IEnumerator e = resolvedListDataSource.GetEnumerator();
 			if(e != null) {
-				e.Reset();
 				if(e.MoveNext()) {
 					do {
 						object item = e.Current;

@@ -172,7 +172,7 @@ namespace DataControls.Tests {
 				+ "source 1 Chai tea 10 01-01, 3 Syrup 12 01-03, 4 Tofu 12.5 12-24, ;", browser.Log);
 		}
 
-		// Each foreach over the controller goes through all its rows again.
+		// Each foreach over the controller goes through all its rows again; rows given by an iterator are all taken.
 		[Fact]
 		public void DataControllerRowsAreEnumeratedByEachForeach() {
 			DataPage.Reset("table");
@@ -184,6 +184,9 @@ namespace DataControls.Tests {
 				foreach(DataControllerRow row in (IEnumerable)controller)
 					count++;
 			Assert.Equal(6, count);
+			controller.DataSource = PageTests.FormattedLookupPage.Iterate(((DataTable)DataPage.Source).DefaultView);
+			controller.DataBind();
+			Assert.Equal(3, controller.Count);
 		}
 
 		// A new row in a table whose auto-increment key is a long gets the next key.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Globalization;
 using System.Web.UI.WebControls;
@@ -131,14 +132,23 @@ namespace DataControls.Tests {
 				lookup.EditorProperties.KeyField = "ID";
 				lookup.EditorProperties.ListFormatString = "{0:000}";
 				lookup.Value = 7;
-				PreRenderComplete += delegate { Log(lookup.SelectedItem.Text); };
+				ASPxLookup iterated = Add(new ASPxLookup(), "Iterated");
+				iterated.EditorProperties.ListDataSource = Iterate(prices.DefaultView);
+				iterated.EditorProperties.ListField = "Price";
+				iterated.EditorProperties.KeyField = "ID";
+				iterated.Value = 7;
+				PreRenderComplete += delegate { Log(lookup.SelectedItem.Text); Log(iterated.SelectedItem.Text); };
+			}
+			// a list given by an iterator, whose enumerators can't be reset
+			internal static IEnumerable Iterate(IEnumerable rows) {
+				foreach(object row in rows) yield return row;
 			}
 		}
 		[Fact]
 		public void LookupFormatsTheListFieldsValue() {
 			Browser browser = new Browser(typeof(FormattedLookupPage));
 			browser.Get();
-			Assert.Equal("005;", browser.Log);
+			Assert.Equal("005;5;", browser.Log);
 		}
 
 		public class CheckPage : TestPage {
