@@ -20,12 +20,21 @@ namespace DevExpress.Web.ASPxDataControls.Internal {
 
                 if(name.Length == 2) {
                     Type t = Type.GetType(name[0]);
+                    if(t == null) t = ResolveType(name[0]);
                     return TypeDescriptor.GetConverter(t).ConvertFrom(context, culture, name[1]);
                 }
                 else
                     return null;
             }
             return base.ConvertFrom(context, culture, value);
+        }
+
+        private static Type ResolveType(string typeName) {
+            foreach(System.Reflection.Assembly asm in AppDomain.CurrentDomain.GetAssemblies()) {
+                Type t = asm.GetType(typeName);
+                if(t != null) return t;
+            }
+            return null;
         }
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType) {
