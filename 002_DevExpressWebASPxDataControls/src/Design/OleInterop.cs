@@ -76,10 +76,10 @@ namespace DevExpress.Web.ASPxDataControls.Design {
         int GetUserType([In] [MarshalAs(UnmanagedType.U4)] int dwFormOfType, [MarshalAs(UnmanagedType.LPWStr)] out string userType);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: MarshalAs(UnmanagedType.I4)]
-        int SetExtent([In] [MarshalAs(UnmanagedType.U4)] int dwDrawAspect, [In] object pSizel);
+        int SetExtent([In] [MarshalAs(UnmanagedType.U4)] int dwDrawAspect, [In] ref Microsoft.VisualStudio.OLE.Interop.SIZEL pSizel);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: MarshalAs(UnmanagedType.I4)]
-        int GetExtent([In] [MarshalAs(UnmanagedType.U4)] int dwDrawAspect, [Out] object pSizel);
+        int GetExtent([In] [MarshalAs(UnmanagedType.U4)] int dwDrawAspect, out Microsoft.VisualStudio.OLE.Interop.SIZEL pSizel);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: MarshalAs(UnmanagedType.I4)]
         int Advise([In] [MarshalAs(UnmanagedType.Interface)] object pAdvSink, out int cookie);

@@ -88,13 +88,13 @@ namespace DevExpress.Web.ASPxDataControls.Design
 		[return: MarshalAs(UnmanagedType.I4)]
 		int SetExtent(
 			[In, MarshalAs(UnmanagedType.U4)] int dwDrawAspect,
-			[In] object pSizel);
+			[In] ref SIZEL pSizel);
 
 		[PreserveSig()]		
 		[return: MarshalAs(UnmanagedType.I4)]
 		int GetExtent(
 			[In, MarshalAs(UnmanagedType.U4)] int dwDrawAspect,
-			[Out] object pSizel);
+			out SIZEL pSizel);
 
 		[PreserveSig()]		
 		[return: MarshalAs(UnmanagedType.I4)]
