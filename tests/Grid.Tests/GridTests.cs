@@ -327,6 +327,9 @@ public class GridTests {
 		host.Post("SEARCH#SB#1~Customer 7#");
 		Assert.Equal(7, host.Grid.FocusedRow.KeyValue);
 		Assert.Contains("value=\"grid~DR~0~7\"", host.Html);
+#pragma warning disable 618
+		Assert.Equal(1, host.Grid.SearchRow(host.Grid.Columns[1], "Customer", true, true, true, true, true, false, false).KeyValue);
+#pragma warning restore 618
 	}
 
 	[Fact]
@@ -402,13 +405,20 @@ public class GridTests {
 		grid.Columns.Add(column);
 		ASPxListBox list = new ASPxListBox();
 		list.EditorProperties.Items.Add(new EditorListItem("one", "1"));
-		MemoryStream gridLayout = new MemoryStream(), listLayout = new MemoryStream();
+		MemoryStream gridLayout = new MemoryStream(), listLayout = new MemoryStream(), both = new MemoryStream();
 		grid.SaveLayout(gridLayout);
 		list.SaveLayout(listLayout);
+		new DevExpress.Web.ASPxDataControls.Internal.LayoutSerializer().SaveObjects(both, grid, list);
 		grid = new ASPxGrid();
 		grid.LoadLayout(new MemoryStream(gridLayout.ToArray()));
 		list = new ASPxListBox();
 		list.LoadLayout(new MemoryStream(listLayout.ToArray()));
+		Assert.Equal("Amount", ((BoundColumn)grid.Columns[0]).DataField);
+		Assert.Equal("one", list.EditorProperties.Items[0].Text);
+		grid = new ASPxGrid();
+		new DevExpress.Web.ASPxDataControls.Internal.LayoutSerializer().Restore(grid, new MemoryStream(both.ToArray()));
+		list = new ASPxListBox();
+		new DevExpress.Web.ASPxDataControls.Internal.LayoutSerializer().Restore(list, new MemoryStream(both.ToArray()));
 		Assert.Equal("Amount", ((BoundColumn)grid.Columns[0]).DataField);
 		Assert.Equal("one", list.EditorProperties.Items[0].Text);
 	}

@@ -13,11 +13,13 @@ namespace DevExpress.Web.ASPxDataControls.Internal.Serializer
 		Stack elements = new Stack();
 		StreamWriter tagPrefixWriter;
 		TagPrefixRegistrator prefixRegistrator;
+		long tagPrefixesEnd;
 
 		public SkinWriter(Stream stream)
 		{
 			writer = new XmlTextWriter(stream, Encoding.UTF8);
 			tagPrefixWriter = new StreamWriter(stream, Encoding.UTF8);
+			tagPrefixesEnd = stream.Position;
 			writer.Formatting = Formatting.Indented;
 			xmlNode = xmlDoc;
 			prefixRegistrator = new TagPrefixRegistrator();
@@ -99,8 +101,20 @@ namespace DevExpress.Web.ASPxDataControls.Internal.Serializer
 			long position = writer.BaseStream.Position;
 			if (text != "")
 			{
+				// The reader takes the register lines from the top of the stream alone, so a later root's
+				// lines go in after those already there, ahead of the roots written.
+				byte[] written = new byte[position - tagPrefixesEnd];
+				if (written.Length > 0)
+				{
+					writer.BaseStream.Position = tagPrefixesEnd;
+					writer.BaseStream.Read(written, 0, written.Length);
+					writer.BaseStream.Position = tagPrefixesEnd;
+				}
 				writer.WriteLine(text);
-				writer.WriteLine();
+				writer.Flush();
+				tagPrefixesEnd = writer.BaseStream.Position;
+				if (written.Length == 0) writer.WriteLine();
+				writer.BaseStream.Write(written, 0, written.Length);
 			}
 			writer.Flush();
 			prefixRegistrator.MarkAsRegistered();
