@@ -173,7 +173,7 @@ namespace DesignHost.Tests
 		}
 
 		// A frame that buffers its own values (the grid's Search frame): an edit reaches the grid, Cancel puts back every
-		// buffered value, those the user did not touch included.
+		// buffered value, those the user did not touch included. A height that is no size gives way to the grid's own.
 		[Fact]
 		public void GridSearchFrameCancelRestoresTheSearchSettings()
 		{
@@ -182,16 +182,23 @@ namespace DesignHost.Tests
 			grid.SearchItemPosition = VerticalPosition.Bottom;
 			bool ignoreCase = grid.SearchOptions.IgnoreCase;
 			bool during = ignoreCase;
+			string typed = null;
 			Modal(() => ShowDesignerForm(grid, "Search"), form =>
 			{
 				CheckBox box = Find<CheckBox>(form, c => c.Text == "Ignore Case");
 				box.Checked = !box.Checked;
 				during = grid.SearchOptions.IgnoreCase;
+				TextBox height = Find<TextBox>(form, t => t.Name == "tbItemHeight");
+				height.Focus();
+				height.Text = "tall";
+				Find<TextBox>(form, t => t.Name == "tbButtonWidth").Focus();
+				typed = height.Text;
 				Press(form, "Cancel");
 			});
 			Assert.NotEqual(ignoreCase, during);
 			Assert.Equal(ignoreCase, grid.SearchOptions.IgnoreCase);
 			Assert.Equal(VerticalPosition.Bottom, grid.SearchItemPosition);
+			Assert.Equal(grid.SearchItemHeight.ToString(), typed);
 		}
 
 		// The Preview frame buffers its values as well: Cancel puts back the grid's own preview height and length.

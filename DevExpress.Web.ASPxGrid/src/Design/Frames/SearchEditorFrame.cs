@@ -428,15 +428,22 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 		}
 		private void OnSearchItemHeightChanged(string value) {
 			if (this.isInitializingUIControls) return;
+			System.Web.UI.WebControls.Unit height;
+			// new Unit(value) parses with the current culture. Text it cannot parse gives way to the
+			// grid's height, and an empty box yields an empty Unit.
+			try {
+				height = new System.Web.UI.WebControls.Unit(value);
+			} catch (FormatException) {
+				tbItemHeight.Text = GridControl.SearchItemHeight.ToString();
+				return;
+			}
 			// The comparison is textual, between the buffered Unit's string form and the typed
 			// text: a typed 20 against a buffered 20 pixels, which prints as 20px, counts as a
 			// change.
 			if (this.bufferSearchItemHeight.ToString() != value) {
 				this.EnableSaveButton(true);
 			}
-			// new Unit(value) parses with the current culture. Text it cannot parse throws here,
-			// and an empty box yields an empty Unit.
-			GridControl.SearchItemHeight = new System.Web.UI.WebControls.Unit(value);
+			GridControl.SearchItemHeight = height;
 			this.NotifyPropertyChanged();
 		}
 		/// <summary>
@@ -460,10 +467,17 @@ namespace DevExpress.Web.ASPxGrid.Design.Frames {
 		/// </summary>
 		private void OnSearchButtonWidthChanged(string value) {
 			if (this.isInitializingUIControls) return;
+			System.Web.UI.WebControls.Unit width;
+			try {
+				width = new System.Web.UI.WebControls.Unit(value);
+			} catch (FormatException) {
+				tbButtonWidth.Text = GridControl.SearchBtnWidth.ToString();
+				return;
+			}
 			if (this.bufferSearchButtonWidth.ToString() != value) {
 				this.EnableSaveButton(true);
 			}
-			GridControl.SearchBtnWidth = new System.Web.UI.WebControls.Unit(value);
+			GridControl.SearchBtnWidth = width;
 			this.NotifyPropertyChanged();
 		}		
 		private void tbButtonWidth_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
