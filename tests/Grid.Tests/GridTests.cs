@@ -416,9 +416,9 @@ public class GridTests {
 		Assert.Equal("Amount", ((BoundColumn)grid.Columns[0]).DataField);
 		Assert.Equal("one", list.EditorProperties.Items[0].Text);
 		grid = new ASPxGrid();
-		new DevExpress.Web.ASPxDataControls.Internal.LayoutSerializer().Restore(grid, new MemoryStream(both.ToArray()));
+		grid.LoadLayout(new MemoryStream(both.ToArray()));
 		list = new ASPxListBox();
-		new DevExpress.Web.ASPxDataControls.Internal.LayoutSerializer().Restore(list, new MemoryStream(both.ToArray()));
+		list.LoadLayout(new MemoryStream(both.ToArray()));
 		Assert.Equal("Amount", ((BoundColumn)grid.Columns[0]).DataField);
 		Assert.Equal("one", list.EditorProperties.Items[0].Text);
 	}
